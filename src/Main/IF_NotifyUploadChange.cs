@@ -1,0 +1,10 @@
+namespace Main
+{
+    interface IF_NotifyUploadChange
+    {
+        /// <summary>
+        /// Called as an upload progresses.
+        /// </summary>
+        void NotifyUploadUpdate(TransferInfo transferInfo);
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+
+
+namespace Main
+{
+	static class Program
+	{
+		/// <summary>
+		/// The main entry point for the application.
+		/// </summary>
+		[STAThread]
+		static void Main()
+		{
+			Application.EnableVisualStyles();
+			// This must run before the first window is created, or WinForms throws.
+			Application.SetCompatibleTextRenderingDefault(false);
+			Application.Run(new MainForm());
+		}
+	}
+} /* namespace */
+/* end of file */
