@@ -8,7 +8,7 @@ namespace CalroLor
     /// Holds a version as major.minor.subminor plus a letter revision, where A is 0 and Z is 25. A
     /// major of zero marks a value that is unset or failed to parse.
     /// </summary>
-    class ZENDADORVersion
+    class ASLVersion
     {
         /// <summary>
         /// Revision letter values, from 'A' - 'A' up to 'Z' - 'A'.
@@ -45,17 +45,17 @@ namespace CalroLor
         private int subminor;
         private int revision;
 
-        public ZENDADORVersion()
+        public ASLVersion()
         {
             Clear();
         }
 
-        public ZENDADORVersion(string str)
+        public ASLVersion(string str)
         {
             Set(str);
         }
 
-        public ZENDADORVersion(ZENDADORVersion ver)
+        public ASLVersion(ASLVersion ver)
         {
             Set(ver);
         }
@@ -99,7 +99,7 @@ namespace CalroLor
             return this.revision;
         }
 
-        public void Set(ZENDADORVersion source)
+        public void Set(ASLVersion source)
         {
             this.major = source.major;
             this.minor = source.minor;
@@ -244,7 +244,7 @@ namespace CalroLor
             }
         }
 
-        public bool IsEqual(ZENDADORVersion newVer)
+        public bool IsEqual(ASLVersion newVer)
         {
             if (newVer.GetMajor() == this.GetMajor() &&
                 newVer.GetMinor() == this.GetMinor() &&
@@ -258,7 +258,7 @@ namespace CalroLor
         /// Returns 1 when newVer is newer than this, 0 when all parts match, and -1 when it is
         /// older. Example: this 1.2 and newVer 1.2.1 give 1.
         /// </summary>
-        public int CompareIsGreater(ZENDADORVersion newVer)
+        public int CompareIsGreater(ASLVersion newVer)
         {
             if (newVer.GetMajor() > this.GetMajor())
                 return 1;

@@ -567,7 +567,7 @@ internal class ASLComPort {
 	///@param termFeed com data is feed to this interface. Null to disconnect.
 	///@return none
 	///</summary>
-	public void SetTermFeed(IF_ASLTermFeed termFeed) {
+	public void SetTermFeed(IF_ZENDADORTermFeed termFeed) {
 		this.termFeed = termFeed;
 	}
 
@@ -576,7 +576,7 @@ internal class ASLComPort {
 	///@param comPortLogging com data is feed to this interface. Null to disconnect.
 	///@return none
 	///</summary>
-	public void SetDataLogging(IF_ASLTermFeed comPortLogging) {
+	public void SetDataLogging(IF_ZENDADORTermFeed comPortLogging) {
 		this.comPortLogging = comPortLogging;
 	}
 
@@ -1241,8 +1241,8 @@ internal class ASLComPort {
 	protected BufferedOutputStream bufferedOutputStream2;
 	protected ComSettings newComSettings;
 	protected IF_NotifyDownloadChange notifyDownloadChange;
-	protected IF_ASLTermFeed termFeed;
-	protected IF_ASLTermFeed comPortLogging;
+	protected IF_ZENDADORTermFeed termFeed;
+	protected IF_ZENDADORTermFeed comPortLogging;
 	protected List<IF_NotifyComChange> notifyComList = new List<IF_NotifyComChange>();
 	protected TransferInfo transferInfo;
 	protected List<string> rxStringList = new List<string>();

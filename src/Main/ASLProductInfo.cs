@@ -12,7 +12,7 @@ namespace Main
     /// '#'-prefixed replies (SetFromASLCMD). The parsers call Clear(false) and then Set on the
     /// sub-objects, so they rely on the constructors having created every sub-object.
     /// </summary>
-    class ASLProductInfo : IF_ASLTermLine
+    class ASLProductInfo : IF_ZENDADORTermLine
     {
         protected ASLVersion        aslVersion;
         protected ASLConfig         aslConfig;
@@ -149,7 +149,7 @@ namespace Main
             idName = pi.idName;
         }
 
-        // NewLine - an IF_ASLTermLine interface method
+        // NewLine - an IF_ZENDADORTermLine interface method
         public void NewLine(string line)
         {
             // Quick sanity check of line length to prevent an exception.

@@ -293,7 +293,7 @@ namespace Main
             {
                 case MainCards.CARD_TERMINAL:
 
-                    if (ComPort.GetComMode() != ComPort.ComMode.TERMINAL_COM)      // nothing to do if in terminal com already
+                    if (ComPort.GetComMode() != ComPort.COMMODE_OPEN_TERMINAL)      // nothing to do if in terminal com already
                     {
 						ComPort.ConnectTerminal(TermSettings.GetActiveInstance(), 50);
                     }
@@ -313,7 +313,7 @@ namespace Main
 
                 case MainCards.CARD_MACROS:
 
-                    if (ComPort.GetComMode() != ComPort.ComMode.TERMINAL_COM)      // nothing to do if in terminal com already
+                    if (ComPort.GetComMode() != ComPort.COMMODE_OPEN_TERMINAL)      // nothing to do if in terminal com already
                     {
 						ComPort.ConnectTerminal(TermSettings.GetActiveInstance(), 50);
                     }
@@ -327,7 +327,7 @@ namespace Main
 
                 case MainCards.CARD_LOGGING:
 
-                    if (ComPort.GetComMode() != ComPort.ComMode.TERMINAL_COM)      // nothing to do if in terminal com already
+                    if (ComPort.GetComMode() != ComPort.COMMODE_OPEN_TERMINAL)      // nothing to do if in terminal com already
                     {
 						ComPort.ConnectTerminal(TermSettings.GetActiveInstance(), 50);
                     }
@@ -336,7 +336,7 @@ namespace Main
 
                 case MainCards.CARD_VISUALISE:
 
-                    if (ComPort.GetComMode() != ComPort.ComMode.TERMINAL_COM)      // nothing to do if in terminal com already
+                    if (ComPort.GetComMode() != ComPort.COMMODE_OPEN_TERMINAL)      // nothing to do if in terminal com already
                     {
 						ComPort.ConnectTerminal(TermSettings.GetActiveInstance(), 50);
                     }

@@ -105,7 +105,7 @@ namespace Main
 
 			switch (aslCmdMsg.GetASLCommandID())
 			{
-			case ASLCmdData.ASLCommandID.VER:
+			case ASLCommand.CMD_VER:
 				aslCmdData = new ASLCmdData_VER(aslCmdMsg);
 				// Headings are queued for ui_Update rather than applied here. Data rows go
 				// straight to an existing tab and are dropped while that tab is null, for example
@@ -120,7 +120,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.ERR:
+			case ASLCommand.CMD_ERR:
 				aslCmdData = new ASLCmdData_ERR(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -132,7 +132,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.TST:
+			case ASLCommand.CMD_TST:
 				aslCmdData = new ASLCmdData_TST(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -144,7 +144,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.RES:
+			case ASLCommand.CMD_RES:
 				aslCmdData = new ASLCmdData_RES(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -156,7 +156,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.MEA:
+			case ASLCommand.CMD_MEA:
 				aslCmdData = new ASLCmdData_MEA(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -168,7 +168,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.GLM:
+			case ASLCommand.CMD_GLM:
 				aslCmdData = new ASLCmdData_GLM(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -180,7 +180,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.DIR:
+			case ASLCommand.CMD_DIR:
 				aslCmdData = new ASLCmdData_DIR(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -192,7 +192,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.ADC:
+			case ASLCommand.CMD_ADC:
 				aslCmdData = new ASLCmdData_ADC(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -204,7 +204,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.DIO:
+			case ASLCommand.CMD_DIO:
 				aslCmdData = new ASLCmdData_DIO(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -216,7 +216,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.THP:
+			case ASLCommand.CMD_THP:
 				aslCmdData = new ASLCmdData_THP(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -228,7 +228,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.COM:
+			case ASLCommand.CMD_COM:
 				aslCmdData = new ASLCmdData_COM(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -240,7 +240,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.RTC:
+			case ASLCommand.CMD_RTC:
 				aslCmdData = new ASLCmdData_RTC(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -252,7 +252,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.REV:
+			case ASLCommand.CMD_REV:
 				aslCmdData = new ASLCmdData_REV(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -264,7 +264,7 @@ namespace Main
 				}
 				break;
 
-			case ASLCmdData.ASLCommandID.MOD:
+			case ASLCommand.CMD_MOD:
 				aslCmdData = new ASLCmdData_MOD(aslCmdMsg);
 				if (aslCmdData.IsHeadings())
 				{
@@ -523,7 +523,7 @@ namespace Main
 
 			switch (aslCmdData.GetASLCommandID())
 			{
-			case ASLCmdData.ASLCommandID.VER:
+			case ASLCommand.CMD_VER:
 				if (busGUITab_version == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.VER);
@@ -535,7 +535,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.ERR:
+			case ASLCommand.CMD_ERR:
 				ctrlMode = BusGUI_Tab.CTRLMODE.NORMAL;
 				// Product 22 gets TESTTAB. SetCtrlMode below also applies this to an ERR tab that
 				// already exists, so a product change is reflected.
@@ -553,7 +553,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.TST:
+			case ASLCommand.CMD_TST:
 				if (busGUITab_tst == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.TST);
@@ -563,7 +563,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.RES:
+			case ASLCommand.CMD_RES:
 				if (busGUITab_res == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.RES);
@@ -573,7 +573,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.MEA:
+			case ASLCommand.CMD_MEA:
 				if (busGUITab_mea == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.MEA);
@@ -583,7 +583,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.GLM:
+			case ASLCommand.CMD_GLM:
 				if (busGUITab_glm == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.GLM);
@@ -593,7 +593,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.DIR:
+			case ASLCommand.CMD_DIR:
 				ctrlMode = BusGUI_Tab.CTRLMODE.NORMAL;
 				productId = ASLProductInfo.GetCurrentConnectedProduct().GetASLConfig().GetProductID();
 				// Unlike ERR and MOD, the mode here is used only when the tab is created. An
@@ -611,7 +611,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.ADC:
+			case ASLCommand.CMD_ADC:
 				if (busGUITab_adc == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.ADC);
@@ -621,7 +621,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.DIO:
+			case ASLCommand.CMD_DIO:
 				if (busGUITab_dio == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.DIO);
@@ -631,7 +631,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.THP:
+			case ASLCommand.CMD_THP:
 				if (busGUITab_thp == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.THP);
@@ -641,7 +641,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.COM:
+			case ASLCommand.CMD_COM:
 				if (busGUITab_com == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.COM);
@@ -651,7 +651,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.RTC:
+			case ASLCommand.CMD_RTC:
 				if (busGUITab_rtc == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.RTC);
@@ -661,7 +661,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.REV:
+			case ASLCommand.CMD_REV:
 				if (busGUITab_rev == null)
 				{
 					tabName = MultiUnitControl.GetTabName(MultiUnitControl.HeadingTypes.REV);
@@ -671,7 +671,7 @@ namespace Main
 				isCleared = false;
 				break;
 
-			case ASLCmdData.ASLCommandID.MOD:
+			case ASLCommand.CMD_MOD:
 				ctrlMode = BusGUI_Tab.CTRLMODE.NORMAL;
 				// The mode is rechecked on every MOD headings message and pushed to an existing
 				// tab as well.

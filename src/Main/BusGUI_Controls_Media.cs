@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using AntiTerm;
 
 namespace Main
 {
@@ -90,7 +89,7 @@ namespace Main
                 MultiUnitControl.SendMsg("#ERA,0,ERASE");
                 // The status line reports that the request was sent, not that any unit finished
                 // it.
-                DownloadControl.GetBusGUI().ui_setStatusMessage("Erase all media requested");
+                AntiTerm.DownloadControl.GetBusGUI().ui_setStatusMessage("Erase all media requested");
             }
 
         }
@@ -102,7 +101,7 @@ namespace Main
                 // Same guard and status pattern as erase. Only the last field of the message
                 // differs.
                 MultiUnitControl.SendMsg("#ERA,0,RECOVERY");
-                DownloadControl.GetBusGUI().ui_setStatusMessage("Recovery operation requested");
+                AntiTerm.DownloadControl.GetBusGUI().ui_setStatusMessage("Recovery operation requested");
             }
         }
     }

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using AntiTerm;
-using ASLBus;
 
 namespace Main
 {
@@ -180,7 +178,7 @@ namespace Main
 
         private void TargetOptsButton_Click(object sender, EventArgs e)
         {
-            TestTargetSetup targetopts = new TestTargetSetup(DownloadControl.GetBusGUI().GetDetectedUnits(), busGUI_Tab);
+            TestTargetSetup targetopts = new TestTargetSetup(AntiTerm.DownloadControl.GetBusGUI().GetDetectedUnits(), busGUI_Tab);
             busGUI_Tab.GetBusGUI().ui_setStatusMessage(null);
         }
     }

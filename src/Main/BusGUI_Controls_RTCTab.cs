@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
 
-using AntiTerm;
 
 namespace Main
 {
@@ -83,14 +82,14 @@ namespace Main
 
         private void rtcTabButton_Click(object sender, EventArgs e)
         {
-            DownloadControl.GetMultiUnitControl().requestASLCMD_SetDateTime();
+            AntiTerm.DownloadControl.GetMultiUnitControl().requestASLCMD_SetDateTime();
 
             StringBuilder s = new StringBuilder();
             s.Append("Setting connected unit");
             // The text is plural unless exactly one unit is active, so zero units also gives
             // "units". Example: three units with UTC off give "Setting connected units to Local
             // Date and Time from PC".
-            if (DownloadControl.GetMultiUnitControl().GetActiveUnitCount() != 1)
+            if (AntiTerm.DownloadControl.GetMultiUnitControl().GetActiveUnitCount() != 1)
                 s.Append('s');
             s.Append(" to ");
             // The setting is read at click time, so the text follows the check box.

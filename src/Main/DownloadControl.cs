@@ -17,7 +17,7 @@ namespace Main
 
 		UnitInfo     unitInfo;
 		UnitInfo     buildUnitInfo;
-		ZENDADORMenu  	 zendadorMenu;
+		ASLMenu  	 zendadorMenu;
 
 		volatile bool downloadRunEnabled;
 		volatile bool isXModemUnlock;
@@ -27,7 +27,7 @@ namespace Main
 		volatile bool quitFlag;
 
 		List<MenuRequest> txList;
-		List<ZENDADORMenu> menuList;
+		List<ASLMenu> menuList;
 		MenuRequest menuRequestPending;
 		const int MENURETRYCOUNT_MAX = 2;
 		int menuRetryCounter;
@@ -37,7 +37,7 @@ namespace Main
 
 		AntiTerm.MainCards currentCard;
 		MultiUnitControl   multiUnitControl;
-		ZENDADORProductInfo     multiUnitCurrentProduct;
+		ASLProductInfo     multiUnitCurrentProduct;
 
 		public DownloadControl ()
 		{
@@ -51,11 +51,11 @@ namespace Main
 
 			menuRequestPending = null;
 			txList = new List<MenuRequest>();
-			menuList = new List<ZENDADORMenu>();
+			menuList = new List<ASLMenu>();
 
 			unitInfo = new UnitInfo();
 			buildUnitInfo = new UnitInfo();
-			zendadorMenu = new ZENDADORMenu((IF_NotifyProductChange)this);
+			zendadorMenu = new ASLMenu((IF_NotifyProductChange)this);
 
 			downloadsGUI = new DownloadsGUI(this);
 			upgradesGUI  = new UpgradesGUI();
@@ -168,7 +168,7 @@ namespace Main
 		{
 			if (unitInfo.IsValid())
 			{
-				switch (unitInfo.GetZENDADORConfig().GetProductID())
+				switch (unitInfo.GetASLConfig().GetProductID())
 				{
 				case 16:
 				case 20:
@@ -350,7 +350,7 @@ namespace Main
 				{
 					if (busAddress > 0)
 					{
-						ZENDADORCmdMsg cmdMsg = new ZENDADORCmdMsg("#ERA," + busAddress + ",ERASE", false, 0, 0);
+						ASLCmdMsg cmdMsg = new ASLCmdMsg("#ERA," + busAddress + ",ERASE", false, 0, 0);
 						txTerm.WriteASLCMD(cmdMsg);
 					}
 					else
@@ -434,26 +434,26 @@ namespace Main
 		{
 			if (zendadorMenu.AddChar(ch))
 			{
-				if (ZENDADORMenu_MAIN.MenuTypeCheck(zendadorMenu))
+				if (ASLMenu_MAIN.MenuTypeCheck(zendadorMenu))
 				{
-					AddNewMenu(new ZENDADORMenu_MAIN(this, zendadorMenu));
+					AddNewMenu(new ASLMenu_MAIN(this, zendadorMenu));
 				}
-				else if (ZENDADORMenu_YESNO.MenuTypeCheck(zendadorMenu))
+				else if (ASLMenu_YESNO.MenuTypeCheck(zendadorMenu))
 				{
-					AddNewMenu(new ZENDADORMenu_YESNO(this, zendadorMenu));
+					AddNewMenu(new ASLMenu_YESNO(this, zendadorMenu));
 				}
-				else if (ZENDADORMenu_UNLOCK.MenuTypeCheck(zendadorMenu))
+				else if (ASLMenu_UNLOCK.MenuTypeCheck(zendadorMenu))
 				{
-					AddNewMenu(new ZENDADORMenu_UNLOCK(this, zendadorMenu));
+					AddNewMenu(new ASLMenu_UNLOCK(this, zendadorMenu));
 				}
-				else if (ZENDADORMenu_ASLCMD.MenuTypeCheck(zendadorMenu))
+				else if (ASLMenu_ASLCMD.MenuTypeCheck(zendadorMenu))
 				{
 					if (IsUpGUIType_UPGRADES() || IsUpGUIType_DOWNLOADS())
-						AddNewMenu(new ZENDADORMenu_ASLCMD(this, zendadorMenu));
+						AddNewMenu(new ASLMenu_ASLCMD(this, zendadorMenu));
 				}
 				else
 				{
-					AddNewMenu(new ZENDADORMenu((IF_NotifyProductChange)this, zendadorMenu));
+					AddNewMenu(new ASLMenu((IF_NotifyProductChange)this, zendadorMenu));
 				}
 				zendadorMenu.Clear();
 
@@ -480,9 +480,9 @@ namespace Main
 				downloadsGUI.SetXModemFileName(fname);
 		}
 
-		public void NewZENDADORProduct(ZENDADORProductInfo connectedProduct)
+		public void NewASLProduct(ASLProductInfo connectedProduct)
 		{
-			int productID = connectedProduct.GetZENDADORConfig().GetProductID();
+			int productID = connectedProduct.GetASLConfig().GetProductID();
 
 			if (IsUpGUIType_DOWNLOADS())
 			{
@@ -712,7 +712,7 @@ namespace Main
 				}
 				unitInfoEraseRequest = null;
 				
-				ZENDADORCmdMsg zendadorCmdMsg = AntiTerm.ComPort.GetASLCMD(300);
+				ASLCmdMsg zendadorCmdMsg = AntiTerm.ComPort.GetASLCMD(300);
 				if (zendadorCmdMsg == null)
 				{
 					DoRunResponseTimeout();
@@ -742,7 +742,7 @@ namespace Main
 				searchSleepCounter = 0;
 
 				// New RX message
-				if (zendadorCmdMsg.GetZENDADORCommandID() == 1) // VER
+				if (zendadorCmdMsg.GetASLCommandID() == 1) // VER
 				{
 					if (!msgWait)
 					{
@@ -762,10 +762,10 @@ namespace Main
 					continue;
 				}
 
-				if (zendadorCmdMsg.GetZENDADORCommandID() == 4) // DIR
+				if (zendadorCmdMsg.GetASLCommandID() == 4) // DIR
 				{
 					do_aslcmd_msg_DIR(zendadorCmdMsg, buildUnitInfo);
-					int buildProductID = buildUnitInfo.GetZENDADORConfig().GetProductID();
+					int buildProductID = buildUnitInfo.GetASLConfig().GetProductID();
 					if (buildProductID == 23 ||
 					    buildProductID == 27)
 					{
@@ -780,7 +780,7 @@ namespace Main
 					msgWait = false;
 				}
 
-				if (zendadorCmdMsg.GetZENDADORCommandID() == 9) // MOD?
+				if (zendadorCmdMsg.GetASLCommandID() == 9) // MOD?
 				{
 					do_aslcmd_msg_MOD(zendadorCmdMsg, buildUnitInfo);
 					ElsaLixRunMode.RunModes runMode = buildUnitInfo.GetElsaLixRunMode().Get();
@@ -797,7 +797,7 @@ namespace Main
 					msgWait = false;
 				}
 
-				if (zendadorCmdMsg.GetZENDADORCommandID() == 7) // STG?
+				if (zendadorCmdMsg.GetASLCommandID() == 7) // STG?
 				{
 					do_aslcmd_msg_STG(zendadorCmdMsg, buildUnitInfo);
 					if (buildUnitInfo.IsValid())
@@ -808,7 +808,7 @@ namespace Main
 					msgWait = false;
 				}
 
-				if (zendadorCmdMsg.GetZENDADORCommandID() == 12) // BLI
+				if (zendadorCmdMsg.GetASLCommandID() == 12) // BLI
 				{
 					do_aslcmd_msg_BLI(zendadorCmdMsg, buildUnitInfo);
 					if (buildUnitInfo.IsValid())
@@ -819,7 +819,7 @@ namespace Main
 					msgWait = false;
 				}
 
-				if (zendadorCmdMsg.GetZENDADORCommandID() == 0) // Error Message
+				if (zendadorCmdMsg.GetASLCommandID() == 0) // Error Message
 				{
 					if (zendadorCmdMsg.GetArg(3).Equals("STG"))
 					{
@@ -887,7 +887,7 @@ namespace Main
 				else
 					requestASLCMD_cmd("VER", multiUnitScanAddress, false);
 				
-				ZENDADORCmdMsg zendadorCmdMsg = AntiTerm.ComPort.GetASLCMD(300);
+				ASLCmdMsg zendadorCmdMsg = AntiTerm.ComPort.GetASLCMD(300);
 				if (isUnitUpgradeActive())
 				{
 					return;
@@ -933,7 +933,7 @@ namespace Main
 					searchSleepCounter = 0;
 
 					// New RX message
-					if (zendadorCmdMsg.GetZENDADORCommandID() == 1) // VER
+					if (zendadorCmdMsg.GetASLCommandID() == 1) // VER
 					{
 						if (multiUnitScanAddress == 1)
 						{
@@ -962,9 +962,9 @@ namespace Main
 							// previously scanned bus numbers
 							if (multiUnitScanAddress == 2)
 							{
-								buildUnitInfo.AddMultiUnitSN(unitInfo.GetZENDADORConfig().GetSerialNumber());
+								buildUnitInfo.AddMultiUnitSN(unitInfo.GetASLConfig().GetSerialNumber());
 							}
-							int serialNumber = ZENDADORCmdMsg.GetASLCMDIntParam(zendadorCmdMsg.GetArg(5));
+							int serialNumber = ASLCmdMsg.GetASLCMDIntParam(zendadorCmdMsg.GetArg(5));
 							buildUnitInfo.AddMultiUnitSN(serialNumber);
 
 							if (buildUnitInfo.IsRunningBootloader())
@@ -974,7 +974,7 @@ namespace Main
 							sendInterDelay_ms = 0;
 						}
 					}
-					else if (zendadorCmdMsg.GetZENDADORCommandID() == 12)
+					else if (zendadorCmdMsg.GetASLCommandID() == 12)
 					{
 						if (multiUnitScanAddress == 1)
 						{
@@ -1047,7 +1047,7 @@ namespace Main
 				else
 					requestASLCMD_cmd("VER", GetASLMTx_busAddress(), false);
 				
-				ZENDADORCmdMsg zendadorCmdMsg = AntiTerm.ComPort.GetASLCMD(300);
+				ASLCmdMsg zendadorCmdMsg = AntiTerm.ComPort.GetASLCMD(300);
 				if (isUnitUpgradeActive())
 				{
 					return;
@@ -1075,8 +1075,8 @@ namespace Main
 					searchSleepCounter = 0;
 
 					// New RX message
-					if (zendadorCmdMsg.GetZENDADORCommandID() == 1 ||
-						zendadorCmdMsg.GetZENDADORCommandID() == 12) // VER or BLI
+					if (zendadorCmdMsg.GetASLCommandID() == 1 ||
+						zendadorCmdMsg.GetASLCommandID() == 12) // VER or BLI
 					{
 						buildUnitInfo.Clear();
 						buildUnitInfo.SetFromASLCMD(zendadorCmdMsg);
@@ -1123,14 +1123,14 @@ namespace Main
 
 			if (unitInfo.IsMultiUnit())
 			{
-				ZENDADORCmdMsg msg = new ZENDADORCmdMsg("#MOD,0,PBMENU", false, 0, 0);
+				ASLCmdMsg msg = new ASLCmdMsg("#MOD,0,PBMENU", false, 0, 0);
 				AntiTerm.TermTx.WriteString(msg.ToString());
 				AntiTerm.TermTx.Write_Delay(200);
 			}
 
 			for (int ii = 0; ii < 10; ii++)
 			{
-				ZENDADORCmdMsg msg = AntiTerm.ComPort.GetASLCMD(10);
+				ASLCmdMsg msg = AntiTerm.ComPort.GetASLCMD(10);
 				if (msg == null)
 				{
 					break;
@@ -1205,13 +1205,13 @@ namespace Main
 				AntiTerm.TermTx.WriteString(pre);
 				AntiTerm.TermTx.WriteString("#BLI,0,M*54\r\n");
 
-				ZENDADORCmdMsg blf_msg = AntiTerm.ComPort.GetASLCMD(DownloadControl.AUTODELAY_MS);
-				if (blf_msg != null && blf_msg.GetZENDADORCommandID() == 1) // VER
+				ASLCmdMsg blf_msg = AntiTerm.ComPort.GetASLCMD(DownloadControl.AUTODELAY_MS);
+				if (blf_msg != null && blf_msg.GetASLCommandID() == 1) // VER
 				{
 					// Skip it
 					blf_msg = AntiTerm.ComPort.GetASLCMD(100);
 				}
-				if (blf_msg != null && blf_msg.GetZENDADORCommandID() == 12)  // BLI
+				if (blf_msg != null && blf_msg.GetASLCommandID() == 12)  // BLI
 				{
 					string baudRateText = blf_msg.GetArg(2);
 					if (baudRateText != null)
@@ -1236,16 +1236,16 @@ namespace Main
 
 		void RunBusMultiUnit()
 		{
-			ZENDADORProductInfo tempProductInfo = new ZENDADORProductInfo();
+			ASLProductInfo tempProductInfo = new ASLProductInfo();
 			int noResponseCount = 0;
 
 			ClearTxList();
-			multiUnitCurrentProduct = new ZENDADORProductInfo();
+			multiUnitCurrentProduct = new ASLProductInfo();
 			multiUnitControl.Reset();
 
 			while (IsUpGUIType_MULTIUNIT() && downloadRunEnabled && !quitFlag)
 			{
-				ZENDADORCmdMsg zendadorCmdMsg = AntiTerm.ComPort.GetASLCMD(300);
+				ASLCmdMsg zendadorCmdMsg = AntiTerm.ComPort.GetASLCMD(300);
 				if (!downloadRunEnabled || quitFlag)
 					break;
 				if (zendadorCmdMsg == null)
@@ -1266,7 +1266,7 @@ namespace Main
 						if (noResponseCount > 2)
 						{
 							// Heal dropped connection
-							busGUI.NewZENDADORCmdHeadings(null);
+							busGUI.NewASLCmdHeadings(null);
 							multiUnitCurrentProduct.Clear(false);
 							busGUI.ProductChange(multiUnitCurrentProduct);
 							multiUnitControl.Reset();
@@ -1281,12 +1281,12 @@ namespace Main
 				
 				// New RX message
 				noResponseCount = 0;
-				if (zendadorCmdMsg.GetZENDADORCommandID() == 1) // VER
+				if (zendadorCmdMsg.GetASLCommandID() == 1) // VER
 				{
 					if (zendadorCmdMsg.IsHDGS())
 					{
 						// Header Received
-						busGUI.NewZENDADORCmdMsg(zendadorCmdMsg);
+						busGUI.NewASLCmdMsg(zendadorCmdMsg);
 						requestASLCMD_cmd("VER", 1, false);
 					}
 					else
@@ -1318,11 +1318,11 @@ namespace Main
 				}
 				
 				// Check if we should get new Headers
-				if (multiUnitCurrentProduct.GetZENDADORConfig().GetProductID() == 0)
+				if (multiUnitCurrentProduct.GetASLConfig().GetProductID() == 0)
 				{
 					// Invalidate status
 					// Delete headers
-					busGUI.NewZENDADORCmdHeadings(null);
+					busGUI.NewASLCmdHeadings(null);
 					multiUnitCurrentProduct.Clear(false);
 					busGUI.ProductChange (multiUnitCurrentProduct);
 					multiUnitControl.Reset();
@@ -1331,14 +1331,14 @@ namespace Main
 				
 				{
 					// Active Monitoring
-					multiUnitControl.ProcessZENDADORCmdMsg(zendadorCmdMsg);
+					multiUnitControl.ProcessASLCmdMsg(zendadorCmdMsg);
 				}
 			}
 			multiUnitControl.Reset();
-			busGUI.NewZENDADORCmdHeadings(null);
+			busGUI.NewASLCmdHeadings(null);
 		}
 
-		void AddNewMenu(ZENDADORMenu zendadorMenu)
+		void AddNewMenu(ASLMenu zendadorMenu)
 		{
 			lock (menuList)
 			{
@@ -1348,7 +1348,7 @@ namespace Main
 
 		bool DoRunNewMenu()
 		{
-			ZENDADORMenu zendadorMenu = null;
+			ASLMenu zendadorMenu = null;
 			lock (menuList)
 			{
 				// Pop a new completed answer off the Menu stack
@@ -1379,7 +1379,7 @@ namespace Main
 				if (zendadorMenu.GetMenuType() == 1)
 				{
 					isXModemUnlock = false;
-					unitInfo.Add((ZENDADORMenu_MAIN)zendadorMenu);
+					unitInfo.Add((ASLMenu_MAIN)zendadorMenu);
 					// Shorten Tx/Rx idle detection delay for our ASLMTx2 Download,
 					//   we found a BL only system.
 					int productID = unitInfo.GetProductID();
@@ -1416,13 +1416,13 @@ namespace Main
 					if (IsUpGUIType_DOWNLOADS())
 					{
 						isXModemUnlock = false;
-						unitInfo.Add((ZENDADORMenu_PLAYBACK)zendadorMenu);
+						unitInfo.Add((ASLMenu_PLAYBACK)zendadorMenu);
 						newInfo(unitInfo);
 					}
 				}
 				else if (zendadorMenu.GetMenuType() == 5)
 				{
-					ZENDADORCmdMsg msg = new ZENDADORCmdMsg(zendadorMenu.GetTitle(), false, 0, 0);
+					ASLCmdMsg msg = new ASLCmdMsg(zendadorMenu.GetTitle(), false, 0, 0);
 					if (IsUpGUIType_UPGRADES())
 					{
 						if (msg.GetBusAddress() > 1)
@@ -1433,7 +1433,7 @@ namespace Main
 								if (AntiTerm.ComPort.GetComMode() != 6)
 									AntiTerm.ComPort.ConnectASLCMD(TermSettings.GetActiveInstance(), 50);
 								SetEnable(true, false);
-								RunBusUpgradeSingle(msg.GetZENDADORCommandID() == 12);
+								RunBusUpgradeSingle(msg.GetASLCommandID() == 12);
 							}
 							else
 							{
@@ -1542,7 +1542,7 @@ namespace Main
 					if (zendadorMenu.GetMenuType() == 3)
 					{
 						unitInfo.Clear();
-						((ZENDADORProductInfo)unitInfo).Set(ZENDADORProductInfo.GetCurrentConnectedProduct());
+						((ASLProductInfo)unitInfo).Set(ASLProductInfo.GetCurrentConnectedProduct());
 						unitInfo.SetMenuLocked(true);
 						unitInfo.SetMenuUnlockActive(true);
 						newInfo(unitInfo);
@@ -1589,7 +1589,7 @@ namespace Main
 			}
 		}
 
-		// Request ZENDADORMenu_MAIN
+		// Request ASLMenu_MAIN
 		void requestMenu_MAIN()
 		{
 			if (GetASLMTx_busAddress() != 0)
@@ -1603,7 +1603,7 @@ namespace Main
 			//  BREAK BREAK BREAK BREAK BREAK
 			//      TAB  ? TAB  ? TAB - this activates the Serial Row, on Corrupted flash its all we can do
 			//         SPACE - this idles PLAYBACK break out if the unit is found in that state
-			if (IsUpGUIType_UPGRADES() && ZENDADORProductInfo.GetCurrentConnectedProduct().IsMenuLocked())
+			if (IsUpGUIType_UPGRADES() && ASLProductInfo.GetCurrentConnectedProduct().IsMenuLocked())
 			{
 				cmd = " "; // Equal to break indicator
 				menuRequest = new MenuRequest(3, cmd);
@@ -1620,22 +1620,22 @@ namespace Main
 						{
 						case 1:
 							{
-								ZENDADORCmdMsg msg;
+								ASLCmdMsg msg;
 								if (unitInfo.GetProductID() == 16)
-									msg = new ZENDADORCmdMsg("#BLV,0", false, 0, 0);
+									msg = new ASLCmdMsg("#BLV,0", false, 0, 0);
 								else
-									msg = new ZENDADORCmdMsg("#VER," + multiUnitScanAddress, false, 0, 0);
+									msg = new ASLCmdMsg("#VER," + multiUnitScanAddress, false, 0, 0);
 								menuRequest = new MenuRequest(5, msg.ToString());
 								menuPollCommandID = 12;
 							}
 							break;
 						case 12:
 							{
-								ZENDADORCmdMsg msg;
+								ASLCmdMsg msg;
 								if (unitInfo.GetProductID() == 16)
-									msg = new ZENDADORCmdMsg("#BLI,0", false, 0, 0);
+									msg = new ASLCmdMsg("#BLI,0", false, 0, 0);
 								else
-									msg = new ZENDADORCmdMsg("#BLI," + multiUnitScanAddress, false, 0, 0);
+									msg = new ASLCmdMsg("#BLI," + multiUnitScanAddress, false, 0, 0);
 								menuRequest = new MenuRequest(5, msg.ToString());
 							}
 							break;
@@ -1656,7 +1656,7 @@ namespace Main
 			}
 		}
 
-		// Request ZENDADORMenu_PLAYBACK
+		// Request ASLMenu_PLAYBACK
 		void requestMenu_PLAYBACK()
 		{
 			const string PLAY = "P";
@@ -1668,7 +1668,7 @@ namespace Main
 			}
 		}
 
-		// Request ZENDADORMenu_UNLOCK
+		// Request ASLMenu_UNLOCK
 		void doRunUnlock()
 		{
 			isXModemUnlock = true;
@@ -1717,7 +1717,7 @@ namespace Main
 		void requestASLCMD_STG()
 		{
 			string stgReq = "#STG," + GetASLMTx_busAddress() + ",LOCK";
-			ZENDADORCmdMsg msg = new ZENDADORCmdMsg(stgReq, false, 0, 0);
+			ASLCmdMsg msg = new ASLCmdMsg(stgReq, false, 0, 0);
 			AntiTerm.TermTx?.WriteASLCMD(msg);
 		}
 
@@ -1733,12 +1733,12 @@ namespace Main
 			string message = "#" + cmd + "," + busAddress;
 			if (isHDGS)
 				message += ",HDGS";
-			ZENDADORCmdMsg msg = new ZENDADORCmdMsg(message, false, 0, 0);
+			ASLCmdMsg msg = new ASLCmdMsg(message, false, 0, 0);
 			AntiTerm.TermTx?.WriteASLCMD(msg);
 		}
 
 		// Process ZENDADOR Command VER,busAddress message
-		void do_aslcmd_msg_VER(ZENDADORCmdMsg zendadorCmdMsg, UnitInfo unitInfo)
+		void do_aslcmd_msg_VER(ASLCmdMsg zendadorCmdMsg, UnitInfo unitInfo)
 		{
 			if (zendadorCmdMsg.GetBusAddress() != GetASLMTx_busAddress())
 			{
@@ -1751,7 +1751,7 @@ namespace Main
 		}
 
 		// Process ZENDADOR Command DIR,busAddress message
-		void do_aslcmd_msg_DIR(ZENDADORCmdMsg zendadorCmdMsg, UnitInfo unitInfo)
+		void do_aslcmd_msg_DIR(ASLCmdMsg zendadorCmdMsg, UnitInfo unitInfo)
 		{
 			if (zendadorCmdMsg.GetBusAddress() != GetASLMTx_busAddress())
 			{
@@ -1762,7 +1762,7 @@ namespace Main
 		}
 
 		// Process ZENDADOR Command MOD,busAddress message
-		void do_aslcmd_msg_MOD(ZENDADORCmdMsg zendadorCmdMsg, UnitInfo unitInfo)
+		void do_aslcmd_msg_MOD(ASLCmdMsg zendadorCmdMsg, UnitInfo unitInfo)
 		{
 			if (zendadorCmdMsg.GetBusAddress() != GetASLMTx_busAddress())
 			{
@@ -1778,7 +1778,7 @@ namespace Main
 		}
 
 		// Process ZENDADOR Command STG,busAddress message
-		void do_aslcmd_msg_STG(ZENDADORCmdMsg zendadorCmdMsg, UnitInfo unitInfo)
+		void do_aslcmd_msg_STG(ASLCmdMsg zendadorCmdMsg, UnitInfo unitInfo)
 		{
 			if (zendadorCmdMsg.GetBusAddress() != GetASLMTx_busAddress())
 			{
@@ -1800,7 +1800,7 @@ namespace Main
 		}
 
 		// Process ZENDADOR Command BLI,busAddress message
-		void do_aslcmd_msg_BLI(ZENDADORCmdMsg zendadorCmdMsg, UnitInfo unitInfo)
+		void do_aslcmd_msg_BLI(ASLCmdMsg zendadorCmdMsg, UnitInfo unitInfo)
 		{
 			if (zendadorCmdMsg.GetBusAddress() != GetASLMTx_busAddress())
 			{

@@ -4,6 +4,6 @@ namespace Main {
   /// A callback that receives the connected product's info.
   /// </summary>
   interface IF_NotifyProductChange {
-    void NewZENDADORProduct(ZENDADORProductInfo connectedProduct);
+    void NewASLProduct(ASLProductInfo connectedProduct);
   }
 }

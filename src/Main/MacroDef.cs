@@ -321,39 +321,39 @@ namespace Main
 
         private void insert_LocalDate ()
         {
-            string s = ZENDADORUtils.GetLocalDateString ();
+            string s = ASLUtils.GetLocalDateString ();
             newString (s);
         }
 
         private void insert_LocalTime ()
         {
-            string s = ZENDADORUtils.GetLocalTimeString ();
+            string s = ASLUtils.GetLocalTimeString ();
             newString (s);
         }
 
         // optional arg, default string is "D2/D2/D4,D2:D2:D2" for formatted local time
         private void insert_LocalDateTime (string arg)
         {
-            string s = ZENDADORUtils.GetLocalDateTimeString (arg);
+            string s = ASLUtils.GetLocalDateTimeString (arg);
             newString (s);
         }
 
         private void insert_UTCDate ()
         {
-            string s = ZENDADORUtils.GetUTCDateString ();
+            string s = ASLUtils.GetUTCDateString ();
             newString (s);
         }
 
         private void insert_UTCTime ()
         {
-            string s = ZENDADORUtils.GetUTCTimeString ();
+            string s = ASLUtils.GetUTCTimeString ();
             newString (s);
         }
 
         // optional arg, default string is "mm/dd/yyyy,HH:mm:ss" for UTC time
         private void insert_UTCDateTime (string arg)
         {
-            string s = ZENDADORUtils.GetUTCDateTimeString (arg);
+            string s = ASLUtils.GetUTCDateTimeString (arg);
             newString (s);
         }
 

@@ -294,14 +294,14 @@ int expandMacroEscapeSequence(string str, int index)
 
   if (c1 == 'L')
     {
-    if (c2 == 'D') stringBuffer.Append(ZENDADORUtils.GetLocalDateString());
-    else if (c2 == 'T') stringBuffer.Append(ZENDADORUtils.GetLocalTimeString());
+    if (c2 == 'D') stringBuffer.Append(ASLUtils.GetLocalDateString());
+    else if (c2 == 'T') stringBuffer.Append(ASLUtils.GetLocalTimeString());
     return index;
     }
   if (c1 == 'U')
     {
-    if (c2 == 'D') stringBuffer.Append(ZENDADORUtils.GetUTCDateString());
-    else if (c2 == 'T') stringBuffer.Append(ZENDADORUtils.GetUTCTimeString());
+    if (c2 == 'D') stringBuffer.Append(ASLUtils.GetUTCDateString());
+    else if (c2 == 'T') stringBuffer.Append(ASLUtils.GetUTCTimeString());
     return index;
     }
   if (c1 == '*')

@@ -14,7 +14,7 @@ namespace Main
         /// </summary>
         private void sideMenuButton_Preferences_Click(Object sender, EventArgs e)
         {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSY.STATE.IDLE)
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY)
             {
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_PREFERENCES);
             }
@@ -29,7 +29,7 @@ namespace Main
 
         private void sideMenuButton_About_Click(object sender, EventArgs e)
         {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSY.STATE.IDLE)
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY)
             {
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_ABOUT);
             }
@@ -39,7 +39,7 @@ namespace Main
         private void statusLineLabel_ComSettings_Click(System.Object sender,
                                       System.EventArgs e)
         {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSY.STATE.IDLE)
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY)
             {
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_TERMSETTINGS);
             }
@@ -57,7 +57,7 @@ namespace Main
         private void statusLineLabel_Log_Click(System.Object sender,
                                       System.EventArgs e)
         {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSY.STATE.IDLE)
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY)
             {
                 // Logging controls are refreshed before the card is shown, so it opens with the
                 // current options.
@@ -1118,7 +1118,7 @@ namespace Main
 
         private void button_Upgrades_OpenUserGuide_Click(object sender, EventArgs e)
         {
-            ZENDADORProductInfo productInfo = ZENDADORProductInfo.GetCurrentConnectedProduct();
+            ASLProductInfo productInfo = ASLProductInfo.GetCurrentConnectedProduct();
             bool forceSingle = AntiTerm.MainForm.checkBox_Upgrades_ForceSingle.Checked;
 
             String userGuideURL = UserGuides.GetUserGuideURL(productInfo, forceSingle, URLStore.URL_ACCESS.UPGRADE);

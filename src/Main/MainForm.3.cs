@@ -22,18 +22,18 @@ namespace Main {
         }
 
         private void button_download_startBootloader_Click(object sender, EventArgs e) {
-            ASLCmdMsg msg = new ASLCmdMsg("#BLR,0");
+            ASLCmdMsg msg = new ASLCmdMsg("#BLR,0", false, 0, 0);
             AntiTerm.TermTx.WriteASLCMD(msg);
         }
 
         private void button_download_startUpgrade_Click(object sender, EventArgs e) {
             // When busy, the click is ignored and no status is reported.
-            if (AntiTerm.GetBusyState() == AntiTerm.BusyCodes.NOTBUSY)
+            if (AntiTerm.GetBusyState() == AntiTerm.BusyState.NOT_BUSY)
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_UPGRADES);
         }
 
         private void button_download_playbackMenuClick(object sender, EventArgs e) {
-            ASLCmdMsg msg = new ASLCmdMsg("#MOD,0,PLAYBACK MENU");
+            ASLCmdMsg msg = new ASLCmdMsg("#MOD,0,PLAYBACK MENU", false, 0, 0);
             AntiTerm.TermTx.WriteASLCMD(msg);
         }
 

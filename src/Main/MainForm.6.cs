@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Threading;
-using BSLib;
 using System.Net.Http;
 using System.Drawing;
 using System.IO;

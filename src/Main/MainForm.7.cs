@@ -770,16 +770,16 @@ namespace Main {
 			checkBox_Visualise_GPS_Hold.Text = "Hold";
 			checkBox_Visualise_GPS_Hold.UseVisualStyleBackColor = true;
 			//
-			//mainTab_ASLBus
+			//mainTab_ZENDADORBus
 			//
-			mainTab_ASLBus.Controls.Add(this.tableLayoutPanel20);
-			mainTab_ASLBus.Location = new Point(4, 5);
-			mainTab_ASLBus.Margin = new Padding(0);
-			mainTab_ASLBus.Name = "mainTab_ASLBus";
-			mainTab_ASLBus.Padding = new Padding(3, 0, 0, 0);
-			mainTab_ASLBus.Size = new Size(691, 526);
-			mainTab_ASLBus.TabIndex = 9;
-			mainTab_ASLBus.UseVisualStyleBackColor = true;
+			mainTab_ZENDADORBus.Controls.Add(this.tableLayoutPanel20);
+			mainTab_ZENDADORBus.Location = new Point(4, 5);
+			mainTab_ZENDADORBus.Margin = new Padding(0);
+			mainTab_ZENDADORBus.Name = "mainTab_ZENDADORBus";
+			mainTab_ZENDADORBus.Padding = new Padding(3, 0, 0, 0);
+			mainTab_ZENDADORBus.Size = new Size(691, 526);
+			mainTab_ZENDADORBus.TabIndex = 9;
+			mainTab_ZENDADORBus.UseVisualStyleBackColor = true;
 			//
 			//tableLayoutPanel20
 			//

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Net.Mail;
 using System.Security.Cryptography;
-using Terminal;
 
 namespace Main
 {

@@ -253,7 +253,7 @@ namespace Main
         public RichTextBox richTextBox_Upgrades_Status;
         public CheckBox checkBox_Upgrades_ForceSingle;
         public RoundedButton button_Upgrades_OpenUserGuide;
-        private TabPage mainTab_ASLBus;
+        private TabPage mainTab_ZENDADORBus;
         private TableLayoutPanel tableLayoutPanel20;
         private TableLayoutPanel tableLayoutPanel_bus;
         private GroupBox groupBox11;
@@ -344,7 +344,7 @@ namespace Main
         private ImageList ImlButtons;
         private RoundedButton sideMenuButton_Extract;
         private RoundedButton sideMenuButton_Upgrades;
-        private RoundedButton sideMenuButton_ASLBus;
+        private RoundedButton sideMenuButton_ZENDADORBus;
         public RoundedButton button_ASLMTx2_Start;
         public RoundedButton button_ASLMTx2_Erase;
         public RoundedButton button_ASLMTx2_Stop;
@@ -602,14 +602,14 @@ namespace Main
         private void TermPanelDisplay_DragDrop(object sender, DragEventArgs e) {
             // When both text and files are present, the text is sent and the files are ignored.
             if (e.Data.GetDataPresent(typeof(string))) {
-                TermSendFromText(e.Data.GetData(typeof(string)) as string);
+                SendStringAsync(e.Data.GetData(typeof(string)) as string);
             } else
                 if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
                 string[] filePaths = (string[])(e.Data.GetData(DataFormats.FileDrop));
                 // A null or empty file list sends nothing. Otherwise every dropped path is handed
                 // over in one call.
                 if ((filePaths != null) && (filePaths.Length > 0)) {
-                    TermSendFromFile(filePaths);
+                    SendFilesAsync(filePaths);
                 }
             }
         } // TermPanelDisplay_DragDrop
@@ -629,17 +629,17 @@ namespace Main
         private void sideMenuButton_Terminal_Click(object sender, EventArgs e) {
             // Side menu navigation happens only while AntiTerm reports NOTBUSY. In any other state
             // the current card stays shown.
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSYSTATES.NOTBUSY) {
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY) {
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_TERMINAL);
             }
         } // sideMenuButton_Terminal_Click
         private void sideMenuButton_TermSettings_Click(object sender, EventArgs e) {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSYSTATES.NOTBUSY) {
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY) {
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_TERMSETTINGS);
             }
         } // sideMenuButton_TermSettings_Click
         private void sideMenuButton_Macros_Click(object sender, EventArgs e) {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSYSTATES.NOTBUSY) {
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY) {
                 // Macros state is refreshed before the card is shown, so the card never appears
                 // with values from before the refresh.
                 AntiTerm.Macros.ui_cardSelect();
@@ -647,29 +647,29 @@ namespace Main
             }
         } // sideMenuButton_Macros_Click
         private void sideMenuButton_Downloads_Click(object sender, EventArgs e) {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSYSTATES.NOTBUSY) {
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY) {
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_DOWNLOADS);
             }
         } // sideMenuButton_Downloads_Click
         private void sideMenuButton_Upgrades_Click(object sender, EventArgs e) {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSYSTATES.NOTBUSY) {
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY) {
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_UPGRADES);
             }
         }
         private void sideMenuButton_Logging_Click(object sender, EventArgs e) {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSYSTATES.NOTBUSY) {
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY) {
                 // Set all the logging file settings based on preferences
                 AntiTerm.DataLogging.ui_cardSelect(); // Added this because some preferences have not been updated until a date/time changes.
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_LOGGING);
             }
         } // sideMenuButton_Logging_Click
         private void sideMenuButton_Visualise_Click(object sender, EventArgs e) {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSYSTATES.NOTBUSY) {
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY) {
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_VISUALISE);
             }
         }
-        private void sideMenuButton_ASLBus_Click(object sender, EventArgs e) {
-            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BUSYSTATES.NOTBUSY) {
+        private void sideMenuButton_ZENDADORBus_Click(object sender, EventArgs e) {
+            if (AntiTerm.GetBusyStateWithSound() == AntiTerm.BusyState.NOT_BUSY) {
                 AntiTerm.ActivateCard(AntiTerm.MainCards.CARD_MULTIUNIT);
             }
         }

@@ -287,7 +287,7 @@ namespace Main
         }
 
         /// <summary>
-        /// Parses "ddmmyy" into days since ZENDADORUtils.DATETIME_ZERO. Years 80 to 99 become 1980
+        /// Parses "ddmmyy" into days since ASLUtils.DATETIME_ZERO. Years 80 to 99 become 1980
         /// to 1999, and 00 to 79 become 2000 to 2079. Short or invalid dates return 0.
         /// </summary>
         public static int GetDayNumberFromString(string str)
@@ -301,7 +301,7 @@ namespace Main
                 if (year < 1980) year += 100;
 
                 DateTime date = new DateTime(year, month, dayOfMonth);
-                TimeSpan ts = date - ZENDADORUtils.DATETIME_ZERO;
+                TimeSpan ts = date - ASLUtils.DATETIME_ZERO;
                 return ts.Days;
             }
             catch (Exception e)

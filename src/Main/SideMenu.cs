@@ -8,25 +8,25 @@ namespace Main
     /// differs from the one last drawn.
     /// </summary>
     public void UpdateProduct(){
-      ZENDADORProductInfo productInfo = ZENDADORProductInfo.GetCurrentConnectedProduct();
+      ASLProductInfo productInfo = ASLProductInfo.GetCurrentConnectedProduct();
       if (!sideMenuCurrentProduct.IsEqual(productInfo)){
         new InvokeLater(Main.AntiTerm.MainForm, this);
       }
     }
     public void ui_Update()
     {
-      ZENDADORProductInfo productInfo = ZENDADORProductInfo.GetCurrentConnectedProduct();
+      ASLProductInfo productInfo = ASLProductInfo.GetCurrentConnectedProduct();
       // Only a changed product ID redraws. Returning here also leaves sideMenuCurrentProduct as it
       // was.
       if (sideMenuCurrentProduct.GetProductID() == productInfo.GetProductID()) return;
       // The ProductID is not the same as the last time.
       string strPID = "AntiTermPro"; // default
-      int intPID = productInfo.GetZENDADORConfig().GetProductID();
+      int intPID = productInfo.GetASLConfig().GetProductID();
       // ID 0 means the product is unknown. It keeps the "AntiTermPro" label and, below, the
       // AntiTerm picture.
       if (intPID != 0)
       {
-        strPID = ZENDADORConfig.ProductIDToString(intPID);
+        strPID = ASLConfig.ProductIDToString(intPID);
       }
       Main.AntiTerm.MainForm.sideMenu_Label_productID.Text = strPID;
 
@@ -66,7 +66,7 @@ namespace Main
       sideMenuCurrentProduct.Set(productInfo);
     }
 
-    private ZENDADORProductInfo sideMenuCurrentProduct = new ZENDADORProductInfo();
+    private ASLProductInfo sideMenuCurrentProduct = new ASLProductInfo();
 
   } /* class*/
 } /*namespace */

@@ -74,13 +74,13 @@ namespace Main
 
 		// For the line by line send process,
 		// and the logfile writing process.
-		private ZENDADORProductInfo ZENDADORProductInfo = new ZENDADORProductInfo(); // create a dummy at the start
+		private ASLProductInfo ASLProductInfo = new ASLProductInfo(); // create a dummy at the start
 		private List<IF_ZENDADORTermLine> lineList = new List<IF_ZENDADORTermLine>();
 
 		/// <summary>
 		/// Starts the repaint and line-delivery threads, which run until Quit() sets quitFlag. The
 		/// panel registers itself as a line handler, so every finished line also reaches
-		/// ZENDADORProductInfo.
+		/// ASLProductInfo.
 		/// </summary>
 		public TermPanel(TableLayoutPanel tableLayoutPanel, Panel termPanelDisplay, Button connectButton)
 		{
@@ -219,7 +219,7 @@ namespace Main
 
 		public void NewLine(string line)
 		{
-			ZENDADORProductInfo.NewLine(line);
+			ASLProductInfo.NewLine(line);
 		}
 
 		public void ShowTermFocus()

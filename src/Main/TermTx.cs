@@ -109,7 +109,7 @@ namespace Main
 		/// </summary>
 		public void CancelUpgrade()
 		{
-			TermTxBlock flushFlashBlock = new TermTxBlock(new ZENDADORCmdMsg("#BLI,0,S", false, 0, 0).ToString());
+			TermTxBlock flushFlashBlock = new TermTxBlock(new ASLCmdMsg("#BLI,0,S", false, 0, 0).ToString());
 
 			lock(txList)
 			{
@@ -266,7 +266,7 @@ namespace Main
 			}
 		}
 
-		public void WriteASLCMD(ZENDADORCmdMsg msg)
+		public void WriteASLCMD(ASLCmdMsg msg)
 		{
 			string str = msg.ToString();
 			WriteString(str); // and process long sends as appropriate.

@@ -28,13 +28,13 @@ namespace Main {
 
         public static string genUpgradeURL(UnitInfo unitInfo, ref bool isSingle, bool isVerOnly, URL_ACCESS urlAccess) {
 
-        	int pid = unitInfo.GetZENDADORConfig().GetProductID();
+        	int pid = unitInfo.GetASLConfig().GetProductID();
         	if (pid != 16) {
         		isSingle = false;
         	}
         	string snString   = unitInfo.GetMultiUnitSNString(); 
-        	string curVer     = unitInfo.GetZENDADORVersion().ToString();
-        	string ZENDADOROptions = unitInfo.GetZENDADOROptions().GetOptions();
+        	string curVer     = unitInfo.GetASLVersion().ToString();
+        	string ZENDADOROptions = unitInfo.GetASLOptions().GetOptions();
 
         	string targetVer  = "";
 
@@ -42,7 +42,7 @@ namespace Main {
         	int VEROnly = (isVerOnly == true)  ? 1 : 0;
         	int Single  = (isSingle  == true)  ? 1 : 0;
 
-        	string ATP_curVer = (new ZENDADORVersion(AntiTerm.PROGRAM_VERSION)).ToString();
+        	string ATP_curVer = (new ASLVersion(AntiTerm.PROGRAM_VERSION)).ToString();
         	uint vc = GetVC(pid, snString, curVer, Single, VEROnly, targetVer, ATP_curVer);
 
         	StringBuilder url = new StringBuilder();

@@ -8,6 +8,13 @@ namespace Main
    /// </summary>
    internal class UnitInfo : ASLProductInfo
    {
+      // product IDs
+      public const int ZENDADOR_PID_MARS16 = 16;
+      public const int ZENDADOR_PID_MARS17 = 17;
+      public const int ZENDADOR_PID_MARS22 = 22;
+      public const int ZENDADOR_PID_MARK23 = 23;
+      public const int ZENDADOR_PID_MARK27 = 27;
+
       // the current connected unit
       private static UnitInfo currentConnectedUnit = new UnitInfo();
 

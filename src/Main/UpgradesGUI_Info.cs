@@ -20,7 +20,7 @@ namespace Main {
             if (unitInfo.IsValid()) { // is valid
                 currentMode = InfoMode.Detected;
 
-                ui_connected = new ZENDADORProductInfo(unitInfo);
+                ui_connected = new ASLProductInfo(unitInfo);
 
                 if (AntiTerm.GetBusyState() != AntiTerm.BusyState.UPGRADING) { // not performing an upgrade
                     if (ui_connected.IsMenuLocked()) {
@@ -35,7 +35,7 @@ namespace Main {
                 } else {
                     currentMode = InfoMode.Disconnected;
                 }
-                ui_connected = new ZENDADORProductInfo();
+                ui_connected = new ASLProductInfo();
             }
             new InvokeLater(AntiTerm.MainForm, this);
         }
@@ -163,7 +163,7 @@ namespace Main {
                         statusText = upgradesGUI.buildUpgradeText(isForceSingleSelected);
                     }
 
-                    int pid = ui_GUIConnected.GetZENDADORConfig().GetProductID();
+                    int pid = ui_GUIConnected.GetASLConfig().GetProductID();
                     ui_checkBoxEnable(AntiTerm.MainForm.checkBox_Upgrades_ForceSingle, pid == 16);
                     ui_updateUserGuideButton();
                     ui_SetCheckButton(enabledUpgradeButton, false);
@@ -280,7 +280,7 @@ namespace Main {
             }
 
             bool deviceExists = hasUserGuide;
-            if (ui_GUIConnected.GetZENDADORConfig().GetProductID() == 0) {
+            if (ui_GUIConnected.GetASLConfig().GetProductID() == 0) {
                 deviceExists = false;
             }
 
@@ -307,15 +307,15 @@ namespace Main {
 
             sb.Append(ui_GUIConnected.GetUnitName());
 
-            if (ui_GUIConnected.GetZENDADOROptions().IsOEM()) {
+            if (ui_GUIConnected.GetASLOptions().IsOEM()) {
                 sb.Append("_OEM");
             }
 
             sb.Append(" ");
             if (ui_GUIConnected.IsMultiUnit()) {
 
-                ZENDADORConfig multiUnitSerialNumber = new ZENDADORConfig(ui_GUIConnected.GetZENDADORConfig());
-                ZENDADORConfigMultiUnit multiUnitZENDADOR = ui_GUIConnected.GetZENDADORConfigMultiUnit();
+                ASLConfig multiUnitSerialNumber = new ASLConfig(ui_GUIConnected.GetASLConfig());
+                ASLConfigMultiUnit multiUnitZENDADOR = ui_GUIConnected.GetASLConfigMultiUnit();
                 if ((multiUnitZENDADOR != null) && multiUnitZENDADOR.IsValid() && (multiUnitZENDADOR.Size() > 1)) {
                     multiUnitSerialNumber.SetSerialNumber(multiUnitZENDADOR.GetStart());
                     sb.Append(multiUnitSerialNumber.ToString());
@@ -328,17 +328,17 @@ namespace Main {
                         sb.Append(snString);
                     }
                 } else {
-                    sb.Append(ui_GUIConnected.GetZENDADORConfig().ToString());
+                    sb.Append(ui_GUIConnected.GetASLConfig().ToString());
                 }
                 sb.Append(", Multi-unit");
             } else {
-                sb.Append(ui_GUIConnected.GetZENDADORConfig().ToString());
+                sb.Append(ui_GUIConnected.GetASLConfig().ToString());
             }
 
             if (shortBuildTitle == false) {
-                if (ui_GUIConnected.GetZENDADORVersion().IsValid()) {
+                if (ui_GUIConnected.GetASLVersion().IsValid()) {
                     sb.Append(",  V");
-                    sb.Append(ui_GUIConnected.GetZENDADORVersion().ToString());
+                    sb.Append(ui_GUIConnected.GetASLVersion().ToString());
                     if (ui_GUIConnected.IsMenuLocked()) {
                         sb.Append(",  Menu Locked");
                     }
@@ -410,8 +410,8 @@ namespace Main {
             public UnitUpgradeStatus() {
                 upgradeState = UpgradeState.Idle;
             }
-            public void do_detected(ZENDADORProductInfo productInfo) {
-                ZENDADORConfig config = productInfo.GetZENDADORConfig();
+            public void do_detected(ASLProductInfo productInfo) {
+                ASLConfig config = productInfo.GetASLConfig();
                 if (config.GetProductID() != productID)     { setIdle();  return; }
                 if (config.GetSerialNumber() != serialNumber) { setIdle();  return; }
                 if (isUpgrading()) {
@@ -426,19 +426,19 @@ namespace Main {
             public void setIdle() {
                 upgradeState = UpgradeState.Idle;
             }
-            public void setUpgrading(ZENDADORProductInfo productInfo) {
-                ZENDADORConfig config = productInfo.GetZENDADORConfig();
+            public void setUpgrading(ASLProductInfo productInfo) {
+                ASLConfig config = productInfo.GetASLConfig();
                 productID    = config.GetProductID();
                 serialNumber = config.GetSerialNumber();
                 upgradeState = UpgradeState.Upgrading;
             }
             public void setUpgraded()  {
                 upgradeState = UpgradeState.Upgraded;
-                upgradedTimestamp = ZENDADORUtils.CurrentTimeMillis();
+                upgradedTimestamp = ASLUtils.CurrentTimeMillis();
             }
             public void setCancelled() {
                 upgradeState = UpgradeState.Cancelled;
-                cancelledTimestamp = ZENDADORUtils.CurrentTimeMillis();
+                cancelledTimestamp = ASLUtils.CurrentTimeMillis();
             }
             public bool isIdle() {
                 return (upgradeState == UpgradeState.Idle) ? true : false;
@@ -448,7 +448,7 @@ namespace Main {
             }
             public bool isUpgraded() {
                 if (upgradeState == UpgradeState.Upgraded) { // upgraded indication will time out
-                    if ((ZENDADORUtils.CurrentTimeMillis() - upgradedTimestamp) > UPGRADED_TIMEOUT) {
+                    if ((ASLUtils.CurrentTimeMillis() - upgradedTimestamp) > UPGRADED_TIMEOUT) {
                         setIdle();
                     }
                 }
@@ -456,7 +456,7 @@ namespace Main {
             }
             public bool isCancelled() {
                 if (upgradeState == UpgradeState.Cancelled) { // cancellation indication will time out
-                    if ((ZENDADORUtils.CurrentTimeMillis() - cancelledTimestamp) > CANCELLED_TIMEOUT) {
+                    if ((ASLUtils.CurrentTimeMillis() - cancelledTimestamp) > CANCELLED_TIMEOUT) {
                         setIdle();
                     }
                 }
@@ -473,7 +473,7 @@ namespace Main {
         };
         private UnitUpgradeStatus unitUpgradeStatus = new UnitUpgradeStatus();
 
-        private ZENDADORProductInfo ui_connected     = new ZENDADORProductInfo();
-        private ZENDADORProductInfo ui_GUIConnected  = new ZENDADORProductInfo();
+        private ASLProductInfo ui_connected     = new ASLProductInfo();
+        private ASLProductInfo ui_GUIConnected  = new ASLProductInfo();
     };
 };

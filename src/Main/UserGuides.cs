@@ -26,12 +26,12 @@ namespace Main
             OpenUserGuide_async(unitInfo, urlAccess);
         }
 
-        public static string GetUserGuideURL(ZENDADORProductInfo zendadorProductInfo, bool isSingleChannel, URLStore.URL_ACCESS urlAccess)
+        public static string GetUserGuideURL(ASLProductInfo zendadorProductInfo, bool isSingleChannel, URLStore.URL_ACCESS urlAccess)
         {
-            int zendadorPID = zendadorProductInfo.GetZENDADORConfig().GetProductID();
-            int zendadorSN = zendadorProductInfo.GetZENDADORConfig().GetSerialNumber();
-            string zendadorOptions = zendadorProductInfo.GetZENDADOROptions().GetOptions();
-            string zendadorVersion = zendadorProductInfo.GetZENDADORVersion().ToString();
+            int zendadorPID = zendadorProductInfo.GetASLConfig().GetProductID();
+            int zendadorSN = zendadorProductInfo.GetASLConfig().GetSerialNumber();
+            string zendadorOptions = zendadorProductInfo.GetASLOptions().GetOptions();
+            string zendadorVersion = zendadorProductInfo.GetASLVersion().ToString();
             return GetUserGuideURL(zendadorPID, zendadorSN, zendadorVersion, isSingleChannel, zendadorOptions, urlAccess);
         }
 
@@ -79,11 +79,11 @@ namespace Main
                 int db = 1;
                 int single = isSingleChannel ? 1 : 0;
                 // DB is 1 only for UPGRADE_AVAILABLE access and 0 for every other access mode.
-                if (urlAccess != URLStore.URL_ACCESS.UPGRADE_AVAILABLE)
+                if (urlAccess != URLStore.URL_ACCESS.UPGRADE)
                 {
                     db = 0;
                 }
-                string atpVer = new CalroLor.ZENDADORVersion(AntiTerm.PROGRAM_VERSION).ToString();
+                string atpVer = new CalroLor.ASLVersion(AntiTerm.PROGRAM_VERSION).ToString();
                 // The check code covers the same fields the query sends, so PID, SN, SINGLE, OPTS,
                 // CURVER and ATPVER must stay in step with GetVC.
                 uint vc = GetVC(pid, sn, single, opts, curVer, atpVer);
@@ -226,7 +226,7 @@ namespace Main
                 // chosen.
                 if (unitInfo.GetProductID() == UnitInfo.ZENDADOR_PID_MARS16)
                 {
-                    if (unitInfo.GetZENDADORVersion().GetMajor() < 4 )
+                    if (unitInfo.GetASLVersion().GetMajor() < 4 )
                     {
                         isSingleChannel = true;
                     }

@@ -223,7 +223,7 @@ namespace Main
 
 			// Time is rebuilt as a day count plus milliseconds into that day from a fixed epoch,
 			// e.g. DayNumber 2 and UTCTime_ms 3600000 give epoch + 2 days + 1 hour.
-			dateTime = ZENDADORUtils.DATETIME_ZERO.AddDays(gpsSolution.DayNumber).AddMilliseconds(gpsSolution.UTCTime_ms);
+			dateTime = ASLUtils.DATETIME_ZERO.AddDays(gpsSolution.DayNumber).AddMilliseconds(gpsSolution.UTCTime_ms);
 
 			navValid = gpsSolution.NavValid;
 
@@ -285,14 +285,14 @@ namespace Main
 			text = "-";
 			label = labels_ItemValues[(int)ItemTypes.Latitude];
 			if (!noData)
-				text = ZENDADORUtils.LatitudeToString(latitudeRads * (180.0 / Math.PI));
+				text = ASLUtils.LatitudeToString(latitudeRads * (180.0 / Math.PI));
 			if (!label.Text.Equals(text))
 				GUISupport.safeSetLabelText(label, text);
 
 			text = "-";
 			label = labels_ItemValues[(int)ItemTypes.Longitude];
 			if (!noData)
-				text = ZENDADORUtils.LongitudeToString(longitudeRads * (180.0 / Math.PI));
+				text = ASLUtils.LongitudeToString(longitudeRads * (180.0 / Math.PI));
 			if (!label.Text.Equals(text))
 				GUISupport.safeSetLabelText(label, text);
 

@@ -1,11 +1,11 @@
 namespace Main {
    //=============================================================================
-   // class ZENDADORConfig - This is an OO wrapper for all of the value storage and 
+   // class ASLConfig - This is an OO wrapper for all of the value storage and 
    //   conversions needed to read and write ZENDADOR download box cache configuration.
    //   The stored information includes product ID, serial number, and the
    //   optional features mask.
    //=============================================================================
-   internal class ZENDADORConfig {
+   internal class ASLConfig {
       /// <summary>
       /// Product ids run without gaps from 16, and configNames is indexed by id minus
       /// ASLPRODUCTID_ELSALIX. A new id needs its name appended at the matching position and
@@ -113,7 +113,7 @@ namespace Main {
       //---------------------------------------------------------------------------
       // constructor - initializes the object according to the given SN string
       //
-      public ZENDADORConfig(string zendadorSNString) {
+      public ASLConfig(string zendadorSNString) {
          // Set(string) returns early on text it cannot parse, which leaves these cleared values in
          // place, so IsValid reports false.
          Clear();
@@ -124,15 +124,15 @@ namespace Main {
       // constructor - initializes the object according to the 
       //   product ID and serial number values
       //
-      public ZENDADORConfig(int productID, int serialNumber) {
+      public ASLConfig(int productID, int serialNumber) {
          Clear();
          Set(productID, serialNumber);
       }
 
       //---------------------------------------------------------------------------
-      // copy constructor - initializes the object with the given ZENDADORConfig object
+      // copy constructor - initializes the object with the given ASLConfig object
       //
-      public ZENDADORConfig(ZENDADORConfig zendaDorConfig) {
+      public ASLConfig(ASLConfig zendaDorConfig) {
          // Clear is not needed here because Set copies every field. A null argument throws when
          // Set reads its fields.
          Set(zendaDorConfig);
@@ -267,9 +267,9 @@ namespace Main {
 
       //---------------------------------------------------------------------------
       // Set - changes the content of the stored SN according to the
-      //   given ZENDADORConfig object
+      //   given ASLConfig object
       //
-      public void Set(ZENDADORConfig zendadorConfig) {
+      public void Set(ASLConfig zendadorConfig) {
          productID = zendadorConfig.productID;
          serialNumber = zendadorConfig.serialNumber;
          bootMask = zendadorConfig.bootMask;
@@ -355,7 +355,7 @@ namespace Main {
       //---------------------------------------------------------------------------
       // IsEqual - checks to see if both objects record the SN for same model
       //
-      public bool IsEqual(ZENDADORConfig zendadorConfig) {
+      public bool IsEqual(ASLConfig zendadorConfig) {
          // Equality needs all four fields to match, including the boot and feature masks, not only
          // model and serial number.
          if (productID != zendadorConfig.productID) {
