@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Main;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The program started once for all tests, as Program.Main starts it, on its own UI thread.
+    /// Settings go to a temporary folder.
+    /// </summary>
+    public sealed class App
+    {
+        public static readonly string Home = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
+        static MainForm form;
+
+        public App()
+        {
+            if (form != null)
+                return;
+            Directory.CreateDirectory(Home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
+            var ready = new ManualResetEventSlim();
+            Exception failure = null;
+            var ui = new Thread(() =>
+            {
+                try
+                {
+                    Application.EnableVisualStyles();
+                    form = new MainForm();
+                    form.Shown += (s, e) => ready.Set();
+                    Application.Run(form);
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                    ready.Set();
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(ready.Wait(30000), "main window did not open");
+            Assert.Null(failure);
+        }
+
+        internal MainForm Form => form;
+
+        public void Ui(Action action) => form.Invoke(action);
+
+        public T Ui<T>(Func<T> func) => (T)form.Invoke(func);
+
+        public T Find<T>(string name) where T : Control => Ui(() => (T)form.Controls.Find(name, true).Single());
+
+        public void Click(string name) => Ui(() => ((Button)form.Controls.Find(name, true).Single()).PerformClick());
+
+        internal AntiTerm.MainCards Card => Ui(() => (AntiTerm.MainCards)form.Get_main_TabControl().SelectedIndex);
+
+        public static bool WaitFor(Func<bool> condition, int ms = 10000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+    }
+
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<App> { }
+}
