@@ -60,6 +60,20 @@ namespace Tests
 
         internal AntiTerm.MainCards Card => Ui(() => (AntiTerm.MainCards)form.Get_main_TabControl().SelectedIndex);
 
+        /// <summary>Chooses the port on the Term Settings card and applies it, as a user does.</summary>
+        public void Connect(string port)
+        {
+            Click("sideMenuButton_TermSettings");
+            Assert.True(WaitFor(() => TermSettings.EditSettings != null), "Term Settings card not shown");
+            Ui(() =>
+            {
+                var combo = (ComboBox)form.Controls.Find("comboBoxtermStgs_ComPort", true).Single();
+                combo.SelectedIndex = combo.Items.IndexOf(port);
+            });
+            Click("button_termStgs_Apply");
+            Assert.True(WaitFor(() => AntiTerm.ComPort.IsConnected() && AntiTerm.ComPort.GetPortName() == port), "not connected to " + port);
+        }
+
         public static bool WaitFor(Func<bool> condition, int ms = 10000)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
