@@ -96,11 +96,8 @@ namespace Main
 
             string text = GetText(id);
 
-            foreach (string statusStr in statusTable)
-            {
-                if (statusStr.Equals(text))
-                    return (true);
-            }
+            if (text.Equals(statusText))
+                return (true);
 
             return (false);
         }
