@@ -12,10 +12,11 @@ namespace Tests
     /// The program started once for all tests, as Program.Main starts it, on its own UI thread.
     /// Settings go to a temporary folder.
     /// </summary>
-    public sealed class App
+    public sealed class App : IDisposable
     {
         public static readonly string Home = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
         static MainForm form;
+        Unit own;
 
         public App()
         {
@@ -24,6 +25,10 @@ namespace Tests
             Directory.CreateDirectory(Home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
+            // The program starts on a port of its own, as if saved earlier, not on the port listed
+            // first, which may be another test run's.
+            own = new Unit(null);
+            Main.Properties.Settings.Default.COM_ComPort = own.Port;
             var ready = new ManualResetEventSlim();
             Exception failure = null;
             var ui = new Thread(() =>
@@ -47,6 +52,8 @@ namespace Tests
             Assert.True(ready.Wait(30000), "main window did not open");
             Assert.Null(failure);
         }
+
+        public void Dispose() => own?.Dispose();
 
         internal MainForm Form => form;
 
@@ -73,6 +80,44 @@ namespace Tests
             Click("button_termStgs_Apply");
             Assert.True(WaitFor(() => AntiTerm.ComPort.IsConnected() && AntiTerm.ComPort.GetPortName() == port), "not connected to " + port);
         }
+
+        /// <summary>
+        /// Answers the file dialog now open on the UI thread (Mono's own Open/Save form) as a user
+        /// does: types the path into its file name box and presses its Open/Save button.
+        /// </summary>
+        public void AnswerFileDialog(string path)
+        {
+            Form dialog = null;
+            Assert.True(WaitFor(() => (dialog = Ui(() => FileDialog())) != null), "no file dialog");
+            dialog.BeginInvoke(Answer(dialog, path));
+            Assert.True(WaitFor(() => Ui(() => !Application.OpenForms.Cast<Form>().Contains(dialog))), "file dialog still open");
+        }
+
+        /// <summary>
+        /// Clicks a button whose file dialog opens on a thread of its own (FileRequests) and answers
+        /// it. The main window waits meanwhile: Mono's X11 caret is one for all threads, and a
+        /// main-window paint racing the dialog thread's caret can crash the process.
+        /// </summary>
+        public void ClickAndChooseFile(string button, string path) => Ui(() =>
+        {
+            ((Button)form.Controls.Find(button, true).Single()).PerformClick();
+            Form dialog = null;
+            Assert.True(WaitFor(() => (dialog = FileDialog()) != null && dialog.Visible), "no file dialog");
+            Thread thread = null;
+            dialog.Invoke((Action)(() => thread = Thread.CurrentThread));
+            dialog.Invoke(Answer(dialog, path));
+            Assert.True(thread.Join(10000), "file dialog thread still running");
+        });
+
+        static Form FileDialog() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+
+        static Action Answer(Form dialog, string path) => () =>
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var owner = dialog.GetType().GetField("owner", flags).GetValue(dialog);
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = path;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(owner)).PerformClick();
+        };
 
         public static bool WaitFor(Func<bool> condition, int ms = 10000)
         {

@@ -16,14 +16,22 @@ namespace Tests
         public readonly string Port;
         public readonly List<string> Output = new List<string>();
         readonly string far;
+        /// <summary>The far end of the pty pair, for a test that plays the unit itself.</summary>
+        public string Far => far;
         readonly Process socat;
         Process unit;
+        /// <summary>
+        /// Each test process takes names from a range of its own: socat replaces a link of the same
+        /// name, so two test runs at once could otherwise share a port.
+        /// </summary>
+        static int next = 20 + 100 * (Process.GetCurrentProcess().Id % 10000);
 
         public Unit(string args = "")
         {
-            int n = 20;
+            int n = next;
             while (File.Exists("/dev/ttyUSB" + n) || Directory.Exists("/tmp/unit-far-" + n))
                 n++;
+            next = n + 1;
             Port = "/dev/ttyUSB" + n;
             far = "/tmp/unit-far-" + n;
             socat = Start("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + far);
