@@ -582,12 +582,12 @@ namespace Main {
 			this.tableLayoutPanel_GPS_Chan.ColumnStyles.Add(new ColumnStyle());
 			this.tableLayoutPanel_GPS_Chan.ColumnStyles.Add(new ColumnStyle());
 			this.tableLayoutPanel_GPS_Chan.ColumnStyles.Add(new ColumnStyle());
-			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label7, 0, 0);
-			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label6, 0, 0);
-			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label5, 0, 0);
+			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label7, 3, 0);
+			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label6, 4, 0);
+			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label5, 5, 0);
 			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label4, 0, 0);
-			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label3, 0, 0);
-			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label2, 0, 0);
+			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label3, 1, 0);
+			this.tableLayoutPanel_GPS_Chan.Controls.Add(this.label2, 2, 0);
 			this.tableLayoutPanel_GPS_Chan.Dock = DockStyle.Fill;
 			this.tableLayoutPanel_GPS_Chan.Location = new Point(3, 226);
 			this.tableLayoutPanel_GPS_Chan.Margin = new Padding(3, 3, 3, 0);
