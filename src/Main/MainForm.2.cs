@@ -656,8 +656,9 @@ namespace Main
         private void comboBoxVisualise_GPS_SourceType_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The cast needs the combo order to match the NavSat.NavSatTypes enum order. The
-            // choice is stored straight to preferences.
+            // choice is stored straight to preferences and written to the settings file.
             Preferences.SetNavRxType((NavSat.NavSatTypes)comboBoxVisualise_GPS_SourceType.SelectedIndex, true);
+            Preferences.SaveVISNav(true);
         }
 
         // Logging controls

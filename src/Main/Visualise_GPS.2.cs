@@ -189,8 +189,8 @@ namespace Main
 			tableLayoutPanel.ResumeLayout(false);
 
 			// Rx Type Choice
-			mainform.comboBoxVisualise_GPS_SourceType.DataSource = NavSat.typeNames;
 			NavSat.NavSatTypes navSatType = Preferences.GetNavRxType();
+			mainform.comboBoxVisualise_GPS_SourceType.DataSource = NavSat.typeNames;
 			mainform.comboBoxVisualise_GPS_SourceType.Text = NavSat.RxTypeToString(navSatType);
 
 			// Initialise everything.
