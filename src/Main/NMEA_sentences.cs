@@ -139,13 +139,16 @@ namespace Main
 				solutionRx.ElevRads[i] = 0.0;
 			}
 			AntiTerm.Visualise_GPS.setFromGPSSolution(solutionRx);
+
+			// The next fix's precision sentences (one or more per constellation) build the used
+			// set afresh.
+			usedPRN.Clear();
 		}
 
 		protected void ProcessMsgGGA(NavSat.NavSatTypes satType) {
 			gga_satType = satType;
 			try {
 				GPGGA_timeStamp = nextToken();
-				utcTime = NavSat.GetTimeFromString(GPGGA_timeStamp);
 
 				// The record is built before this sentence's own fields are parsed, so it holds
 				// the data collected for the previous fix time. It is skipped when the course
@@ -155,6 +158,7 @@ namespace Main
 				}
 
 				// Preserve the utcTime now in case there's no GPRMC
+				utcTime = NavSat.GetTimeFromString(GPGGA_timeStamp);
 				gga_latitudeDegs = NavSat.GetLatLongFromST(nextToken(), nextToken(), 2);
 				gga_longitudeDegs = NavSat.GetLatLongFromST(nextToken(), nextToken(), 3);
 
@@ -198,9 +202,6 @@ namespace Main
 							
 				s = nextToken();// fix
 
-				// The used set is rebuilt from every precision sentence, so a PRN is marked as
-				// used only if it is listed in the latest one.
-				usedPRN.Clear();
 				nSolution = 0;
 				// Twelve PRN slots are always consumed, empty or not, so the DOP fields that
 				// follow stay aligned.
@@ -328,13 +329,13 @@ namespace Main
 			gga_satType = NavSat.NavSatTypes.INTEGRATED_NMEA;
 			try {
 				GPGGA_timeStamp = nextToken();
-				utcTime = NavSat.GetTimeFromString(GPGGA_timeStamp);
 
 				if (GPRMC_timeStamp == null || !GPRMC_timeStamp.Equals(GPGGA_timeStamp)) {
 					BuildGPSSolution();
 				}
 
 				// Preserve the utcTime now in case there's no GPRMC
+				utcTime = NavSat.GetTimeFromString(GPGGA_timeStamp);
 				gga_latitudeDegs = NavSat.GetLatLongFromST(nextToken(), nextToken(), 2);
 				gga_longitudeDegs = NavSat.GetLatLongFromST(nextToken(), nextToken(), 3);
 

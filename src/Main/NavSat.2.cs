@@ -369,6 +369,8 @@ namespace Main
 
         private void run()
         {
+            // NMEA numbers always have '.' as the decimal point, whatever the user's culture.
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             while (!quitFlag)
             {
                 // Lines are processed while the lock is held, so NewLine callers block until the
