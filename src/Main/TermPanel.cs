@@ -700,9 +700,12 @@ namespace Main
 					if(lineList.Count > 0)
 					{
 						string lineText = thisLine.getText();
-						foreach (IF_ZENDADORTermLine line in lineList)
+						lock(lineList)
 						{
-							line.NewLine(lineText);
+							foreach (IF_ZENDADORTermLine line in lineList)
+							{
+								line.NewLine(lineText);
+							}
 						}
 					}
 					lineBufferIndex = (lineBufferIndex + 1) & (BUFFERLINES - 1);
