@@ -184,13 +184,13 @@ namespace ASMediaErase
         
         private ASLErr.Err EjectDrive(char driveLetter)
         {
-            ASLWin32io deviceIO = new ASLWin32io();
+            ZENDADORWin32io deviceIO = new ZENDADORWin32io();
             ASLErr.Err err = deviceIO.OpenDrive(driveLetter);
-            if (err==ASLErr.Err.NONE)
+            if (err==ASLErr.Err.OK)
             {                
                 err = deviceIO.EjectDrive();
             }
-            if (err==ASLErr.Err.NONE)
+            if (err==ASLErr.Err.OK)
             {
             	ejectMessage = EJECT_MSG_SAFE;
 			}

@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
-using static Main.ZENDADORErr;
+using Err = Main.ASLErr.Err;
 using static Main.ZENDADORWin32io;
 
 namespace GarviTec
@@ -365,17 +365,17 @@ namespace GarviTec
         /// opened from the first letter of the name. A status set while erasing is kept; otherwise
         /// the error code picks the message, with a generic one for codes that have none.
         /// </summary>
-        public ZENDADORErr.Err EraseDir(String fname)
+        public ASLErr.Err EraseDir(String fname)
         {
             StatusString = "";
-            ZENDADORErr.Err err = ZENDADORErr.Err.OK;
+            ASLErr.Err err = ASLErr.Err.OK;
             fileNameType = CheckName(fname);
             if (fileNameType == FileNameType.Invalid)
-                return ZENDADORErr.Err.MEDIA_NOT_DRIVE;
+                return ASLErr.Err.MEDIA_NOT_DRIVE;
             if (fileNameType == FileNameType.Drive_C)
             {
                 StatusString = "Error: Cannot acccess system drive as media source";
-                return ZENDADORErr.Err.DRIVE_C;
+                return ASLErr.Err.DRIVE_C;
             }
             fname = fname.ToUpper();
 
@@ -384,7 +384,7 @@ namespace GarviTec
                 ZENDADORWin32io zendadorWin32io = new ZENDADORWin32io();
 
                 err = zendadorWin32io.OpenDrive(fname[0]);
-                if (err == ZENDADORErr.Err.OK)
+                if (err == ASLErr.Err.OK)
                 {
                     err = EraseDirEntry(zendadorWin32io);
                     zendadorWin32io.Close();
@@ -552,11 +552,11 @@ namespace GarviTec
             if (fileNameType == FileNameType.Drive)
             {
                 if (win32io.Read(partitionData, 0, 512) != 512)
-                    return ZENDADORErr.Err.MEDIA_FORMAT;
+                    return ASLErr.Err.MEDIA_FORMAT;
 
                 FATPartition partition = new FATPartition(partitionData);
                 if (!partition.IsValid)
-                    return ZENDADORErr.Err.MEDIA_FORMAT;
+                    return ASLErr.Err.MEDIA_FORMAT;
 
                 IsLegacy = false;
                 dirEntrySeekOffset = partition.GetDirStartSector(partitionData, IsLegacy) * 512L;
@@ -615,7 +615,7 @@ namespace GarviTec
 
         public String SeekDirSector(ZENDADORWin32io zendadorWin32io)
         {
-            if (zendadorWin32io.Seek((ulong)dirEntrySeekOffset, 0) != ZENDADORErr.Err.OK)
+            if (zendadorWin32io.Seek((ulong)dirEntrySeekOffset, 0) != ASLErr.Err.OK)
                 return "Error: Media Seek Error";
             return null;
         }
@@ -675,6 +675,12 @@ namespace GarviTec
         /// </summary>
         public static FileStream ALOpenFileStream(String fname)
         {
+            // A plain file needs no Kernel32 (absent under Mono): same access and sharing.
+            if (CheckName(fname) == FileNameType.File)
+            {
+                try { return new FileStream(fname, FileMode.Open, FileAccess.Read, FileShare.ReadWrite); }
+                catch (Exception) { return null; }
+            }
             SafeFileHandle handle = CreateFile(BuildFullPathName(fname), FileAccess.Read, FileShare.ReadWrite,
                0, FileMode.Open, FileAttributes.Normal, IntPtr.Zero);
             if (handle.IsInvalid)
@@ -690,6 +696,11 @@ namespace GarviTec
         /// </summary>
         public static FileStream ALOpenFileStreamWrite(String fname)
         {
+            if (CheckName(fname) == FileNameType.File)
+            {
+                try { return new FileStream(fname, FileMode.Open, FileAccess.ReadWrite, FileShare.None); }
+                catch (Exception) { return null; }
+            }
             SafeFileHandle handle = CreateFile(BuildFullPathName(fname), FileAccess.ReadWrite, FileShare.None,
                0, FileMode.Open, FileAttributes.Normal, IntPtr.Zero);
             if (handle.IsInvalid)

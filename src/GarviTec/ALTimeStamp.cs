@@ -233,7 +233,7 @@ namespace GarviTec
             ALTimeStamp ts = new ALTimeStamp();
 
             DateTime now = DateTime.Now.ToUniversalTime();
-            TimeSpan delta = now - Main.ZENDADORUtils.DATETIME_ZERO;
+            TimeSpan delta = now - Main.ASLUtils.DATETIME_ZERO;
 
             ts.DayNumber = (int)delta.Days;
             // This counts milliseconds since UTC midnight, so 13:05:02.250 gives 47,102,250.

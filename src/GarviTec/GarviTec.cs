@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using ASLib;
 
 namespace GarviTec {
     public partial class GarviTec : Form, Main.IF_UIUpdate {
@@ -271,7 +270,6 @@ namespace GarviTec {
             UpdateLabelText(label_Extract_UnitInfo_OpenTS, isValid ? alDirEntry.OpenTimeStamp.ToStringDisplay() : "-");
             UpdateLabelText(label_Extract_UnitInfo_CloseTS, isValid ? alDirEntry.CloseTimeStamp.ToStringDisplay() : "-");
 
-            int fmt = alDirEntry.GetMediaFormat();
             string infostr = "-";
             if (isValid) {
                 string medfmtstr = alDirEntry.GetMediaFormatAsString();
@@ -335,7 +333,7 @@ namespace GarviTec {
         }
 
         private void button_Extract_MediaErase_Click(object sender, EventArgs e) {
-            ASMediaErase.ZENDADORMediaErase guiwin = new ASMediaErase.ZENDADORMediaErase(textBox_Extract_File.Text);
+            ASMediaErase.ASLMediaErase guiwin = new ASMediaErase.ASLMediaErase(textBox_Extract_File.Text);
             guiwin.ShowDialog();
         }
 

@@ -202,7 +202,7 @@ namespace GarviTec
                     }
                 }
                 new Main.InvokeLater(garviTec, garviTec);
-                lastInvokeTime = Main.ZENDADORUtils.CurrentTimeMillis();
+                lastInvokeTime = Main.ASLUtils.CurrentTimeMillis();
             }
         }
 #endregion
@@ -299,7 +299,7 @@ namespace GarviTec
                     // Sends a screen refresh before reading starts so that the total is shown at
                     // once. Later refreshes are throttled to one every 400 ms.
                     new Main.InvokeLater(garviTec, garviTec);
-                    lastInvokeTime = ZENDADORUtils.CurrentTimeMillis();
+                    lastInvokeTime = ASLUtils.CurrentTimeMillis();
                     doExtractSectors(fsSource);
 
 
@@ -388,7 +388,7 @@ namespace GarviTec
                     break;
                 }
 
-                long now = Main.ZENDADORUtils.CurrentTimeMillis();
+                long now = Main.ASLUtils.CurrentTimeMillis();
                 if ((now - lastInvokeTime) > 400)
                 {
                     new Main.InvokeLater(garviTec, garviTec);
@@ -420,7 +420,7 @@ namespace GarviTec
                 sectorNumber    = (long)currentBlock * ringInfo.GetBlockSizeSectors();
                 endSectorNumber = sectorNumber       + ringInfo.GetBlockSizeSectors();
                 // Data sectors are addressed one past the block's sector offset.
-                errorString     = alDirEntry.SeekDataSector(fsSource, 1 + sectorNumber);     //seek to block start
+                errorString     = alDirEntry.SeekDataSector(fsSource, sectorNumber);     //seek to block start
                 if (errorString != null)
                 {
                     break;
@@ -447,7 +447,7 @@ namespace GarviTec
                         break;
                     }
             
-                    long now = ZENDADORUtils.CurrentTimeMillis();
+                    long now = ASLUtils.CurrentTimeMillis();
                     if ((now-lastInvokeTime) > 400)
                     {
                         new Main.InvokeLater(garviTec, garviTec);
@@ -458,7 +458,7 @@ namespace GarviTec
 
             //Go back to start of current block
             sectorNumber = ringSeqBlock * ringInfo.GetBlockSizeSectors();
-            errorString  = alDirEntry.SeekDataSector(fsSource, 1 + sectorNumber);     //seek to block start
+            errorString  = alDirEntry.SeekDataSector(fsSource, sectorNumber);     //seek to block start
         }
 
 
@@ -544,7 +544,7 @@ namespace GarviTec
                 alSessionHeader.V3_UsedFlagCorrection(usedBytes, 0);
 
                 //As we flush each channel buffer, we close the old hex file and open the new one
-                if (firstSessionHeader || ((alSessionHeader.Flags & ALMedia.SESSION_F_CONT) == 0))
+                if (firstSessionHeader || ((alSessionHeader.Flags & ALSessionHeader.SESSION_F_CONT) == 0))
                 {
                     // Hex sessions are ended before the split output files are reopened, so each
                     // hex file gets its closing record in the file it belongs to.
@@ -582,7 +582,7 @@ namespace GarviTec
                     //set timestamps for combos
                     ALDataType dataType = alSessionHeader.GetDataType(ALChannel.CHANNEL_1);
                     ALTStamp   ts       = alSessionHeader.GetTimeStamp(ALChannel.CHANNEL_1);
-                    if ((dataType == ALDataType.ICDGPSIRIG) || (dataType == ALDataType.NONE))
+                    if ((dataType == ALDataType.ASCIILINE) || (dataType == ALDataType.RAW))
                     {
                         mediaStreamCh1.set_write(ts);
                         if (mediaStreamCh1.ChannelOptions.Hex)
@@ -613,7 +613,7 @@ namespace GarviTec
 
                     dataType = alSessionHeader.GetDataType(ALChannel.CHANNEL_2);
                     ts       = alSessionHeader.GetTimeStamp(ALChannel.CHANNEL_2);
-                    if ((dataType == ALDataType.ICDGPSIRIG) || (dataType == ALDataType.NONE))
+                    if ((dataType == ALDataType.ASCIILINE) || (dataType == ALDataType.RAW))
                     {
                         mediaStreamCh2.set_write(ts);
                         if (mediaStreamCh2.ChannelOptions.Hex)
@@ -649,11 +649,11 @@ namespace GarviTec
                         //Special case for first session
                         if (alSessionHeader.Extent[0] != 0)
                         {
-                            mediaStreamCh1.push_extent();
+                            mediaStreamCh1.push_extent(alSessionHeader.Extent[0]);
                         }
                         if (alSessionHeader.Extent[1] != 0)
                         {
-                            mediaStreamCh2.push_extent();
+                            mediaStreamCh2.push_extent(alSessionHeader.Extent[1]);
                         }
                         firstSessionHeader = false;
                     }

@@ -234,8 +234,8 @@ namespace GarviTec
       sb.Append(alSessionHeader.TimeStamp.ToString(format));
       sb.Append(',');
 
-      if (alSessionHeader.zendadorConfig.IsValid())
-        sb.Append(alSessionHeader.zendadorConfig.ToString());
+      if (alSessionHeader.aslConfig.IsValid())
+        sb.Append(alSessionHeader.aslConfig.ToString());
 
       if (alSessionHeader.UserID != null && alSessionHeader.UserID.Length != 0)
       {
