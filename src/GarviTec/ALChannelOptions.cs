@@ -27,8 +27,8 @@ namespace GarviTec
         public bool Hex { get; set; }
         public bool ExpandID { get; set; }
         public bool ExpandTimeStamp { get; set; }
-        public ALTimeStamp.Format TStampFormat { get; set; } = ALTimeStamp.Format.DD_mmm_YYYY;
-        public SessionSplitModes SessionSplitMode { get; set; } = SessionSplitModes.None;
+        public ALTimeStamp.Format TStampFormat { get; set; }
+        public SessionSplitModes SessionSplitMode { get; set; }
 
         public ALChannelOptions(ALChannel channel)
         {
