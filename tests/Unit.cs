@@ -36,7 +36,7 @@ namespace Tests
         public void Restart(string args)
         {
             StopUnit();
-            unit = Start("python3", Path.Combine(Repo, "stubs", "unit", "unit.py") + " --port " + far + " " + args);
+            unit = Start("python3", Path.Combine(Repo, "stubs", "unit", "unit.py") + " --tty " + far + " " + args);
             Thread.Sleep(300);
         }
 
