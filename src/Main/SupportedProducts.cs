@@ -107,10 +107,10 @@ namespace Main {
         /// Get the supported product ID value for index into table.
         /// </summary>
         public static int Get(int index) {
-            // The fallback is always DEFAULT_PRODUCTID, even while defaultSupportedIDs is in use
-            // and the index would be valid there.
-            if (supportedTable != null && index >= 0 && index < supportedTable.Length) {
-                return supportedTable[index];
+            // Indexes the same list GetNames shows: the default IDs until a list is set.
+            int[] table = Get();
+            if (index >= 0 && index < table.Length) {
+                return table[index];
             } else {
                 return DEFAULT_PRODUCTID;
             }
@@ -132,6 +132,7 @@ namespace Main {
                 int len = list.Length;
                 if (len == 0) {
                     list = defaultSupportedIDs;
+                    len = list.Length;
                 }
                 supportedNameTable = new String[len + offset];
 
