@@ -71,6 +71,7 @@ argument, 3 settings locked, 4 media not available, 5 emergency stop, 10 test fa
                             "#RTC,0" alone latches every clock for the next polls (5 s)
   #TST,a[,<pid>[,<S/N>,<features>,"<options>"]] / #TST,a,FULL|RUNFN,<n>
                             #TST,a,<target>,<S/N>,<features>,"<options>","<supported>",<state>
+                            (S/N empty until one is set)
   #RES,a #MEA,a #GLM,a[,MAX|MIN] #ADC,a #DIO,a #THP,a #COM,a[,RECORD|PLAYBACK|PBMENU|MULTIBUS]
   #REV,a                    #<CMD>,a,<values...> from the unit's state and clock
   #!!!,a                    #!!!,a,OK (test stopped, playback stopped, error 5)
@@ -519,7 +520,8 @@ class Unit:
         return fields
 
     def tst_fields(self):
-        return [self.name_of(self.target_pid), str(self.target_sn), self.target_features,
+        return [self.name_of(self.target_pid), str(self.target_sn) if self.target_sn else '',
+                self.target_features,
                 '"%s"' % self.target_options, '"%s"' % ','.join(str(p) for p in self.supported),
                 self.test_state]
 
