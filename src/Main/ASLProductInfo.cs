@@ -508,11 +508,11 @@ namespace Main
         // SetFromTitle
         public bool SetFromTitle(string title)
         {
-            // Accepted banners are 35 to 90 characters and start with 'A'.
+            // Accepted banners are 35 to 90 characters and start with 'E'.
             if (title.Length < 35) return false;         // 35 char min
             if (title.Length > 90) return false;         // 75 char max is an overestimate
             if (title[0] == '#') return false;
-            if (title[0] != 'A') return false;
+            if (title[0] != 'E') return false;
 
             // Removing " dev" keeps the whitespace-split token positions the same as in a banner
             // without it.
@@ -526,6 +526,7 @@ namespace Main
             if (title.StartsWith("ElsaLixPro"))
             {
                 // Production Programmer
+                Clear(false);
                 elsalixRunMode.Set(ElsaLixRunMode.RunModes.PLAYBACK_MENU);
                 if (title.StartsWith("ElsaLixPro Production Programmer"))
                 {
@@ -541,6 +542,7 @@ namespace Main
             // Production Programmer
             if (title.StartsWith("ElsaLix"))
             {
+                Clear(false);
                 elsalixRunMode.Set(ElsaLixRunMode.RunModes.PLAYBACK_MENU);
                 if (title.StartsWith("ElsaLix Production Programmer"))
                 {
@@ -563,7 +565,6 @@ namespace Main
         /// </summary>
         private bool SetFromTitle_ElsaLix(string title)
         {
-            Clear(false);
             try
             {
                 // Commas and parentheses are stripped so that tokens compare exactly, e.g.
@@ -625,7 +626,6 @@ namespace Main
         /// </summary>
         private bool SetFromTitle_ElsaLixPro(string title)
         {
-            Clear(false);
             try
             {
                 title = title.Replace(",", String.Empty);
@@ -678,7 +678,6 @@ namespace Main
         /// </summary>
         private bool SetFromTitle_ElsaLixPrg(string title)
         {
-            Clear(false);
             try
             {
                 title = title.Replace(",", String.Empty);

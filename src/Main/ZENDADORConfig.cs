@@ -229,7 +229,7 @@ namespace Main {
             return;
          }
          char ch;
-         int start = 4, length = zendadorSNString.Length;
+         int start = 9, length = zendadorSNString.Length;
          if (length < 8)
             //"ZENDADOR/16/1001"
          {
@@ -475,7 +475,7 @@ namespace Main {
                   break;
                case ']':
                   flags |= FEATURE_16_R;
-                  flags &= FEATURE_16_O;
+                  flags &= ~FEATURE_16_O;
                   break;
                case 'G':
                   flags |= FEATURE_16_G;
