@@ -92,3 +92,145 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    /// <summary>The Downloads card against the unit stand-in, from the side menu as a user runs it.</summary>
+    [Collection("App")]
+    public class DownloadsCardTests : System.IDisposable
+    {
+        readonly App app;
+        readonly string dir = System.IO.Path.Combine(App.Home, "downloads-" + System.Guid.NewGuid().ToString("N"));
+
+        public DownloadsCardTests(App app)
+        {
+            this.app = app;
+            System.IO.Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            app.Click("sideMenuButton_Terminal");
+            System.IO.Directory.Delete(dir, true);
+        }
+
+        string F(string name) => System.IO.Path.Combine(dir, name);
+
+        string Text(string control) => app.Ui(() => app.Form.Controls.Find(control, true)[0].Text);
+
+        bool Enabled(string control) => app.Ui(() => app.Form.Controls.Find(control, true)[0].Enabled);
+
+        void Shows(string control, string text, int ms = 10000) =>
+            Assert.True(App.WaitFor(() => Text(control) == text, ms), control + " shows \"" + Text(control) + "\", not \"" + text + "\"");
+
+        /// <summary>Types a file name into a box and leaves it.</summary>
+        void Type(string box, string text) => app.Ui(() =>
+        {
+            var b = app.Form.Controls.Find(box, true)[0];
+            b.Text = text;
+            typeof(System.Windows.Forms.Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(b, new object[] { System.EventArgs.Empty });
+        });
+
+        /// <summary>A media image whose one session records n bytes on channel 1 (and m on channel 2).</summary>
+        string Image(int n, int m = 0)
+        {
+            var img = new MediaImage { Flags = (byte)(m > 0 ? 2 : 0) };
+            img.Sessions.Add(new MediaImage.Session { Ch1 = Data(n, 1), Ch2 = Data(m, 2) });
+            return img.Write(F("unit.img"));
+        }
+
+        static byte[] Data(int n, int seed)
+        {
+            var b = new byte[n];
+            new System.Random(seed).NextBytes(b);
+            return b;
+        }
+
+        [Fact]
+        public void MenuUnitIsShownAndClearedWhenItGoesAway()
+        {
+            using (var unit = Start("--product ElsaLix --version v3.00 --serial 1001 --image " + Image(1500)))
+            {
+                Shows("label_Downloads_UnitInfo_ConnectedUnit", "ElsaLix");
+                Assert.Equal("ZENDADOR/16/1001", Text("label_Downloads_UnitInfo_SerialNumber"));
+                Assert.Equal("V3.0", Text("label_Downloads_UnitInfo_Version"));
+                Assert.Equal("Playback Menu", Text("label_Downloads_UnitInfo_OperatingMode"));
+                Assert.Equal("1.9G", Text("label_Downloads_UnitInfo_MediaCapacity"));
+                Assert.Equal("1 Session, 0% Used", Text("label_Downloads_UnitInfo_MediaUsed"));
+                Assert.Equal(1500.ToString("N0"), Text("label_Downloads_UnitInfo_RecordedCh1"));
+                Assert.Equal("-", Text("label_Downloads_UnitInfo_RecordedCh2"));
+                Shows("sideMenu_Label_productID", "ElsaLix");
+
+                unit.StopUnit();
+                Shows("label_Downloads_UnitInfo_ConnectedUnit", "-");
+                Assert.Equal("Searching for a unit", Text("label_Downloads_UnitInfo_Banner"));
+                Shows("sideMenu_Label_productID", "AntiTermPro");
+            }
+        }
+
+        [Fact]
+        public void BusUnitIsShownAtItsAddress()
+        {
+            using (var unit = Start("--product ElsaLixPro --units 3 --serial 55 --image " + Image(3000, 700), 3))
+            {
+                Shows("label_Downloads_UnitInfo_ConnectedUnit", "ElsaLixPro");
+                Assert.Equal("ElsaLixPro unit connected, Bus=3", Text("label_Downloads_UnitInfo_Banner"));
+                Assert.Equal("ZENDADOR/23/055", Text("label_Downloads_UnitInfo_SerialNumber"));
+                Assert.Equal("V3.1", Text("label_Downloads_UnitInfo_Version"));
+                Assert.Equal("Playback Menu", Text("label_Downloads_UnitInfo_OperatingMode"));
+                Assert.Equal(3000.ToString("N0"), Text("label_Downloads_UnitInfo_RecordedCh1"));
+                Assert.Equal(700.ToString("N0"), Text("label_Downloads_UnitInfo_RecordedCh2"));
+                Shows("sideMenu_Label_productID", "ElsaLixPro");
+
+                unit.StopUnit();
+                Shows("label_Downloads_UnitInfo_ConnectedUnit", "-");
+            }
+        }
+
+        [Fact]
+        public void XModemDownloadWritesTheRecordedData()
+        {
+            using (var unit = Start("--product ElsaLix --version v3.00 --image " + Image(1000)))
+            {
+                Shows("label_Downloads_UnitInfo_RecordedCh1", 1000.ToString("N0"));
+                Type("textBox_XModem_FileName", F("xmodem.bin"));
+                app.Ui(() => app.Form.checkBox_XModem_StripPadding.Checked = true);
+                app.Click("button_XModem_Start");
+                Assert.True(App.WaitFor(() => System.IO.File.ReadAllBytes(F("xmodem.bin")).Length == 1000), "file not written");
+                Assert.Equal(Data(1000, 1), System.IO.File.ReadAllBytes(F("xmodem.bin")));
+                Assert.Equal("Transfer complete", Text("label_XModem_info_StatusValue"));
+                Assert.Equal(1000.ToString("N0"), Text("label_XModem_info_TransferredValue"));
+                Assert.Equal("0", Text("label_XModem_info_RetriesValue"));
+                Assert.True(App.WaitFor(() => Enabled("button_XModem_Start") && !Enabled("button_XModem_Stop")));
+            }
+        }
+
+        [Fact]
+        public void XModemDownloadStops()
+        {
+            using (var unit = Start("--product ElsaLix --version v3.00 --image " + Image(1000000)))
+            {
+                Shows("label_Downloads_UnitInfo_RecordedCh1", 1000000.ToString("N0"));
+                Type("textBox_XModem_FileName", F("xmodem.bin"));
+                app.Click("button_XModem_Start");
+                Assert.True(App.WaitFor(() => Text("label_XModem_info_StatusValue") == "Transfer in progress"
+                    && Text("label_XModem_info_TransferredValue") != "0"), "no progress");
+                app.Click("button_XModem_Stop");
+                Shows("label_XModem_info_StatusValue", "Operation aborted");
+                Assert.True(App.WaitFor(() => Enabled("button_XModem_Start") && !Enabled("button_XModem_Stop")));
+                Assert.InRange(new System.IO.FileInfo(F("xmodem.bin")).Length, 1, 999999);
+            }
+        }
+
+        /// <summary>Starts the unit, connects, opens the card and picks the bus address (0: "Not used").</summary>
+        Unit Start(string args, int bus = 0)
+        {
+            var unit = new Unit(args);
+            app.Connect(unit.Port);
+            app.Click("sideMenuButton_Downloads");
+            app.Ui(() => app.Form.comboBox_Downloads_UnitInfo_BusAddress.SelectedIndex = bus);
+            return unit;
+        }
+    }
+}
