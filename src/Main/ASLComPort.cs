@@ -1029,7 +1029,7 @@ internal class ASLComPort {
 		}
 		doNotifyComChange();
 		bool first = true;
-		while(comMode == COMMODE_OPEN_ASLMTX) {
+		while(true) {
 			if (comMode != COMMODE_OPEN_ASLMTX) {
 				rc = -4;
 				if (comMode == COMMODE_QUIT) {
