@@ -11,7 +11,8 @@ _BLV). Written from those callers; it works from the unit's state and what arriv
                         where run() returns, a partial line included, are handed back; without
                         it run() reads one byte at a time).
                         state: version, product, pid, serial, firmware_dir (None = do not
-                        store), set_baud(n); state.address (default 1) if the state has it.
+                        store), set_baud(n); state.address (default 1) if the state has it;
+                        state.hold: held at start (stays until "#BLR" or a firmware).
 
 WHEN TO CALL IT. unit.py calls run() when, in application mode, it receives
 "#BLR,<0|its address>*HH" - the first line of every firmware text (below). The line is the
@@ -332,6 +333,9 @@ def run(link, state):
 
     listen_until = 0.0
     restart()
+    if getattr(state, 'hold', False):
+        state.hold = False
+        listen_until = float('inf')
     try:
         while True:
             now = time.monotonic()

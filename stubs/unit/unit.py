@@ -22,7 +22,8 @@ Options
   --units A[,A..]       bus addresses the stand-in plays, 1..10 (default 1)
   --multiunit           report MULTIUNIT in VER even when playing one unit
   --mode M              run mode at start: Menu, Record, Playback Menu, Playback
-                        (default Playback Menu for media products, else Menu)
+                        (default Playback Menu for media products, else Menu), or Bootloader:
+                        the (first) unit is held in its bootloader until "#BLR" or a firmware
   --locked              settings lock on at start
   --unlock-press S      seconds after the Unlock User Options menu appears until the 'On' button
                         counts as pressed (default 1.0; negative: only SIGUSR1 presses it)
@@ -420,7 +421,7 @@ class Unit:
         """Baud change asked by the bootloader: nothing to do on a pty."""
 
     def reset_run(self):
-        if self.opts.mode:
+        if self.opts.mode and self.opts.mode != 'Bootloader':
             self.mode = self.opts.mode
         else:
             self.mode = 'Menu' if self.programmer else 'Playback Menu'
@@ -1124,7 +1125,7 @@ def main():
     p.add_argument('--flags', default=None)
     p.add_argument('--units', default='1', type=id_list)
     p.add_argument('--multiunit', action='store_true')
-    p.add_argument('--mode', default=None, choices=MODES[1:])
+    p.add_argument('--mode', default=None, choices=MODES)
     p.add_argument('--locked', action='store_true')
     p.add_argument('--unlock-press', default=1.0, type=float)
     p.add_argument('--image', default='')
@@ -1166,6 +1167,10 @@ def main():
     log('ready on', opts.tty, 'units', ', '.join('%d: %s S/N %s' % (a, u.product, u.serial)
                                                  for a, u in units.items()))
     try:
+        if opts.mode == 'Bootloader':
+            first = next(iter(units.values()))
+            first.hold = True
+            line.bootloader(first)
         line.run()
     except KeyboardInterrupt:
         pass
