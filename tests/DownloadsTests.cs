@@ -219,7 +219,108 @@ namespace Tests
                 app.Click("button_XModem_Stop");
                 Shows("label_XModem_info_StatusValue", "Operation aborted");
                 Assert.True(App.WaitFor(() => Enabled("button_XModem_Start") && !Enabled("button_XModem_Stop")));
+                Assert.True(App.WaitFor(() => new System.IO.FileInfo(F("xmodem.bin")).Length > 0), "file not written");
                 Assert.InRange(new System.IO.FileInfo(F("xmodem.bin")).Length, 1, 999999);
+            }
+        }
+
+        [Fact]
+        public void ASLMTx2DownloadWritesTheMediaImageAndErases()
+        {
+            string image = Image(20000, 3000);
+            byte[] expected = System.IO.File.ReadAllBytes(image);
+            using (var unit = Start("--product ElsaLixPro --image " + image, 1))
+            {
+                Shows("label_Downloads_UnitInfo_RecordedCh1", 20000.ToString("N0"));
+                Type("textBox_ASLMTx2_FileName", F("media.img"));
+                app.Ui(() =>
+                {
+                    app.Form.checkBox_ASLMTx2_Negotiate.Checked = true;
+                    app.Form.checkBox_ASLMTx2_Erase.Checked = true;
+                });
+                app.Click("button_ASLMTx2_Start");
+                Assert.True(App.WaitFor(() => System.IO.File.ReadAllBytes(F("media.img")).Length == expected.Length), "file not written");
+                Assert.Equal(expected, System.IO.File.ReadAllBytes(F("media.img")));
+                Assert.Equal(" Transfer complete", Text("label_ASLMTx2_info_StatusValue"));
+                Assert.Equal((expected.Length - 512).ToString("N0") + " (100%)", Text("label_ASLMTx2_info_TransferredValue"));
+                Shows("label_Downloads_UnitInfo_RecordedCh1", "0");
+                Assert.Equal("ElsaLixPro unit connected, Bus=1  (Empty)", Text("label_Downloads_UnitInfo_Banner"));
+
+                using (var w = new ExtractWindow(app, "button_ASLMTx2_Extract"))
+                {
+                    Assert.Equal(F("media.img"), w.Ui(() => w.Find("textBox_Extract_File").Text));
+                    Assert.Equal(20000.ToString("N0"), w.Label("label_Extract_UnitInfo_RecordedCh1"));
+                    Assert.Equal(3000.ToString("N0"), w.Label("label_Extract_UnitInfo_RecordedCh2"));
+                }
+            }
+        }
+
+        [Fact]
+        public void ASLMTx2DownloadStops()
+        {
+            using (var unit = Start("--product ElsaLixPro --image " + Image(2000000), 1))
+            {
+                Shows("label_Downloads_UnitInfo_RecordedCh1", 2000000.ToString("N0"));
+                Type("textBox_ASLMTx2_FileName", F("media.img"));
+                app.Click("button_ASLMTx2_Start");
+                Assert.True(App.WaitFor(() => Text("label_ASLMTx2_info_StatusValue") == " Transfer in progress"
+                    && Text("label_ASLMTx2_info_TransferredValue") != "0"), "no progress");
+                app.Click("button_ASLMTx2_Stop");
+                Shows("label_ASLMTx2_info_StatusValue", " Operation aborted");
+                Assert.True(App.WaitFor(() => Enabled("button_ASLMTx2_Start") && !Enabled("button_ASLMTx2_Stop")));
+                Assert.True(App.WaitFor(() => new System.IO.FileInfo(F("media.img")).Length > 0), "file not written");
+                Assert.InRange(new System.IO.FileInfo(F("media.img")).Length, 512, 2000000);
+            }
+        }
+
+        int TransferTab => app.Ui(() => app.Form.tabControl_Downloads_Transfer.SelectedIndex);
+
+        [Fact]
+        public void PlaybackMenuButtonTakesARecordingUnitToItsPlaybackMenu()
+        {
+            using (var unit = Start("--product ElsaLixPro --mode Record --image " + Image(1000), 1))
+            {
+                Shows("label_Downloads_UnitInfo_OperatingMode", "Record");
+                Assert.True(App.WaitFor(() => TransferTab == 3), "not on the Playback Menu tab");
+                Assert.StartsWith("Unit currently in Record Mode.", Text("textBox_download_playbackmenu"));
+                app.Click("button_download_playbackmenu");
+                Shows("label_Downloads_UnitInfo_OperatingMode", "Playback Menu");
+                Assert.True(App.WaitFor(() => TransferTab == 1), "not on the ASLMTx2 tab");
+            }
+        }
+
+        [Fact]
+        public void BootloaderTabStartsTheUpgradeOrTheUnitsSoftware()
+        {
+            using (var unit = Start("--product ElsaLixPro --mode Bootloader --image " + Image(1000), 1))
+            {
+                Shows("label_Downloads_UnitInfo_Banner", "ElsaLixPro unit connected, Bus=1  (Bootloader mode)");
+                Assert.Equal("Bootloader", Text("label_Downloads_UnitInfo_OperatingMode"));
+                Assert.True(App.WaitFor(() => TransferTab == 4 && Enabled("button_download_startBootloader")), "not on the Bootloader tab");
+                app.Click("button_download_startUpgrade");
+                Assert.True(App.WaitFor(() => app.Card == AntiTerm.MainCards.CARD_UPGRADES), "Upgrades card not shown");
+
+                app.Click("sideMenuButton_Downloads");
+                app.Ui(() => app.Form.comboBox_Downloads_UnitInfo_BusAddress.SelectedIndex = 1);
+                Assert.True(App.WaitFor(() => TransferTab == 4), "not on the Bootloader tab");
+                app.Click("button_download_startBootloader");
+                Shows("label_Downloads_UnitInfo_OperatingMode", "Playback Menu");
+                Assert.Equal("V3.1", Text("label_Downloads_UnitInfo_Version"));
+                Assert.True(App.WaitFor(() => TransferTab == 1), "not on the ASLMTx2 tab");
+            }
+        }
+
+        [Fact]
+        public void LockedUnitIsUnlockedOnRequest()
+        {
+            using (var unit = Start("--product ElsaLix --version v3.00 --locked --unlock-press 2 --image " + Image(1000)))
+            {
+                Shows("label_Downloads_UnitInfo_OperatingMode", "Playback Menu, LOCKED");
+                Assert.True(App.WaitFor(() => TransferTab == 5), "not on the Settings Lock tab");
+                app.Click("button_XMODEM_RequestUnlock");
+                Assert.True(App.WaitFor(() => TransferTab == 6), "not asked to press the On button");
+                Shows("label_Downloads_UnitInfo_OperatingMode", "Playback Menu");
+                Assert.True(App.WaitFor(() => TransferTab == 2 && Enabled("button_XModem_Start")), "not on the XModem tab");
             }
         }
 

@@ -16,14 +16,14 @@ namespace Tests
     {
         readonly Form form;
 
-        public ExtractWindow(App app)
+        public ExtractWindow(App app, string button = "sideMenuButton_Extract")
         {
             var list = (List<GarviTec.GarviTec>)typeof(GarviTecHandler)
                 .GetField("_list", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             GarviTec.GarviTec[] before;
             lock (list)
                 before = list.ToArray();
-            app.Click("sideMenuButton_Extract");
+            app.Click(button);
             GarviTec.GarviTec found = null;
             Assert.True(App.WaitFor(() =>
             {
