@@ -116,22 +116,20 @@ namespace Tests
         }
 
         [Fact]
-        public void TerminalShowsWhatTheUnitSendsAndSendsTypedKeys()
+        public void TerminalShowsTheUnitsMenuAndSendsTypedKeys()
         {
-            using (var unit = new Unit(null))
-            using (var far = new FarEnd(unit.Far))
+            using (var unit = new Unit(""))
             {
                 Settings(unit.Port);
                 Assert.True(App.WaitFor(() => app.Ui(() => app.Find<TableLayoutPanel>("tableLayoutTermPanel").BackColor) == Green), "frame not green");
                 Assert.Equal("Disconnect", app.Ui(() => app.Find<Button>("buttonTermPanel_Connect").Text));
 
                 app.Click("buttonTermPanel_Clear");
-                far.Send("Hello\r\nab\tc\x01\xE9\r\nabcdef\rXY");
-                Assert.True(App.WaitFor(() => Screen == "Hello\nab      c .\nXYcdef\n"), Screen);
-
-                Type("xy");
+                Type("?");
+                Assert.True(App.WaitFor(() => Screen.Contains("bytes recorded in")), Screen);
+                Type("#VER,1*B6");
                 Key(Keys.Return);
-                far.Expect("xy\r\n");
+                Assert.True(App.WaitFor(() => Screen.Contains("#VER,1,ElsaLixPro,v3.01,")), Screen);
 
                 app.Click("buttonTermPanel_Clear");
                 Assert.Equal("\n", Screen);
@@ -148,8 +146,25 @@ namespace Tests
                     && app.Ui(() => app.Find<Button>("buttonTermPanel_Connect").Text) == "Connect"), "frame not red");
                 app.Click("buttonTermPanel_Connect");
                 Assert.True(App.WaitFor(() => AntiTerm.ComPort.IsConnected()), "not connected again");
-                far.Send("back\r\n");
-                Assert.True(App.WaitFor(() => Screen.Contains("back\n")), Screen);
+                Type("?");
+                Assert.True(App.WaitFor(() => Screen.Contains("bytes recorded in")), Screen);
+            }
+        }
+
+        [Fact]
+        public void TerminalShowsControlCharactersTabsAndOverwritesAfterCR()
+        {
+            using (var unit = new Unit(null))
+            using (var far = new FarEnd(unit.Far))
+            {
+                Settings(unit.Port);
+                app.Click("buttonTermPanel_Clear");
+                far.Send("Hello\r\nab\tc\x01\xE9\r\nabcdef\rXY");
+                Assert.True(App.WaitFor(() => Screen == "Hello\nab      c .\nXYcdef\n"), Screen);
+
+                Type("xy");
+                Key(Keys.Return);
+                far.Expect("xy\r\n");
             }
         }
 
@@ -338,6 +353,9 @@ namespace Tests
             Assert.True(App.WaitFor(() => app.Ui(() => !Application.OpenForms.OfType<SnapShot>().Any())), "snapshot window still open");
         }
 
+        string LogState() => DataLogging.IsLogging + " " + app.Ui(() => app.Find<Label>("statusLineLabel_Log").BackColor) + " " + StatusMessage.Get() + " "
+            + string.Join(",", typeof(DataLogging).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.Name.EndsWith("Mode")).Select(f => f.Name + "=" + f.GetValue(AntiTerm.DataLogging)));
+
         void ClickLabel(string name) => app.Ui(() => Raise(app.Find<Label>(name), "OnClick", EventArgs.Empty));
 
         [Fact]
@@ -360,7 +378,7 @@ namespace Tests
                 Assert.True(App.WaitFor(() => Screen.Contains("raw line")), Screen);
                 app.Click("sideMenuButton_Logging");
                 app.Click("button_Logging_Stop");
-                Assert.True(App.WaitFor(() => !DataLogging.IsLogging && app.Ui(() => app.Find<Label>("statusLineLabel_Log").BackColor) == StatusLine.bgColor), "still logging");
+                Assert.True(App.WaitFor(() => !DataLogging.IsLogging && app.Ui(() => app.Find<Label>("statusLineLabel_Log").BackColor) == StatusLine.bgColor), "still logging " + LogState());
                 Assert.True(App.WaitFor(() => app.Ui(() => app.Find<Button>("button_Logging_Open").Enabled)), "Open not enabled");
                 Assert.Matches(@"^\$SESSION,\d+,V,\d\d-\w{3}-\d{4},\d\d:\d\d:\d\d\.\d{3}\*[0-9A-F]{2}\nraw\x01line\r\n$", File.ReadAllText(log));
 
@@ -378,7 +396,7 @@ namespace Tests
                 Assert.True(App.WaitFor(() => Screen.Contains("ABCDE.")), Screen);
                 app.Click("sideMenuButton_Logging");
                 app.Click("button_Logging_Stop");
-                Assert.True(App.WaitFor(() => !DataLogging.IsLogging), "still logging");
+                Assert.True(App.WaitFor(() => !DataLogging.IsLogging), "hex: still logging " + LogState());
                 Assert.True(App.WaitFor(() => File.ReadAllText(log).Length > before.Length));
                 Assert.Equal(before + "00000000: 41 42 43 44  ABCD\n00000004: 45 FF        E.\n", File.ReadAllText(log));
             }
@@ -407,8 +425,13 @@ namespace Tests
                 ClickLabel("statusLineLabel_Status");
                 Assert.Equal("Status:", app.Ui(() => app.Find<Label>("statusLineLabel_Status").Text));
 
-                app.Click("sideMenuButton_Preferences");
-                app.Click("button_Prefs_Defaults");
+                // Defaults go back to COM1, which falls to the port listed first: the newest one,
+                // this spare pair rather than another test run's.
+                using (new Unit(null))
+                {
+                    app.Click("sideMenuButton_Preferences");
+                    app.Click("button_Prefs_Defaults");
+                }
                 Assert.Equal(AntiTerm.MainCards.CARD_TERMINAL, app.Card);
                 Assert.Equal((8, ""), (Preferences.GetTermTabSize(), Preferences.GetMacroDefinition(Macros.FunctionKeys.F5).Text ?? ""));
 
