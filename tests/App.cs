@@ -24,6 +24,14 @@ namespace Tests
             Directory.CreateDirectory(Home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
+            // The program opens its saved port at start (else the newest port listed, often
+            // another run's unit): a port name of its own, linked to /dev/null, keeps it off them.
+            foreach (var old in Directory.GetFiles("/dev", "ttyUSBpark*"))
+                if (!Directory.Exists("/proc/" + old.Substring(15)))
+                    File.Delete(old);
+            string parking = "/dev/ttyUSBpark" + System.Diagnostics.Process.GetCurrentProcess().Id;
+            System.Diagnostics.Process.Start("ln", "-sfn /dev/null " + parking).WaitForExit();
+            Main.Properties.Settings.Default.COM_ComPort = parking;
             var ready = new ManualResetEventSlim();
             Exception failure = null;
             var ui = new Thread(() =>

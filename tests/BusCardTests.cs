@@ -22,11 +22,20 @@ namespace Tests
         Unit Open(string args)
         {
             var unit = new Unit("--units 1,2 --verbose " + args);
-            app.Connect(unit.Port);
-            app.Click("sideMenuButton_ZENDADORBus");
-            Assert.True(App.WaitFor(() => Cell("Version", 1, "S/N") != "" && Cell("Version", 2, "S/N") != ""),
-                "units not shown\n" + unit.Log);
-            return unit;
+            try
+            {
+                app.Connect(unit.Port);
+                app.Click("sideMenuButton_ZENDADORBus");
+                Assert.True(App.WaitFor(() => Cell("Version", 1, "S/N") != "" && Cell("Version", 2, "S/N") != ""),
+                    "units not shown\n" + unit.Log);
+                return unit;
+            }
+            catch
+            {
+                Leave();
+                unit.Dispose();
+                throw;
+            }
         }
 
         void Leave() => app.Click("sideMenuButton_Terminal");
@@ -151,6 +160,10 @@ namespace Tests
                     app.Ui(() => OnTab<Button>("Playback Menu").PerformClick());
                     Shows(unit, "Mode", "Operating Mode", "Playback Menu", "Playback Menu");
                     Assert.DoesNotContain("<- #MOD,0,PLAYBACK\n", unit.Log);
+                    app.Ui(() => OnTab<Button>("Playback").PerformClick());
+                    Assert.Equal("Data Playback Requested.", Status);
+                    Assert.True(Got(unit, "#MOD,0,PLAYBACK\n"));
+                    Shows(unit, "Mode", "Operating Mode", "Playback Menu", "Playback Menu");
 
                     app.Ui(() => All(Tab("Mode")).OfType<BusGUI_ControlButton>().First(b => b.Name == "2").PerformClick());
                     Assert.True(App.WaitFor(() => app.Card == AntiTerm.MainCards.CARD_TERMINAL));
@@ -211,10 +224,11 @@ namespace Tests
         [Fact]
         public void RtcTabSetsEveryClockFromThePc()
         {
-            using (var unit = Open(""))
+            using (var unit = Open("--clock-offset 200000"))
                 try
                 {
                     Select("RTC");
+                    Assert.True(App.WaitFor(() => Cell("RTC", 2, "Date and Time").StartsWith(DateTime.UtcNow.AddSeconds(200000).ToString("dd-MMM-yyyy"))));
                     var utc = OnTab<CheckBox>("UTC");
                     bool wasUtc = AntiTerm.IsUTC();
                     app.Ui(() => utc.Checked = !wasUtc);
@@ -224,9 +238,10 @@ namespace Tests
                     app.Ui(() => OnTab<Button>("Set date and time").PerformClick());
                     var after = DateTime.UtcNow;
                     Assert.Equal("Setting connected units to UTC Date and Time from PC", Status);
-                    Assert.True(Got(unit, "#RTC,0,0," + before.ToString("dd-MMM-yyyy HH:mm")) ||
-                        Got(unit, "#RTC,0,0," + after.ToString("dd-MMM-yyyy HH:mm")), unit.Log);
-                    Assert.True(App.WaitFor(() => Cell("RTC", 2, "Date and Time").StartsWith(DateTime.UtcNow.ToString("dd-MMM-yyyy HH"))));
+                    Assert.True(App.WaitFor(() => unit.Log.Contains("<- #RTC,0,0," + before.ToString("dd-MMM-yyyy HH:mm")) ||
+                        unit.Log.Contains("<- #RTC,0,0," + after.ToString("dd-MMM-yyyy HH:mm"))), unit.Log);
+                    Assert.True(App.WaitFor(() => Cell("RTC", 1, "Date and Time").StartsWith(DateTime.UtcNow.ToString("dd-MMM-yyyy HH")) &&
+                        Cell("RTC", 2, "Date and Time").StartsWith(DateTime.UtcNow.ToString("dd-MMM-yyyy HH"))));
                     app.Ui(() => utc.Checked = wasUtc);
                 }
                 finally { Leave(); }

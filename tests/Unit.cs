@@ -21,8 +21,10 @@ namespace Tests
 
         public Unit(string args = "")
         {
-            int n = 20;
-            while (File.Exists("/dev/ttyUSB" + n) || Directory.Exists("/tmp/unit-far-" + n))
+            // A random start and a claim file made with CreateNew keep test runs that go on at the
+            // same time (other checkouts) off each other's pair.
+            int n = 20 + new Random().Next(9000);
+            while (File.Exists("/dev/ttyUSB" + n) || File.Exists("/tmp/unit-far-" + n) || !Claim("/tmp/unit-far-" + n + ".claim"))
                 n++;
             Port = "/dev/ttyUSB" + n;
             far = "/tmp/unit-far-" + n;
@@ -68,6 +70,14 @@ namespace Tests
             if (!socat.HasExited)
                 socat.Kill();
             socat.WaitForExit(2000);
+            File.Delete(far);
+            File.Delete(far + ".claim");
+        }
+
+        static bool Claim(string path)
+        {
+            try { new FileStream(path, FileMode.CreateNew).Dispose(); return true; }
+            catch (IOException) { return false; }
         }
 
         static string FindRepo()

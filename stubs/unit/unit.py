@@ -31,6 +31,7 @@ Options
   --media-state S       ok | absent | badtype | badformat | fail (default ok)
   --xmodem FILE         file sent by XModem (default: the recorded channel 1 data of the image)
   --supported LIST      product ids a production programmer can test (default 16,18,23,27,24,26)
+  --clock-offset S      seconds the units' clocks are off at start (default 0)
   --nmea FILE           positions file for nmea.NmeaSource: sentences once a second
   --firmware-out DIR    where bootloader.py stores received firmware
   --verbose             log to stderr
@@ -397,7 +398,7 @@ class Unit:
         self.locked = opts.locked
         self.start = time.monotonic()
         self.error = (0, '', '')
-        self.rtc_offset = 0.0
+        self.rtc_offset = opts.clock_offset
         self.rtc_valid = True
         self.rtc_latch = None               # (unit time, monotonic) of the last "#RTC,0"
         self.pb = {'X': False, 'T': False, 'H': False}
@@ -1134,6 +1135,7 @@ def main():
     p.add_argument('--media-state', default='ok', choices=list(MEDIA_STATES))
     p.add_argument('--xmodem', default=None)
     p.add_argument('--supported', default='16,18,23,27,24,26', type=id_list)
+    p.add_argument('--clock-offset', default=0.0, type=float)
     p.add_argument('--nmea', default=None)
     p.add_argument('--firmware-out', default=None)
     p.add_argument('--verbose', action='store_true')
