@@ -58,6 +58,10 @@ namespace Tests
 
         public void Click(string name) => Ui(() => ((Button)form.Controls.Find(name, true).Single()).PerformClick());
 
+        /// <summary>Clicks a control that has no PerformClick (label, picture), through its Click handlers.</summary>
+        public void ClickAny(string name) => Ui(() => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(form.Controls.Find(name, true).Single(), new object[] { EventArgs.Empty }));
+
         internal AntiTerm.MainCards Card => Ui(() => (AntiTerm.MainCards)form.Get_main_TabControl().SelectedIndex);
 
         /// <summary>Chooses the port on the Term Settings card and applies it, as a user does.</summary>
