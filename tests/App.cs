@@ -78,6 +78,15 @@ namespace Tests
             Assert.True(WaitFor(() => AntiTerm.ComPort.IsConnected() && AntiTerm.ComPort.GetPortName() == port), "not connected to " + port);
         }
 
+        /// <summary>Clicks a button that asks with a message box, and answers it with the box's button of that text.</summary>
+        public void ClickAndAnswer(string name, string answer)
+        {
+            Ui(() => form.BeginInvoke(new Action(() => ((Button)form.Controls.Find(name, true).Single()).PerformClick())));
+            Form box = null;
+            Assert.True(WaitFor(() => (box = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null), "no message box");
+            Ui(() => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == answer).PerformClick());
+        }
+
         public static bool WaitFor(Func<bool> condition, int ms = 10000)
         {
             var end = DateTime.Now.AddMilliseconds(ms);

@@ -48,6 +48,9 @@ namespace Tests
             unit = null;
         }
 
+        /// <summary>Signals the unit stand-in: "STOP" makes it read nothing until "CONT".</summary>
+        public void Signal(string name) => Process.Start("kill", "-" + name + " " + unit.Id).WaitForExit();
+
         public string Log { get { lock (Output) return string.Join("\n", Output); } }
 
         Process Start(string file, string args)

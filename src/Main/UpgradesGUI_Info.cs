@@ -55,6 +55,7 @@ namespace Main {
         
         public void SetCancelledUpgrade() {
             AntiTerm.TermTx.CancelUpgrade();
+            unitUpgradeStatus.setCancelled();
         }
 
         public void ui_Update() {

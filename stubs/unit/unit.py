@@ -417,7 +417,8 @@ class Unit:
         self.reset_run()
 
     def set_baud(self, n):
-        """Baud change asked by the bootloader: nothing to do on a pty."""
+        """Baud change asked by the bootloader: nothing to do on a pty but log it (--verbose)."""
+        log('unit', self.address, 'baud', n)
 
     def reset_run(self):
         if self.opts.mode:
