@@ -22,7 +22,8 @@ Options
   --units A[,A..]       bus addresses the stand-in plays, 1..10 (default 1)
   --multiunit           report MULTIUNIT in VER even when playing one unit
   --mode M              run mode at start: Menu, Record, Playback Menu, Playback
-                        (default Playback Menu for media products, else Menu)
+                        (default Playback Menu for media products, else Menu), or Bootloader:
+                        the (first) unit is held in its bootloader until "#BLR" or a firmware
   --locked              settings lock on at start
   --unlock-press S      seconds after the Unlock User Options menu appears until the 'On' button
                         counts as pressed (default 1.0; negative: only SIGUSR1 presses it)
@@ -71,6 +72,7 @@ argument, 3 settings locked, 4 media not available, 5 emergency stop, 10 test fa
                             "#RTC,0" alone latches every clock for the next polls (5 s)
   #TST,a[,<pid>[,<S/N>,<features>,"<options>"]] / #TST,a,FULL|RUNFN,<n>
                             #TST,a,<target>,<S/N>,<features>,"<options>","<supported>",<state>
+                            (S/N empty until one is set)
   #RES,a #MEA,a #GLM,a[,MAX|MIN] #ADC,a #DIO,a #THP,a #COM,a[,RECORD|PLAYBACK|PBMENU|MULTIBUS]
   #REV,a                    #<CMD>,a,<values...> from the unit's state and clock
   #!!!,a                    #!!!,a,OK (test stopped, playback stopped, error 5)
@@ -421,7 +423,7 @@ class Unit:
         log('unit', self.address, 'baud', n)
 
     def reset_run(self):
-        if self.opts.mode:
+        if self.opts.mode and self.opts.mode != 'Bootloader':
             self.mode = self.opts.mode
         else:
             self.mode = 'Menu' if self.programmer else 'Playback Menu'
@@ -520,7 +522,8 @@ class Unit:
         return fields
 
     def tst_fields(self):
-        return [self.name_of(self.target_pid), str(self.target_sn), self.target_features,
+        return [self.name_of(self.target_pid), str(self.target_sn) if self.target_sn else '',
+                self.target_features,
                 '"%s"' % self.target_options, '"%s"' % ','.join(str(p) for p in self.supported),
                 self.test_state]
 
@@ -1125,7 +1128,7 @@ def main():
     p.add_argument('--flags', default=None)
     p.add_argument('--units', default='1', type=id_list)
     p.add_argument('--multiunit', action='store_true')
-    p.add_argument('--mode', default=None, choices=MODES[1:])
+    p.add_argument('--mode', default=None, choices=MODES)
     p.add_argument('--locked', action='store_true')
     p.add_argument('--unlock-press', default=1.0, type=float)
     p.add_argument('--image', default='')
@@ -1167,6 +1170,10 @@ def main():
     log('ready on', opts.tty, 'units', ', '.join('%d: %s S/N %s' % (a, u.product, u.serial)
                                                  for a, u in units.items()))
     try:
+        if opts.mode == 'Bootloader':
+            first = next(iter(units.values()))
+            first.hold = True
+            line.bootloader(first)
         line.run()
     except KeyboardInterrupt:
         pass
