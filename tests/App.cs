@@ -66,6 +66,10 @@ namespace Tests
 
         public void Click(string name) => Ui(() => ((Button)form.Controls.Find(name, true).Single()).PerformClick());
 
+        /// <summary>Clicks a control that has no PerformClick (label, picture), through its Click handlers.</summary>
+        public void ClickAny(string name) => Ui(() => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(form.Controls.Find(name, true).Single(), new object[] { EventArgs.Empty }));
+
         internal AntiTerm.MainCards Card => Ui(() => (AntiTerm.MainCards)form.Get_main_TabControl().SelectedIndex);
 
         /// <summary>Chooses the port on the Term Settings card and applies it, as a user does.</summary>
@@ -80,6 +84,15 @@ namespace Tests
             });
             Click("button_termStgs_Apply");
             Assert.True(WaitFor(() => AntiTerm.ComPort.IsConnected() && AntiTerm.ComPort.GetPortName() == port), "not connected to " + port);
+        }
+
+        /// <summary>Clicks a button that asks with a message box, and answers it with the box's button of that text.</summary>
+        public void ClickAndAnswer(string name, string answer)
+        {
+            Ui(() => form.BeginInvoke(new Action(() => ((Button)form.Controls.Find(name, true).Single()).PerformClick())));
+            Form box = null;
+            Assert.True(WaitFor(() => (box = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null), "no message box");
+            Ui(() => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == answer).PerformClick());
         }
 
         public static bool WaitFor(Func<bool> condition, int ms = 10000)
