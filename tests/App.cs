@@ -56,6 +56,7 @@ namespace Tests
             Assert.Null(failure);
         }
 
+
         internal MainForm Form => form;
 
         public void Ui(Action action) => form.Invoke(action);
@@ -94,6 +95,44 @@ namespace Tests
             Assert.True(WaitFor(() => (box = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null), "no message box");
             Ui(() => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == answer).PerformClick());
         }
+
+        /// <summary>
+        /// Answers the file dialog now open on the UI thread (Mono's own Open/Save form) as a user
+        /// does: types the path into its file name box and presses its Open/Save button.
+        /// </summary>
+        public void AnswerFileDialog(string path)
+        {
+            Form dialog = null;
+            Assert.True(WaitFor(() => (dialog = Ui(() => FileDialog())) != null), "no file dialog");
+            dialog.BeginInvoke(Answer(dialog, path));
+            Assert.True(WaitFor(() => Ui(() => !Application.OpenForms.Cast<Form>().Contains(dialog))), "file dialog still open");
+        }
+
+        /// <summary>
+        /// Clicks a button whose file dialog opens on a thread of its own (FileRequests) and answers
+        /// it. The main window waits meanwhile: Mono's X11 caret is one for all threads, and a
+        /// main-window paint racing the dialog thread's caret can crash the process.
+        /// </summary>
+        public void ClickAndChooseFile(string button, string path) => Ui(() =>
+        {
+            ((Button)form.Controls.Find(button, true).Single()).PerformClick();
+            Form dialog = null;
+            Assert.True(WaitFor(() => (dialog = FileDialog()) != null && dialog.Visible), "no file dialog");
+            Thread thread = null;
+            dialog.Invoke((Action)(() => thread = Thread.CurrentThread));
+            dialog.Invoke(Answer(dialog, path));
+            Assert.True(thread.Join(10000), "file dialog thread still running");
+        });
+
+        static Form FileDialog() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+
+        static Action Answer(Form dialog, string path) => () =>
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var owner = dialog.GetType().GetField("owner", flags).GetValue(dialog);
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = path;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(owner)).PerformClick();
+        };
 
         public static bool WaitFor(Func<bool> condition, int ms = 10000)
         {

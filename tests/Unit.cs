@@ -16,8 +16,14 @@ namespace Tests
         public readonly string Port;
         public readonly List<string> Output = new List<string>();
         readonly string far;
+        /// <summary>The far end of the pty pair, for a test that plays the unit itself.</summary>
+        public string Far => far;
         readonly Process socat;
         Process unit;
+        /// <summary>
+        /// Each test process takes names from a range of its own: socat replaces a link of the same
+        /// name, so two test runs at once could otherwise share a port.
+        /// </summary>
 
         public Unit(string args = "")
         {
