@@ -20,11 +20,6 @@ namespace Tests
         public string Far => far;
         readonly Process socat;
         Process unit;
-        /// <summary>
-        /// Each test process takes names from a range of its own: socat replaces a link of the same
-        /// name, so two test runs at once could otherwise share a port.
-        /// </summary>
-
         public Unit(string args = "")
         {
             // A random start and a claim file made with CreateNew keep test runs that go on at the
