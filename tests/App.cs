@@ -12,11 +12,10 @@ namespace Tests
     /// The program started once for all tests, as Program.Main starts it, on its own UI thread.
     /// Settings go to a temporary folder.
     /// </summary>
-    public sealed class App : IDisposable
+    public sealed class App
     {
         public static readonly string Home = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
         static MainForm form;
-        Unit own;
 
         public App()
         {
@@ -25,10 +24,14 @@ namespace Tests
             Directory.CreateDirectory(Home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
-            // The program starts on a port of its own, as if saved earlier, not on the port listed
-            // first, which may be another test run's.
-            own = new Unit(null);
-            Main.Properties.Settings.Default.COM_ComPort = own.Port;
+            // The program opens its saved port at start (else the newest port listed, often
+            // another run's unit): a port name of its own, linked to /dev/null, keeps it off them.
+            foreach (var old in Directory.GetFiles("/dev", "ttyUSBpark*"))
+                if (!Directory.Exists("/proc/" + old.Substring(15)))
+                    File.Delete(old);
+            string parking = "/dev/ttyUSBpark" + System.Diagnostics.Process.GetCurrentProcess().Id;
+            System.Diagnostics.Process.Start("ln", "-sfn /dev/null " + parking).WaitForExit();
+            Main.Properties.Settings.Default.COM_ComPort = parking;
             var ready = new ManualResetEventSlim();
             Exception failure = null;
             var ui = new Thread(() =>
@@ -53,7 +56,6 @@ namespace Tests
             Assert.Null(failure);
         }
 
-        public void Dispose() => own?.Dispose();
 
         internal MainForm Form => form;
 
@@ -64,6 +66,10 @@ namespace Tests
         public T Find<T>(string name) where T : Control => Ui(() => (T)form.Controls.Find(name, true).Single());
 
         public void Click(string name) => Ui(() => ((Button)form.Controls.Find(name, true).Single()).PerformClick());
+
+        /// <summary>Clicks a control that has no PerformClick (label, picture), through its Click handlers.</summary>
+        public void ClickAny(string name) => Ui(() => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(form.Controls.Find(name, true).Single(), new object[] { EventArgs.Empty }));
 
         internal AntiTerm.MainCards Card => Ui(() => (AntiTerm.MainCards)form.Get_main_TabControl().SelectedIndex);
 
@@ -79,6 +85,15 @@ namespace Tests
             });
             Click("button_termStgs_Apply");
             Assert.True(WaitFor(() => AntiTerm.ComPort.IsConnected() && AntiTerm.ComPort.GetPortName() == port), "not connected to " + port);
+        }
+
+        /// <summary>Clicks a button that asks with a message box, and answers it with the box's button of that text.</summary>
+        public void ClickAndAnswer(string name, string answer)
+        {
+            Ui(() => form.BeginInvoke(new Action(() => ((Button)form.Controls.Find(name, true).Single()).PerformClick())));
+            Form box = null;
+            Assert.True(WaitFor(() => (box = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null), "no message box");
+            Ui(() => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == answer).PerformClick());
         }
 
         /// <summary>

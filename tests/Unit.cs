@@ -20,18 +20,13 @@ namespace Tests
         public string Far => far;
         readonly Process socat;
         Process unit;
-        /// <summary>
-        /// Each test process takes names from a range of its own: socat replaces a link of the same
-        /// name, so two test runs at once could otherwise share a port.
-        /// </summary>
-        static int next = 20 + 100 * (Process.GetCurrentProcess().Id % 10000);
-
         public Unit(string args = "")
         {
-            int n = next;
-            while (File.Exists("/dev/ttyUSB" + n) || Directory.Exists("/tmp/unit-far-" + n))
+            // A random start and a claim file made with CreateNew keep test runs that go on at the
+            // same time (other checkouts) off each other's pair.
+            int n = 20 + new Random().Next(9000);
+            while (File.Exists("/dev/ttyUSB" + n) || File.Exists("/tmp/unit-far-" + n) || !Claim("/tmp/unit-far-" + n + ".claim"))
                 n++;
-            next = n + 1;
             Port = "/dev/ttyUSB" + n;
             far = "/tmp/unit-far-" + n;
             socat = Start("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + far);
@@ -56,6 +51,9 @@ namespace Tests
             unit = null;
         }
 
+        /// <summary>Signals the unit stand-in: "STOP" makes it read nothing until "CONT".</summary>
+        public void Signal(string name) => Process.Start("kill", "-" + name + " " + unit.Id).WaitForExit();
+
         public string Log { get { lock (Output) return string.Join("\n", Output); } }
 
         Process Start(string file, string args)
@@ -76,6 +74,14 @@ namespace Tests
             if (!socat.HasExited)
                 socat.Kill();
             socat.WaitForExit(2000);
+            File.Delete(far);
+            File.Delete(far + ".claim");
+        }
+
+        static bool Claim(string path)
+        {
+            try { new FileStream(path, FileMode.CreateNew).Dispose(); return true; }
+            catch (IOException) { return false; }
         }
 
         static string FindRepo()
