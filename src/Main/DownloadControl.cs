@@ -114,7 +114,6 @@ namespace Main
 				break;
 			default:
 				upGUI = emptyUpGUI;
-				downloadRunEnabled = false;
 				newGUI = false;
 				break;
 			}
