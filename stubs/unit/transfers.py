@@ -158,15 +158,18 @@ def _xm_reply(link, timeout_s, accept):
             return b[0]
 
 
-def xmodem_send(link, data):
-    """Standard XModem-CRC sender. Waits for 'C', sends the blocks, EOT. True on success."""
+def xmodem_send(link, data, bad_block=0):
+    """Standard XModem-CRC sender. Waits for 'C', sends the blocks, EOT. True on success.
+    Block number bad_block (if any) is first sent with a wrong CRC, as a noisy line would."""
     if _xm_reply(link, 30.0, (ord('C'),)) != ord('C'):
         return False
     number = 1
     for head, block in _xm_blocks(data):
         frame = bytes([head, number & 0xFF, 0xFF - (number & 0xFF)]) + block + struct.pack('>H', crc16(block))
+        bad = number == bad_block
         for _ in range(10):
-            link.write(frame)
+            link.write(frame[:-1] + bytes([frame[-1] ^ 0xFF]) if bad else frame)
+            bad = False
             reply = _xm_reply(link, 5.0, (ACK, NAK))
             if reply == ACK:
                 break

@@ -31,6 +31,7 @@ Options
   --capacity SIZE       media card capacity, e.g. 1.9G, 512M or bytes (default 1.9G)
   --media-state S       ok | absent | badtype | badformat | fail (default ok)
   --xmodem FILE         file sent by XModem (default: the recorded channel 1 data of the image)
+  --xmodem-bad-block N  XModem block N is first sent with a wrong CRC (a retry follows)
   --supported LIST      product ids a production programmer can test (default 16,18,23,27,24,26)
   --nmea FILE           positions file for nmea.NmeaSource: sentences once a second
   --firmware-out DIR    where bootloader.py stores received firmware
@@ -1084,7 +1085,7 @@ class Line:
             return
         log('unit', unit.address, 'X-Modem sending', len(data), 'bytes')
         self.link.unread(b'C')
-        ok = load_transfers().xmodem_send(self.link, data)
+        ok = load_transfers().xmodem_send(self.link, data, self.opts.xmodem_bad_block)
         log('unit', unit.address, 'X-Modem', 'done' if ok else 'failed')
         unit.menu = 'main'
 
@@ -1132,6 +1133,7 @@ def main():
     p.add_argument('--capacity', default='1.9G')
     p.add_argument('--media-state', default='ok', choices=list(MEDIA_STATES))
     p.add_argument('--xmodem', default=None)
+    p.add_argument('--xmodem-bad-block', default=0, type=int)
     p.add_argument('--supported', default='16,18,23,27,24,26', type=id_list)
     p.add_argument('--nmea', default=None)
     p.add_argument('--firmware-out', default=None)
