@@ -189,9 +189,9 @@ namespace Tests
         }
 
         [Fact]
-        public void XModemDownloadWritesTheRecordedData()
+        public void XModemDownloadWritesTheRecordedDataPastABadBlock()
         {
-            using (var unit = Start("--product ElsaLix --version v3.00 --image " + Image(1000)))
+            using (var unit = Start("--product ElsaLix --version v3.00 --xmodem-bad-block 2 --image " + Image(1000)))
             {
                 Shows("label_Downloads_UnitInfo_RecordedCh1", 1000.ToString("N0"));
                 Type("textBox_XModem_FileName", F("xmodem.bin"));
@@ -201,7 +201,7 @@ namespace Tests
                 Assert.Equal(Data(1000, 1), System.IO.File.ReadAllBytes(F("xmodem.bin")));
                 Assert.Equal("Transfer complete", Text("label_XModem_info_StatusValue"));
                 Assert.Equal(1000.ToString("N0"), Text("label_XModem_info_TransferredValue"));
-                Assert.Equal("0", Text("label_XModem_info_RetriesValue"));
+                Assert.True(int.Parse(Text("label_XModem_info_RetriesValue")) >= 1, "bad block not retried");
                 Assert.True(App.WaitFor(() => Enabled("button_XModem_Start") && !Enabled("button_XModem_Stop")));
             }
         }
@@ -324,14 +324,35 @@ namespace Tests
             }
         }
 
-        /// <summary>Starts the unit, connects, opens the card and picks the bus address (0: "Not used").</summary>
+        static int serial = 200;
+
+        /// <summary>
+        /// Starts the unit (with a serial number of its own unless given), connects, opens the card,
+        /// picks the bus address (0: "Not used") and waits until the card shows this unit.
+        /// </summary>
         Unit Start(string args, int bus = 0)
         {
+            string sn = null;
+            if (!args.Contains("--serial"))
+            {
+                sn = (++serial).ToString();
+                args += " --serial " + sn;
+            }
             var unit = new Unit(args);
-            app.Connect(unit.Port);
-            app.Click("sideMenuButton_Downloads");
-            app.Ui(() => app.Form.comboBox_Downloads_UnitInfo_BusAddress.SelectedIndex = bus);
-            return unit;
+            try
+            {
+                app.Connect(unit.Port);
+                app.Click("sideMenuButton_Downloads");
+                app.Ui(() => app.Form.comboBox_Downloads_UnitInfo_BusAddress.SelectedIndex = bus);
+                if (sn != null)
+                    Assert.True(App.WaitFor(() => Text("label_Downloads_UnitInfo_SerialNumber").EndsWith("/" + sn)), "unit not shown: " + Text("label_Downloads_UnitInfo_Banner") + " " + Text("label_Downloads_UnitInfo_SerialNumber"));
+                return unit;
+            }
+            catch
+            {
+                unit.Dispose();
+                throw;
+            }
         }
     }
 }
