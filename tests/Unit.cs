@@ -16,13 +16,16 @@ namespace Tests
         public readonly string Port;
         public readonly List<string> Output = new List<string>();
         readonly string far;
+        /// <summary>The far end of the pty pair, for a test that plays the unit itself.</summary>
+        public string Far => far;
         readonly Process socat;
         Process unit;
-
         public Unit(string args = "")
         {
-            int n = 20;
-            while (File.Exists("/dev/ttyUSB" + n) || Directory.Exists("/tmp/unit-far-" + n))
+            // A random start and a claim file made with CreateNew keep test runs that go on at the
+            // same time (other checkouts) off each other's pair.
+            int n = 20 + new Random().Next(9000);
+            while (File.Exists("/dev/ttyUSB" + n) || File.Exists("/tmp/unit-far-" + n) || !Claim("/tmp/unit-far-" + n + ".claim"))
                 n++;
             Port = "/dev/ttyUSB" + n;
             far = "/tmp/unit-far-" + n;
@@ -48,6 +51,9 @@ namespace Tests
             unit = null;
         }
 
+        /// <summary>Signals the unit stand-in: "STOP" makes it read nothing until "CONT".</summary>
+        public void Signal(string name) => Process.Start("kill", "-" + name + " " + unit.Id).WaitForExit();
+
         public string Log { get { lock (Output) return string.Join("\n", Output); } }
 
         Process Start(string file, string args)
@@ -68,6 +74,14 @@ namespace Tests
             if (!socat.HasExited)
                 socat.Kill();
             socat.WaitForExit(2000);
+            File.Delete(far);
+            File.Delete(far + ".claim");
+        }
+
+        static bool Claim(string path)
+        {
+            try { new FileStream(path, FileMode.CreateNew).Dispose(); return true; }
+            catch (IOException) { return false; }
         }
 
         static string FindRepo()

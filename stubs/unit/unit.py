@@ -33,6 +33,7 @@ Options
   --xmodem FILE         file sent by XModem (default: the recorded channel 1 data of the image)
   --xmodem-bad-block N  XModem block N is first sent with a wrong CRC (a retry follows)
   --supported LIST      product ids a production programmer can test (default 16,18,23,27,24,26)
+  --clock-offset S      seconds the units' clocks are off at start (default 0)
   --nmea FILE           positions file for nmea.NmeaSource: sentences once a second
   --firmware-out DIR    where bootloader.py stores received firmware
   --verbose             log to stderr
@@ -73,6 +74,7 @@ argument, 3 settings locked, 4 media not available, 5 emergency stop, 10 test fa
                             "#RTC,0" alone latches every clock for the next polls (5 s)
   #TST,a[,<pid>[,<S/N>,<features>,"<options>"]] / #TST,a,FULL|RUNFN,<n>
                             #TST,a,<target>,<S/N>,<features>,"<options>","<supported>",<state>
+                            (S/N empty until one is set)
   #RES,a #MEA,a #GLM,a[,MAX|MIN] #ADC,a #DIO,a #THP,a #COM,a[,RECORD|PLAYBACK|PBMENU|MULTIBUS]
   #REV,a                    #<CMD>,a,<values...> from the unit's state and clock
   #!!!,a                    #!!!,a,OK (test stopped, playback stopped, error 5)
@@ -398,7 +400,7 @@ class Unit:
         self.locked = opts.locked
         self.start = time.monotonic()
         self.error = (0, '', '')
-        self.rtc_offset = 0.0
+        self.rtc_offset = opts.clock_offset
         self.rtc_valid = True
         self.rtc_latch = None               # (unit time, monotonic) of the last "#RTC,0"
         self.pb = {'X': False, 'T': False, 'H': False}
@@ -419,7 +421,8 @@ class Unit:
         self.reset_run()
 
     def set_baud(self, n):
-        """Baud change asked by the bootloader: nothing to do on a pty."""
+        """Baud change asked by the bootloader: nothing to do on a pty but log it (--verbose)."""
+        log('unit', self.address, 'baud', n)
 
     def reset_run(self):
         if self.opts.mode and self.opts.mode != 'Bootloader':
@@ -521,7 +524,8 @@ class Unit:
         return fields
 
     def tst_fields(self):
-        return [self.name_of(self.target_pid), str(self.target_sn), self.target_features,
+        return [self.name_of(self.target_pid), str(self.target_sn) if self.target_sn else '',
+                self.target_features,
                 '"%s"' % self.target_options, '"%s"' % ','.join(str(p) for p in self.supported),
                 self.test_state]
 
@@ -1135,6 +1139,7 @@ def main():
     p.add_argument('--xmodem', default=None)
     p.add_argument('--xmodem-bad-block', default=0, type=int)
     p.add_argument('--supported', default='16,18,23,27,24,26', type=id_list)
+    p.add_argument('--clock-offset', default=0.0, type=float)
     p.add_argument('--nmea', default=None)
     p.add_argument('--firmware-out', default=None)
     p.add_argument('--verbose', action='store_true')
