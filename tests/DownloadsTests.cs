@@ -177,7 +177,7 @@ namespace Tests
                 Shows("label_Downloads_UnitInfo_ConnectedUnit", "ElsaLixPro");
                 Assert.Equal("ElsaLixPro unit connected, Bus=3", Text("label_Downloads_UnitInfo_Banner"));
                 Assert.Equal("ZENDADOR/23/055", Text("label_Downloads_UnitInfo_SerialNumber"));
-                Assert.Equal("V3.1", Text("label_Downloads_UnitInfo_Version"));
+                Shows("label_Downloads_UnitInfo_Version", "V3.1");
                 Assert.Equal("Playback Menu", Text("label_Downloads_UnitInfo_OperatingMode"));
                 Assert.Equal(3000.ToString("N0"), Text("label_Downloads_UnitInfo_RecordedCh1"));
                 Assert.Equal(700.ToString("N0"), Text("label_Downloads_UnitInfo_RecordedCh2"));
@@ -305,7 +305,7 @@ namespace Tests
                 Assert.True(App.WaitFor(() => TransferTab == 4), "not on the Bootloader tab");
                 app.Click("button_download_startBootloader");
                 Shows("label_Downloads_UnitInfo_OperatingMode", "Playback Menu");
-                Assert.Equal("V3.1", Text("label_Downloads_UnitInfo_Version"));
+                Shows("label_Downloads_UnitInfo_Version", "V3.1");
                 Assert.True(App.WaitFor(() => TransferTab == 1), "not on the ASLMTx2 tab");
             }
         }

@@ -15,15 +15,17 @@ namespace Tests
         public static readonly string Repo = FindRepo();
         public readonly string Port;
         public readonly List<string> Output = new List<string>();
-        readonly string far;
+        readonly string far, claim;
         readonly Process socat;
         Process unit;
 
         public Unit(string args = "")
         {
             int n = 20;
-            while (File.Exists("/dev/ttyUSB" + n) || Directory.Exists("/tmp/unit-far-" + n))
+            // the lock file claims the number atomically against runs in other worktrees
+            while (File.Exists("/dev/ttyUSB" + n) || Directory.Exists("/tmp/unit-far-" + n) || !Claim("/tmp/unit-lock-" + n))
                 n++;
+            claim = "/tmp/unit-lock-" + n;
             Port = "/dev/ttyUSB" + n;
             far = "/tmp/unit-far-" + n;
             socat = Start("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + far);
@@ -68,6 +70,13 @@ namespace Tests
             if (!socat.HasExited)
                 socat.Kill();
             socat.WaitForExit(2000);
+            File.Delete(claim);
+        }
+
+        static bool Claim(string path)
+        {
+            try { new FileStream(path, FileMode.CreateNew).Dispose(); return true; }
+            catch (IOException) { return false; }
         }
 
         static string FindRepo()

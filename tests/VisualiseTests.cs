@@ -18,7 +18,14 @@ namespace Tests
     public class VisualiseTests
     {
         readonly App app;
-        public VisualiseTests(App app) { this.app = app; }
+        public VisualiseTests(App app)
+        {
+            this.app = app;
+            // each test starts on the card, not on hold, with a GPS receiver, whatever the test before left
+            app.Click("sideMenuButton_Visualise");
+            app.Ui(() => app.Find<CheckBox>("checkBox_Visualise_GPS_Hold").Checked = false);
+            Choose("GPS NMEA");
+        }
 
         const string GpsSky = @"
 pos 52.205337 0.121817 12.0 sep=45.7 sog=3.2 cog=47.5
@@ -193,16 +200,23 @@ sat GPS 29  5 340  - 0
         {
             app.Click("sideMenuButton_Visualise");
             Choose("Galileo NMEA");
-            // the settings file is named after the application domain, so the new one takes the same name
-            var domain = AppDomain.CreateDomain(AppDomain.CurrentDomain.FriendlyName, null, AppDomain.CurrentDomain.SetupInformation);
+            // The restart runs in a process of its own: a second program in this one would open the saved
+            // port through the one process-wide native port and close this instance's. The settings file is
+            // named after the application domain, so the new process makes one with this domain's name.
+            var code = "var d = AppDomain.CreateDomain(\"" + AppDomain.CurrentDomain.FriendlyName + "\", null, new AppDomainSetup { ApplicationBase = \""
+                + AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "\" });"
+                + " Console.WriteLine(((" + typeof(Restarted).FullName.Replace('+', '.') + ")d.CreateInstanceAndUnwrap(\"" + typeof(Restarted).Assembly.FullName + "\", \"" + typeof(Restarted).FullName + "\")).RxTypeShown());";
+            var restart = new System.Diagnostics.Process { StartInfo = new System.Diagnostics.ProcessStartInfo("csharp", "-r:" + typeof(Restarted).Assembly.Location + " -e \"" + code.Replace("\"", "\\\"") + "\"") {
+                UseShellExecute = false, RedirectStandardOutput = true } };
             try
             {
-                var restarted = (Restarted)domain.CreateInstanceAndUnwrap(typeof(Restarted).Assembly.FullName, typeof(Restarted).FullName);
-                Assert.Equal("Galileo NMEA", restarted.RxTypeShown());
+                restart.Start();
+                var shown = restart.StandardOutput.ReadToEnd().Trim();
+                Assert.True(restart.WaitForExit(30000), "restarted program did not end");
+                Assert.Equal("Galileo NMEA", shown);
             }
             finally
             {
-                AppDomain.Unload(domain);
                 Choose("GPS NMEA");
             }
         }
