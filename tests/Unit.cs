@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 
 namespace Tests
@@ -39,8 +40,16 @@ namespace Tests
         public void Restart(string args)
         {
             StopUnit();
-            unit = Start("python3", Path.Combine(Repo, "stubs", "unit", "unit.py") + " --tty " + far + " " + args);
-            Thread.Sleep(300);
+            int ready = Ready();
+            unit = Start("python3", Path.Combine(Repo, "stubs", "unit", "unit.py") + " --tty " + far + " --verbose " + args);
+            App.WaitFor(() => Ready() > ready);
+        }
+
+        /// <summary>How often the unit has said it is listening on its end.</summary>
+        int Ready()
+        {
+            lock (Output)
+                return Output.Count(l => l.StartsWith("unit: ready on "));
         }
 
         public void StopUnit()
