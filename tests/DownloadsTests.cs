@@ -152,8 +152,8 @@ namespace Tests
         {
             using (var unit = Start("--product ElsaLix --version v3.00 --serial 1001 --image " + Image(1500)))
             {
-                Shows("label_Downloads_UnitInfo_ConnectedUnit", "ElsaLix");
-                Assert.Equal("ZENDADOR/16/1001", Text("label_Downloads_UnitInfo_SerialNumber"));
+                Shows("label_Downloads_UnitInfo_SerialNumber", "ZENDADOR/16/1001");
+                Assert.Equal("ElsaLix", Text("label_Downloads_UnitInfo_ConnectedUnit"));
                 Assert.Equal("V3.0", Text("label_Downloads_UnitInfo_Version"));
                 Assert.Equal("Playback Menu", Text("label_Downloads_UnitInfo_OperatingMode"));
                 Assert.Equal("1.9G", Text("label_Downloads_UnitInfo_MediaCapacity"));
@@ -174,9 +174,9 @@ namespace Tests
         {
             using (var unit = Start("--product ElsaLixPro --units 3 --serial 55 --image " + Image(3000, 700), 3))
             {
-                Shows("label_Downloads_UnitInfo_ConnectedUnit", "ElsaLixPro");
+                Shows("label_Downloads_UnitInfo_SerialNumber", "ZENDADOR/23/055");
+                Assert.Equal("ElsaLixPro", Text("label_Downloads_UnitInfo_ConnectedUnit"));
                 Assert.Equal("ElsaLixPro unit connected, Bus=3", Text("label_Downloads_UnitInfo_Banner"));
-                Assert.Equal("ZENDADOR/23/055", Text("label_Downloads_UnitInfo_SerialNumber"));
                 Assert.Equal("V3.1", Text("label_Downloads_UnitInfo_Version"));
                 Assert.Equal("Playback Menu", Text("label_Downloads_UnitInfo_OperatingMode"));
                 Assert.Equal(3000.ToString("N0"), Text("label_Downloads_UnitInfo_RecordedCh1"));
