@@ -175,7 +175,7 @@ namespace Tests
             using (var unit = Start("--product ElsaLixPro --units 3 --serial 55 --image " + Image(3000, 700), 3))
             {
                 Shows("label_Downloads_UnitInfo_ConnectedUnit", "ElsaLixPro");
-                Assert.Equal("ElsaLixPro unit connected, Bus=3", Text("label_Downloads_UnitInfo_Banner"));
+                Shows("label_Downloads_UnitInfo_Banner", "ElsaLixPro unit connected, Bus=3");
                 Assert.Equal("ZENDADOR/23/055", Text("label_Downloads_UnitInfo_SerialNumber"));
                 Shows("label_Downloads_UnitInfo_Version", "V3.1");
                 Assert.Equal("Playback Menu", Text("label_Downloads_UnitInfo_OperatingMode"));
