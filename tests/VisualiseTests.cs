@@ -211,12 +211,13 @@ sat GPS 29  5 340  - 0
             try
             {
                 restart.Start();
-                var shown = restart.StandardOutput.ReadToEnd().Trim();
                 Assert.True(restart.WaitForExit(30000), "restarted program did not end");
-                Assert.Equal("Galileo NMEA", shown);
+                Assert.Equal("Galileo NMEA", restart.StandardOutput.ReadToEnd().Trim());
             }
             finally
             {
+                if (!restart.HasExited)
+                    restart.Kill();
                 Choose("GPS NMEA");
             }
         }
