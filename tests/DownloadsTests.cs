@@ -174,10 +174,10 @@ namespace Tests
         {
             using (var unit = Start("--product ElsaLixPro --units 3 --serial 55 --image " + Image(3000, 700), 3))
             {
-                Shows("label_Downloads_UnitInfo_SerialNumber", "ZENDADOR/23/055");
-                Assert.Equal("ElsaLixPro", Text("label_Downloads_UnitInfo_ConnectedUnit"));
-                Assert.Equal("ElsaLixPro unit connected, Bus=3", Text("label_Downloads_UnitInfo_Banner"));
-                Assert.Equal("V3.1", Text("label_Downloads_UnitInfo_Version"));
+                Shows("label_Downloads_UnitInfo_ConnectedUnit", "ElsaLixPro");
+                Shows("label_Downloads_UnitInfo_Banner", "ElsaLixPro unit connected, Bus=3");
+                Assert.Equal("ZENDADOR/23/055", Text("label_Downloads_UnitInfo_SerialNumber"));
+                Shows("label_Downloads_UnitInfo_Version", "V3.1");
                 Assert.Equal("Playback Menu", Text("label_Downloads_UnitInfo_OperatingMode"));
                 Assert.Equal(3000.ToString("N0"), Text("label_Downloads_UnitInfo_RecordedCh1"));
                 Assert.Equal(700.ToString("N0"), Text("label_Downloads_UnitInfo_RecordedCh2"));
