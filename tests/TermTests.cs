@@ -126,7 +126,7 @@ namespace Tests
 
                 app.Click("buttonTermPanel_Clear");
                 Type("?");
-                Assert.True(App.WaitFor(() => Screen.Contains("bytes recorded in")), Screen);
+                Assert.True(App.WaitFor(() => Screen.Contains("bytes recorded in")), Screen + unit.Log);
                 Type("#VER,1*B6");
                 Key(Keys.Return);
                 Assert.True(App.WaitFor(() => Screen.Contains("#VER,1,ElsaLixPro,v3.01,")), Screen);
@@ -147,7 +147,7 @@ namespace Tests
                 app.Click("buttonTermPanel_Connect");
                 Assert.True(App.WaitFor(() => AntiTerm.ComPort.IsConnected()), "not connected again");
                 Type("?");
-                Assert.True(App.WaitFor(() => Screen.Contains("bytes recorded in")), Screen);
+                Assert.True(App.WaitFor(() => Screen.Contains("bytes recorded in")), Screen + unit.Log);
             }
         }
 
