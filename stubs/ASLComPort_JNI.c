@@ -4,8 +4,8 @@
  * The program (src/Main/ASLComPort.cs) imports this library with DllImport("ASLComPort_JNI.dll"),
  * cdecl, ANSI strings. The library itself is not part of the source; this file replaces it on
  * Linux with a small library over termios. Mono resolves "ASLComPort_JNI.dll" to
- * libASLComPort_JNI.so placed beside the exe. Only the functions ASLComPort.cs imports are here,
- * written from how its callers use them. C# bool returns are int, C# long is int64.
+ * libASLComPort_JNI.so placed beside the exe. Only the functions ASLComPort.cs imports and calls
+ * are here, written from how its callers use them. C# bool returns are int, C# long is int64.
  *
  * Build (from /work/main):
  *   gcc -shared -fPIC -O2 -Wall -o libASLComPort_JNI.so stubs/ASLComPort_JNI.c
@@ -21,7 +21,7 @@
  *                             rate termios has no constant for uses the next lower standard rate
  *                             on the line; getPortBaud still reports the rate asked for.
  *   close()                   0
- *   changeBaudRate / changeSettings
+ *   changeBaudRate
  *                             0 ok, -1 failure (port closed or tcsetattr failed)
  *   getErrorString(str,max)   length of the last error text
  *   isHighSpeedSupported()    1 (termios rates up to 921600)
@@ -29,7 +29,6 @@
  *   getPortBaud/DataBits/Parity/StopBits
  *                             current values, in the numbering open() takes
  *   getByte(timeout)          byte 0..255, -1 on timeout (timeouts in ms, -1 = forever)
- *   getBytes(buf,size,timeout) number of bytes read (0 on timeout)
  *   buildString(str,max,timeout)
  *                             any CR/LF-ended line (ends not included, empty lines skipped)
  *   buildNMEA(str,max,timeout) a '$'-started line ended by CR/LF (ends not included)
@@ -39,7 +38,7 @@
  *                             check is dropped. Text outside '#' lines is dropped.
  *                             All three accumulate bytes across calls; they return the length
  *                             (>= 0) of a whole line, or -1 with str = "" when none is whole yet.
- *   writeByte / writeBytes / writeString
+ *   writeByte / writeBytes
  *                             number of bytes written, -1 on error
  *
  * XModem-CRC receiving (the unit sends)
@@ -436,17 +435,6 @@ EXPORT int ASLComPort_changeBaudRate(int newBaudRate)
 	return 0;
 }
 
-EXPORT int ASLComPort_changeSettings(int baudRate, int dataBits, int parity, int stopBits)
-{
-	if (apply_settings(baudRate, dataBits, parity, stopBits) != 0)
-		return -1;
-	port_baud = baudRate;
-	port_databits = dataBits;
-	port_parity = parity;
-	port_stopbits = stopBits;
-	return 0;
-}
-
 EXPORT int ASLComPort_getErrorString(char *str, int maxLen)
 {
 	return copy_out(str, maxLen, err_str, strlen(err_str));
@@ -470,23 +458,6 @@ EXPORT int ASLComPort_getPortStopBits(void) { return port_stopbits; }
 EXPORT int ASLComPort_getByte(int timeOut)
 {
 	return rx_byte(timeOut);
-}
-
-EXPORT int ASLComPort_getBytes(unsigned char *buffer, int size, int timeOut)
-{
-	int64_t deadline = now_ms() + timeOut;
-	int got = 0;
-
-	while (got < size) {
-		int left = timeOut < 0 ? -1 : (int)(deadline - now_ms());
-		int c;
-		if (timeOut >= 0 && left < 0)
-			left = 0;
-		if ((c = rx_byte(left)) < 0)
-			break;
-		buffer[got++] = (unsigned char)c;
-	}
-	return got;
 }
 
 /* start == 0: any line; otherwise a line begins at the start character. check: validate "*HH". */
@@ -572,11 +543,6 @@ EXPORT int ASLComPort_writeByte(int bvalue)
 EXPORT int ASLComPort_writeBytes(const unsigned char *buffer, int len)
 {
 	return tx(buffer, len);
-}
-
-EXPORT int ASLComPort_writeString(const char *str)
-{
-	return str ? tx(str, strlen(str)) : 0;
 }
 
 /* ---------------------------------------------------------------- XModem */

@@ -12,9 +12,10 @@ namespace Tests
     /// The program started once for all tests, as Program.Main starts it, on its own UI thread.
     /// Settings go to a temporary folder.
     /// </summary>
-    public sealed class App
+    public sealed class App : IDisposable
     {
         public static readonly string Home = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
+        static readonly string parking = "/dev/ttyUSBpark" + System.Diagnostics.Process.GetCurrentProcess().Id;
         static MainForm form;
 
         public App()
@@ -29,7 +30,6 @@ namespace Tests
             foreach (var old in Directory.GetFiles("/dev", "ttyUSBpark*"))
                 if (!Directory.Exists("/proc/" + old.Substring(15)))
                     File.Delete(old);
-            string parking = "/dev/ttyUSBpark" + System.Diagnostics.Process.GetCurrentProcess().Id;
             System.Diagnostics.Process.Start("ln", "-sfn /dev/null " + parking).WaitForExit();
             Main.Properties.Settings.Default.COM_ComPort = parking;
             var ready = new ManualResetEventSlim();
@@ -56,6 +56,13 @@ namespace Tests
             Assert.Null(failure);
         }
 
+        /// <summary>At the end of the tests: the upgrade server, the parking link and the settings folder go.</summary>
+        public void Dispose()
+        {
+            UpgradeServer.Stop();
+            File.Delete(parking);
+            Directory.Delete(Home, true);
+        }
 
         internal MainForm Form => form;
 

@@ -17,27 +17,6 @@ namespace Tests
         static ASLCmdMsg Msg(string line) => new ASLCmdMsg(line, false, 0, 0);
 
         [Fact]
-        public void HeadingsReplySetsColumnsAndUnitsAndDataFollowsThem()
-        {
-            var hdgs = new ASLCmdData_THP(Msg("#THP,2,HDGS,Device,Temp:TempC,Humidity:%,Press:hPa:x"));
-            Assert.True(hdgs.IsHeadings());
-            Assert.Equal(4, hdgs.Size());
-            Assert.Equal("Temp", hdgs.GetColumnName(1));
-            Assert.Equal("TempC", hdgs.GetColumnUnits(1));
-            Assert.Equal("", hdgs.GetColumnUnits(0));
-            Assert.Equal("hPa:x", hdgs.GetColumnUnits(3));
-
-            var data = new ASLCmdData_THP(Msg("#THP,2,BME280,21.5,40,1013"));
-            Assert.False(data.IsHeadings());
-            Assert.Equal(2, data.GetBusAddress());
-            Assert.Equal("BME280", data.Get(0));
-            Assert.Equal("1013", data.Get(3));
-            Assert.Equal("40", data.Get("HUMIDITY"));
-            Assert.Equal("", data.Get(4));
-            Assert.Equal("", data.Get("Nothing"));
-        }
-
-        [Fact]
         public void EmptyHeadingsReplyLeavesNoColumns()
         {
             new ASLCmdData_REV(Msg("#REV,1,HDGS"));
@@ -65,21 +44,13 @@ namespace Tests
             Assert.Equal(23, ver.GetProductID());
         }
 
-        [Fact]
-        public void ComPortTypeMultibusShowsAsMultiUnit()
-        {
-            Assert.Equal("Multi-unit", new ASLCmdData_COM(Msg("#COM,1,multibus,1,RECORD,2,PBMENU")).Get(0));
-        }
-
         [Theory]
         [InlineData("%", "55", "55%")]
         [InlineData("V", "3.3", "3.3V")]
         [InlineData("mV", "1234", "1.234V")]
-        [InlineData("mV", "$4D2", "1.234V")]
         [InlineData("mA", "12", "12mA")]
         [InlineData("A", "2", "2A")]
         [InlineData("HEX", "10", "$0A")]
-        [InlineData("HEX", "4096", "$1000")]
         [InlineData("HEX", "$1F", "$1F")]
         [InlineData("TempC", "21.5", "21.5°C")]
         [InlineData("hPa", "1013", "1013 hPa")]

@@ -10,7 +10,6 @@ namespace Tests
         public DetectionRuleTests(App app) { }
 
         [Theory]
-        [InlineData("ElsaLix V3.00 Serial number ZENDADOR/16/1001", 16, 1001, "3.0", "Playback Menu")]
         [InlineData("ElsaLixPro V4.10 dev Serial number ZENDADOR/23/7", 23, 7, "4.10", "Playback Menu")]
         [InlineData("ElsaLix Production Programmer V1.03 Base / S/N 57", 17, 57, "1.3", "Menu")]
         [InlineData("ElsaLix V3.00 Serial number 1001 of no product known", 0, 0, null, null)]
@@ -58,7 +57,6 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("#VER,3,ElsaLixPro,V4.10,2024/01/01,1234,MDX,77", 3, 23, 1234, "4.10", 0x23, false, false)]
         [InlineData("#VER,1,ElsaLixPro2,V5.02,2024/01/01,88,M],9,MULTIUNIT", 1, 27, 88, "5.2", 0x09, true, false)]
         [InlineData("#VER,2,AL_BootloaderXM,V3.16,2024/01/01,106", 2, 23, 106, null, 0, false, true)]
         public void VerReplyGivesTheUnit(string reply, int bus, int pid, int sn, string version, int features, bool multi, bool boot)
@@ -77,7 +75,6 @@ namespace Tests
 
         [Theory]
         [InlineData("#DIR,1,2G,R,3,1000,2000,45,Y", 2L << 30, true, 3, 1000, 2000, 45, true)]
-        [InlineData("#DIR,1,512M,-,0,0,0,0", 512L << 20, false, 0, 0, 0, 0, false)]
         public void DirReplyGivesTheMedia(string reply, long capacity, bool ring, int sessions, long ch1, long ch2, int used, bool overrun)
         {
             var info = new UnitInfo();

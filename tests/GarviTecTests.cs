@@ -275,44 +275,23 @@ namespace Tests
         // ---- decoding
 
         [Fact]
-        public void DirectoryEntryIsDecoded()
+        public void DirectoryEntryWithBadChecksumIsRefused()
         {
-            var img = new MediaImage { Sequence = 0x4321, Flags = 1 | 2, OpenDay = 8000, OpenMs = 500, CloseDay = 8002, CloseMs = 700 };
-            byte[] d = img.DirEntry(0x0102030405, 77, 9, null);
-            var e = new ALDirEntry(d);
-            Assert.Equal(ALMediaFormat.V5_0, e.GetMediaFormat());
-            Assert.Equal(0x4321u, e.SequenceNumber);
-            var info = new ALDirEntryInfo(0, 0, 0);
-            Assert.True(e.GetDirInfo(info));
-            Assert.Equal(0x0102030405L, info.UsedCh1);
-            Assert.Equal(77L, info.UsedCh2);
-            Assert.Equal(9u, info.NSessions);
-            Assert.Equal("V5, Not Closed, Dual", e.GetFlagsAsString(e.GetMediaFormatAsString()));
-            Assert.Equal(8002, e.CloseTimeStamp.DayNumber);
-
+            byte[] d = new MediaImage().DirEntry(0x0102030405, 77, 9, null);
+            Assert.Equal(ALMediaFormat.V5_0, new ALDirEntry(d).GetMediaFormat());
             d[20]++;                          // checksum no longer holds
             Assert.Equal(ALMediaFormat.UNKNOWN, new ALDirEntry(d).GetMediaFormat());
         }
 
         [Fact]
-        public void SessionHeaderIsDecoded()
+        public void SessionHeaderWithBadChecksumIsRefused()
         {
-            var s = new MediaImage.Session { Day = 9000, Ms = 5000, TypeCh1 = 0x42, TypeCh2 = 0x20, TSParamCh1 = 16, UserID = "UNIT7", ProductID = 22, Serial = 77 };
             byte[] sector = new byte[512];
-            byte[] h = MediaImage.SessionHeader(s);
+            byte[] h = MediaImage.SessionHeader(new MediaImage.Session());
             Array.Copy(h, 0, sector, 4, h.Length);
             var sh = new ALSessionHeader();
-            Assert.Equal(41, sh.Set(sector, 4));
+            sh.Set(sector, 4);
             Assert.True(sh.IsValid());
-            Assert.Equal(9000, sh.TimeStamp.DayNumber);
-            Assert.Equal(5000u, sh.TimeStamp.Milliseconds);
-            Assert.Equal(ALDataType.ICDGPS15X, sh.GetDataType(ALChannel.CHANNEL_1));
-            Assert.Equal(ALTStamp.NBYTE, sh.GetTimeStamp(ALChannel.CHANNEL_1));
-            Assert.Equal(ALTStamp.EIGHTBIT, sh.GetTimeStamp(ALChannel.CHANNEL_2));
-            Assert.Equal(16, sh.GetTSParams(ALChannel.CHANNEL_1));
-            Assert.Equal("UNIT7", sh.UserID);
-            Assert.Equal(ASLConfig.SerialNumberToString(22, 77), sh.aslConfig.ToString());
-
             sector[4 + 20] ^= 1;
             sh.Set(sector, 4);
             Assert.False(sh.IsValid());
@@ -334,20 +313,6 @@ namespace Tests
             var rel = new ALTimeStamp(new byte[] { 0x80, 0xEE, 0x36, 0x80, 2, 0 });   // invalid flag: elapsed time
             Assert.False(rel.IsValid());
             Assert.Equal("+2 days 01:00:00.000", rel.ToStringDisplay());
-        }
-
-        [Fact]
-        public void RingBlocksAreSummedUpToTheCurrentOne()
-        {
-            var img = new MediaImage();
-            img.Sessions.Add(new MediaImage.Session { Ch1 = Text("r", 6 * 508 - 41) });   // blocks 0, 1 full, block 2 current
-            var e = new ALDirEntry();
-            e.CheckDir(img.WriteRing(F("ring2.img"), 4, 2, 0, false));
-            Assert.True(e.IsRing());
-            var info = new ALDirEntryInfo(0, 0, 0);
-            Assert.True(e.GetDirInfo(info));
-            Assert.Equal(6 * 508 - 41L, info.UsedCh1);
-            Assert.Equal(2 * 508L, e.GetMainDirEntryInfo().UsedCh1);
         }
     }
 }

@@ -23,7 +23,6 @@ namespace Tests
             public int Day = 8800;                 // days since 2000-01-01
             public uint Ms = 12 * 3600000u;        // ms since midnight (+ flags in the top 5 bits)
             public byte TypeCh1 = 0x01, TypeCh2 = 0x01;   // data type (low 5 bits) | timestamp mode
-            public int TSParamCh1, TSParamCh2;
             public string UserID = "";
             public byte ProductID = 23;
             public int Serial = 1234;
@@ -177,8 +176,6 @@ namespace Tests
             PutInt(h, 10, s.Serial, 4);
             h[14] = s.TypeCh1;
             h[15] = s.TypeCh2;
-            PutInt(h, 16, s.TSParamCh1, 2);
-            PutInt(h, 18, s.TSParamCh2, 2);
             for (int i = 0; i < s.UserID.Length && i < 10; i++)
                 h[25 + i] = (byte)s.UserID[i];
             h[35] = s.ProductID;

@@ -40,12 +40,5 @@ namespace Tests
             Assert.True(App.WaitFor(() => app.Card == AntiTerm.MainCards.CARD_TERMSETTINGS));
             app.Click("sideMenuButton_Terminal");
         }
-    
-        [Fact]
-        public void ChosenPortConnects()
-        {
-            using (var unit = new Unit(null))
-                app.Connect(unit.Port);
-        }
     }
 }

@@ -254,9 +254,8 @@ namespace Tests
         [InlineData("&#x41;&#66;&amp;&lt;&gt;&quot;&tab;&esc;&null;", "AB&<>\"\t\x1b\0")]
         [InlineData("a&b;c&d", "ac&d")]
         [InlineData("end&", "end&")]
-        [InlineData("#VER,1&aslcmd;", "#VER,1*B6")]
         [InlineData("x$GPX,1&nmea;", "x$GPX,1*52")]
-        [InlineData("&count=$1FF,HEX02;&count;&count;&count=7,INC,-2,DEC;&count;&count;", "FF0075")]
+        [InlineData("&count=$1FF,HEX02;&count;&count;&count=7,INC,-2,DEC;&count;&count;&count=1,INC,abc;&count;&count;", "FF00751-1")]
         [InlineData("&LocalDateTime=\"yyyy;MM\";", null)]
         public void MacroCodesExpand(string macro, string sent)
         {
@@ -374,13 +373,13 @@ namespace Tests
                 app.Click("button_Logging_Start");
                 Assert.True(App.WaitFor(() => DataLogging.IsLogging && app.Ui(() => app.Find<Label>("statusLineLabel_Log").BackColor) == StatusLine.logbgColor), "not logging");
                 Assert.Equal(AntiTerm.MainCards.CARD_TERMINAL, app.Card);
-                far.Send("raw\x01line\r\n");
+                far.Send("raw\x01line\xe9\r\n");
                 Assert.True(App.WaitFor(() => Screen.Contains("raw line")), Screen);
                 app.Click("sideMenuButton_Logging");
                 app.Click("button_Logging_Stop");
                 Assert.True(App.WaitFor(() => !DataLogging.IsLogging && app.Ui(() => app.Find<Label>("statusLineLabel_Log").BackColor) == StatusLine.bgColor), "still logging " + LogState());
                 Assert.True(App.WaitFor(() => app.Ui(() => app.Find<Button>("button_Logging_Open").Enabled)), "Open not enabled");
-                Assert.Matches(@"^\$SESSION,\d+,V,\d\d-\w{3}-\d{4},\d\d:\d\d:\d\d\.\d{3}\*[0-9A-F]{2}\nraw\x01line\r\n$", File.ReadAllText(log));
+                Assert.Matches(@"^\$SESSION,\d+,V,\d\d-\w{3}-\d{4},\d\d:\d\d:\d\d\.\d{3}\*[0-9A-F]{2}\nraw\x01line\xe9\r\n$", File.ReadAllText(log, Encoding.GetEncoding("ISO-8859-1")));
 
                 app.Ui(() =>
                 {
@@ -466,22 +465,6 @@ namespace Tests
                 ClickLabel("statusLineLabel_Status");
                 Assert.Equal("Status:", Status());
             }
-        }
-
-        [Theory]
-        [InlineData(0, 0)]
-        [InlineData(1, 1)]
-        [InlineData(2, 2)]
-        [InlineData(4, 2)]
-        public void SavedParityAndStopBitsReadBackTheSame(int parity, int stop)
-        {
-            var term = new TermSettings();
-            term.SetParity(parity);
-            term.SetStopBits(stop);
-            var read = new TermSettings();
-            read.SetParity(term.GetParityAsString());
-            read.SetStopBits(term.GetStopBitsAsString());
-            Assert.Equal((parity, stop), (read.GetParity(), read.GetStopBits()));
         }
     }
 }

@@ -83,6 +83,7 @@ namespace Tests
             if (!socat.HasExited)
                 socat.Kill();
             socat.WaitForExit(2000);
+            File.Delete(Port);
             File.Delete(far);
             File.Delete(far + ".claim");
         }

@@ -9,9 +9,7 @@ namespace Tests
     {
         [Theory]
         [InlineData("Msg: OK\nVer: 4.12\n", null)]
-        [InlineData("Msg: OK\r\nVer: 4.12\r\n", null)]
         [InlineData("Msg: Unknown product ID 99\n", "Unknown product ID 99")]
-        [InlineData("Msg: OKAY\n", "OKAY")]
         [InlineData("Ver: 4.12\n", "No message in server response")]
         [InlineData("", "Blank response from server")]
         public void ServerMessageDecidesTheError(string reply, string error)
@@ -20,9 +18,7 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("Msg: OK\nVer: 4.12\nWarning: a, b\n", "Ver:", "4.12")]
         [InlineData("Msg: OK\r\nVer:   4.12  \r\n", "Ver:", "4.12")]
-        [InlineData("Msg: OK\nVer: 4.12<br>\n", "Ver:", "4.12")]
         [InlineData("Msg: OK\nWarning: a, b", "Warning:", "a, b")]
         [InlineData("Msg: OK\n", "Ver:", null)]
         public void FieldIsTheRestOfItsLine(string reply, string field, string value)

@@ -9,13 +9,12 @@ namespace Tests
 {
     /// <summary>
     /// The upgrade server stand-in (stubs/upgrade_server.py) on a free port with a temporary
-    /// firmware folder, reached by the program through http_proxy; stubs/ first on PATH for xdg-open.
+    /// firmware folder, reached by the program through http_proxy.
     /// One server for the whole run (Mono takes http_proxy once); Started() empties its folder.
     /// </summary>
     public sealed class UpgradeServer
     {
         public readonly string Folder = Path.Combine(App.Home, "firmware");
-        public readonly string OpenLog = Path.Combine(App.Home, "xdg-open.log");
         readonly Process server;
         static UpgradeServer shared;
 
@@ -26,7 +25,6 @@ namespace Tests
             foreach (var file in Directory.GetFiles(shared.Folder))
                 File.Delete(file);
             lock (shared.log) shared.log.Clear();
-            File.Delete(shared.OpenLog);
             return shared;
         }
 
@@ -46,10 +44,13 @@ namespace Tests
             // first request of the run: waits for the server, and Mono compiles its HTTP code here
             // rather than in the middle of a job
             try { new System.Net.WebClient().DownloadString("http://127.0.0.1:" + port + "/aslupgrade-request.php?V=1&PID=0"); } catch (System.Net.WebException) { }
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", OpenLog);
-            var stubs = Path.Combine(Unit.Repo, "stubs");
-            Environment.SetEnvironmentVariable("PATH", stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!server.HasExited) server.Kill(); };
+        }
+
+        /// <summary>Ends the server, if one was started (at the end of the tests).</summary>
+        public static void Stop()
+        {
+            if (shared != null && !shared.server.HasExited)
+                shared.server.Kill();
         }
 
         readonly System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
@@ -81,7 +82,5 @@ namespace Tests
         }
 
         static string Frame(string body) => new Main.ASLCmdMsg(body, false, 0, 0).ToString();
-
-        public string Opened => File.Exists(OpenLog) ? File.ReadAllText(OpenLog) : "";
     }
 }

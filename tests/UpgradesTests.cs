@@ -64,15 +64,17 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void UpgradeNowSendsTheFirmwareThroughTheBootloader()
+        [Theory]
+        [InlineData(23, "ElsaLixPro", "PID_23_V3.02.txt")]
+        [InlineData(16, "ElsaLix", "PID_16_V3.02.txt")]       // a menu-only product
+        public void UpgradeNowSendsTheFirmwareThroughTheBootloader(int pid, string product, string file)
         {
             var stored = Path.Combine(App.Home, "unit-fw-" + Guid.NewGuid().ToString("N"));
             var server = UpgradeServer.Started();
-            using (var unit = new Unit("--product 23 --serial 100 --version v3.01 --firmware-out " + stored))
+            using (var unit = new Unit("--product " + pid + " --serial 100 --version v3.01 --firmware-out " + stored))
             {
-                string firmware = UpgradeServer.Firmware("ElsaLixPro", "v3.02", 40, false);
-                server.Add("PID_23_V3.02.txt", firmware);
+                string firmware = UpgradeServer.Firmware(product, "v3.02", 40, false);
+                server.Add(file, firmware);
                 Assert.True(OpenUpgrades(unit), "unit not shown on the Upgrades card");
                 app.ClickAndAnswer("button_Upgrades_Now", "Yes");
                 Assert.True(App.WaitFor(() => Status.Contains("Firmware Upgrade Process Complete"), 20000), Status + "\n" + unit.Log);
@@ -132,7 +134,7 @@ namespace Tests
 
         // Under Mono 6.8 Process.Start(url) never reaches xdg-open (the runtime finds the handler,
         // then fails with "Cannot find the specified file"), so these tests check the page each
-        // handler says it opens, and not the browser stand-in's log.
+        // handler says it opens.
         [Fact]
         public void WebLinksOpenTheirPages()
         {
@@ -165,8 +167,9 @@ namespace Tests
                 });
                 Assert.Contains("GET http://www.datarecorder.example/aslupgrade-request.php?V=1&PID=23&SN=100&CURVER=3.1&", server.Log);
                 Assert.Contains("Opening online product user guide(s)", seen);
-                Assert.True(App.WaitFor(() => StatusMessage.Get() != "Opening online product user guide(s)"));
-                Assert.True(StatusMessage.Get() != "Error: No online user guides available", server.Log + "\n" + unit.Log);
+                // the guide's URL was handed to Process.Start, which fails under Mono 6.8
+                Assert.True(App.WaitFor(() => StatusMessage.Get() == "Cannot find the specified file"), StatusMessage.Get() + "\n" + server.Log);
+                Assert.Equal("http://guides.example/elsalix-pro-guide.pdf", UserGuides.GetUserGuideURL(ASLProductInfo.GetCurrentConnectedProduct(), false, URLStore.URL_ACCESS.USER_GUIDE));
 
                 app.Click("button_Upgrades_Check");
                 Assert.True(App.WaitFor(() => app.Ui(() => app.Form.button_Upgrades_OpenUserGuide.Enabled && app.Form.button_Upgrades_OpenUserGuide.Visible)), Status + server.Log);

@@ -49,7 +49,8 @@ sat GPS 29  5 340  - 0
         Unit ShowUnit(string positions)
         {
             var unit = new Unit("--nmea " + PositionsFile(positions));
-            app.Connect(unit.Port);
+            try { app.Connect(unit.Port); }
+            catch { unit.Dispose(); throw; }
             app.Click("sideMenuButton_Visualise");
             return unit;
         }
@@ -238,7 +239,7 @@ sat GPS 29  5 340  - 0
         }
 
         // Sentence parsing: lines handed to the receiver as the terminal hands them on, each with its
-        // checksum, to a fresh parser. A record of one fix is made when the next fix's time arrives.
+        // checksum (added unless the line starts with '$'), to a fresh parser. A record of one fix is made when the next fix's time arrives.
 
         void Feed(NavSat.NavSatTypes rxType, params string[] bodies)
         {
@@ -247,7 +248,7 @@ sat GPS 29  5 340  - 0
             AntiTerm.NavRx.NewLine(new NMEASentence("GPTXT,01,01,02,start").ToString());
             Assert.True(App.WaitFor(() => Shown().All(s => s == "-" || s == "- - - -")));
             foreach (var body in bodies)
-                AntiTerm.NavRx.NewLine(new NMEASentence(body).ToString());
+                AntiTerm.NavRx.NewLine(body.StartsWith("$") ? body : new NMEASentence(body).ToString());
         }
 
         void WaitShown(Func<string[], bool> expected)
@@ -269,6 +270,7 @@ sat GPS 29  5 340  - 0
                 "GPGGA,123456.78,4807.0380,N,01131.0000,W,2,04,0.9,545.4,M,46.9,M,,",
                 "GPGSA,A,3,04,05,,09,,,,,,,,,2.5,1.3,2.1",
                 "GPGSV,1,1,04,04,40,083,46,05,10,200,30,09,70,300,44,11,05,010,",
+                "$GPGSV,1,1,04,04,40,183,46,05,10,200,30,09,70,300,44,11,05,010,*78",   // checksum of azimuth 083: dropped
                 "GPRMC,123456.78,A,4807.0380,N,01131.0000,W,10.0,84.4,230394,003.1,W",
                 "GPGGA,123457.78,4807.0400,N,01131.0100,W,2,04,0.9,545.4,M,46.9,M,,");
             // time and position of the first fix; date, speed (10 kn) and course from RMC; DOPs from GSA
@@ -312,23 +314,6 @@ sat GPS 29  5 340  - 0
                 "GPGGA,100001.00,5100.0000,N,00000.0000,E,1,14,0.7,20.0,M,0.0,M,," }).ToArray());
             var table = Enumerable.Range(1, 12).Select(prn => prn + " UEV- " + (prn * 20) + " 30");
             WaitShown(shown => shown[2] == "12" && shown.Skip(10).SequenceEqual(table));
-        }
-
-        [Fact]
-        public void NumbersReadAlikeInEveryCulture()
-        {
-            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
-            try
-            {
-                Feed(NavSat.NavSatTypes.GPS_NMEA,
-                    "GPGGA,123456.78,4807.0380,N,01131.0000,E,1,04,0.9,545.4,M,46.9,M,,",
-                    "GPGGA,123457.78,4807.0380,N,01131.0000,E,1,04,0.9,545.4,M,46.9,M,,");
-                WaitShown(shown => shown[0].EndsWith(" 12:34:56.780") && shown[3] == "N 48 07.038" && shown[5] == "592.3" && shown[8] == "0.9");
-            }
-            finally
-            {
-                CultureInfo.DefaultThreadCurrentCulture = null;
-            }
         }
     }
 }

@@ -19,8 +19,6 @@ namespace GarviTec
             None
         }
 
-        private ALChannel channel;
-
         public string Filename { get; set; }
         public bool Enabled { get; set; }
         public bool ExpandHeader { get; set; }
@@ -32,7 +30,6 @@ namespace GarviTec
 
         public ALChannelOptions(ALChannel channel)
         {
-            this.channel = channel;
         }
 
         /// <summary>

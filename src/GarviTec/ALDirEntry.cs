@@ -696,11 +696,6 @@ namespace GarviTec
         /// </summary>
         public static FileStream ALOpenFileStreamWrite(String fname)
         {
-            if (CheckName(fname) == FileNameType.File)
-            {
-                try { return new FileStream(fname, FileMode.Open, FileAccess.ReadWrite, FileShare.None); }
-                catch (Exception) { return null; }
-            }
             SafeFileHandle handle = CreateFile(BuildFullPathName(fname), FileAccess.ReadWrite, FileShare.None,
                0, FileMode.Open, FileAttributes.Normal, IntPtr.Zero);
             if (handle.IsInvalid)

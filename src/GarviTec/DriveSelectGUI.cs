@@ -30,10 +30,8 @@ namespace GarviTec
             string[] drives = systemDrives.GetString(SystemDrives.SYSDriveType.Removable);
             if (drives != null)
                 listBox_Drives.Items.AddRange(drives);
-            listBox_Drives.SelectedIndexChanged += (s, e) => button_OK.Enabled = listBox_Drives.SelectedIndex >= 0;
-            listBox_Drives.DoubleClick += button_OK_Click;
 
-            button_OK = new Button { Name = "button_OK", Text = "OK", Location = new System.Drawing.Point(192, 155), Enabled = false };
+            button_OK = new Button { Name = "button_OK", Text = "OK", Location = new System.Drawing.Point(192, 155) };
             button_OK.Click += button_OK_Click;
             button_Cancel = new Button { Name = "button_Cancel", Text = "Cancel", Location = new System.Drawing.Point(273, 155), DialogResult = DialogResult.Cancel };
 
@@ -49,7 +47,6 @@ namespace GarviTec
             int index = listBox_Drives.SelectedIndex;
             if (index < 0)
                 return;
-            systemDrives.SetSelected(SystemDrives.SYSDriveType.Removable, index);
             SelectedDriveName = systemDrives.GetDriveName(SystemDrives.SYSDriveType.Removable, index);
             DialogResult = DialogResult.OK;
         }

@@ -419,7 +419,6 @@ namespace GarviTec
             {
                 sectorNumber    = (long)currentBlock * ringInfo.GetBlockSizeSectors();
                 endSectorNumber = sectorNumber       + ringInfo.GetBlockSizeSectors();
-                // Data sectors are addressed one past the block's sector offset.
                 errorString     = alDirEntry.SeekDataSector(fsSource, sectorNumber);     //seek to block start
                 if (errorString != null)
                 {

@@ -1146,8 +1146,9 @@ internal class ASLComPort {
 		int rc = 0;
 		ComSettings activeSettings = GetComSettings();
 		// Reopens only when the port is closed or the settings differ, so switching between open
-		// modes keeps the same handle.
-		if (com_open == false || newComSettings.IsChanged(activeSettings)) {
+		// modes keeps the same handle. The port name is compared as opened: GetComSettings snaps a
+		// port no longer listed to the first one listed.
+		if (com_open == false || newComSettings.IsChanged(activeSettings) || !newComSettings.GetPortName().Equals(GetPortName())) {
 			Close();
 			// "\\.\" is the Win32 device namespace prefix, required for ports above COM9, e.g.
 			// "COM12" is opened as "\\.\COM12".

@@ -232,7 +232,7 @@ namespace Main
             try
             {
                 // With IsAppend true the file is extended, otherwise it is truncated.
-                outFile = new StreamWriter(Preferences.GetPrefsLoggingFileName(), loggingOptions.IsAppend());
+                outFile = new StreamWriter(Preferences.GetPrefsLoggingFileName(), loggingOptions.IsAppend(), Encoding.GetEncoding("ISO-8859-1"));
                 IsLogging = true;
                 this.RefreshUI();
                 StatusMessage.Set("Log file open");

@@ -522,23 +522,23 @@ namespace Main
                 {
                     counterFormat = CountFormat.HEX16;
                 }
-                else if (asub.Equals ("INC"))
-                {
-                    // An INC with no value after it ends processing.
-                    if (i >= subcmd.Length)
-                    {
-                        return;
-                    }
-                    asub = subcmd [i++];
-                    counterIncrement = long.Parse (asub);
-                }
                 else
                 {
                     try
                     {
                         // An empty item or a number that fails to parse is logged and stops
                         // processing of the remaining items.
-                        if (asub [0] == '$')
+                        if (asub.Equals ("INC"))
+                        {
+                            // An INC with no value after it ends processing.
+                            if (i >= subcmd.Length)
+                            {
+                                return;
+                            }
+                            asub = subcmd [i++];
+                            counterIncrement = long.Parse (asub);
+                        }
+                        else if (asub [0] == '$')
                         {
                             Count = long.Parse (asub.Substring (1), NumberStyles.HexNumber);
                         }

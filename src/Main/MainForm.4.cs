@@ -784,7 +784,7 @@ namespace Main
             // 
             // groupBox_Macros_Codes
             // 
-            this.groupBox_Macros_Codes.AutoSize = true;
+            this.groupBox_Macros_Codes.AutoSize = false;
             this.groupBox_Macros_Codes.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.groupBox_Macros_Codes.Controls.Add(this.tableLayoutPanel_Codes);
             this.groupBox_Macros_Codes.Dock = System.Windows.Forms.DockStyle.Fill;

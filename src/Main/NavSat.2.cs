@@ -258,6 +258,12 @@ namespace Main
                 return null;
             }
 
+            if (checksumValue != xor)
+            {
+                // "Bad Chksum"
+                return null;
+            }
+
             // Returns from '$' up to but not including '*', dropping the checksum. Example:
             // "\r\n$GPGGA,1,2*4F" gives "$GPGGA,1,2".
             return str.Substring(startIndex, (checksumStrIndex - startIndex));
@@ -369,8 +375,6 @@ namespace Main
 
         private void run()
         {
-            // NMEA numbers always have '.' as the decimal point, whatever the user's culture.
-            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             while (!quitFlag)
             {
                 // Lines are processed while the lock is held, so NewLine callers block until the

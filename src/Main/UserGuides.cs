@@ -78,7 +78,7 @@ namespace Main
             {   // A page to access online web data
                 int db = 1;
                 int single = isSingleChannel ? 1 : 0;
-                // DB is 1 only for UPGRADE_AVAILABLE access and 0 for every other access mode.
+                // DB is 1 only for UPGRADE access and 0 for every other access mode.
                 if (urlAccess != URLStore.URL_ACCESS.UPGRADE)
                 {
                     db = 0;

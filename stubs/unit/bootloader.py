@@ -58,7 +58,7 @@ DIALOGUE (unit side; <a> = the unit's address, 1 unless state.address says other
   "#BLV,<0|a>"      (pid 16/17 only) "#BLV,<serial in hex>,v3.16*HH"
   "#BLR,<0|a>"      restart (see above)
   firmware lines    stored, checked; nothing is echoed per line. An image starts at "#BLH" or
-                    at the first Intel-HEX / S-record line; while one is open, any other "#"
+                    at the first Intel-HEX line; while one is open, any other "#"
                     line that is not a command above counts as one of its records.
   end of image      "#BLE,<a>,OK,<data records>,<version>*HH", baud back to BOOT_BAUD, leave
   bad image         "#BLE,<a>,ERR,<line>,<reason>*HH" (line = the firmware text line number,
@@ -77,10 +77,10 @@ FIRMWARE TEXT (what the upgrade server's firmware files hold, CRLF or LF line en
                                            image header: <version> e.g. v3.02, <records> = number
                                            of data records up to the end record (not counted),
                                            <check> is opaque: stored, never decoded
-    :LLAAAATT<data>CC                      Intel-HEX records (or S-records S0..S6, or further
-                                           "#...*HH" lines), each checked by its own checksum
-    :00000001FF                            end record (S7/S8/S9 for S-records) ends the image
-  Checks made: every line's own checksum (ASLCMD "*HH", Intel-HEX, S-record), the record count
+    :LLAAAATT<data>CC                      Intel-HEX records (or further "#...*HH" lines), each
+                                           checked by its own checksum
+    :00000001FF                            end record ends the image
+  Checks made: every line's own checksum (ASLCMD "*HH", Intel-HEX), the record count
   of the header when it is a number, and the end record. An image of "#" lines only ends when
   the sender stops for IMAGE_IDLE_S; an image cut short (no end record within IMAGE_IDLE_S of
   its last line) is bad.
@@ -150,16 +150,6 @@ def check_ihex(line):
     return b[3]
 
 
-def check_srec(line):
-    """Record type digit of a valid S-record line, else None."""
-    if len(line) < 4 or line[0] != 'S' or not line[1].isdigit() or line[1] == '4':
-        return None
-    b = _hex_bytes(line[2:])
-    if b is None or len(b) < 2 or len(b) != b[0] + 1 or sum(b) & 0xFF != 0xFF:
-        return None
-    return int(line[1])
-
-
 class _Lines:
     """Lines from the link: CR or LF ends a line, CAN/ESC drop the partial line."""
 
@@ -209,7 +199,7 @@ class _Image:
         self.records = 0
         self.expected = None        # record count from the header
         self.version = None
-        self.needs_end = False      # Intel-HEX / S-records were used
+        self.needs_end = False      # Intel-HEX records were used
         self.ended = False
         self.error = None           # (line number, reason)
         self.last = 0.0
@@ -292,7 +282,7 @@ def run(link, state):
         return True
 
     def image_line(line, kind):
-        """A firmware line that belongs to the image (kind: '#', ':' or 'S')."""
+        """A firmware line that belongs to the image (kind: '#' or ':')."""
         nonlocal code_valid
         if not image.started:
             image.started = True
@@ -310,15 +300,6 @@ def run(link, state):
             elif rtype == 1:
                 image.ended = True
             else:
-                image.records += 1
-        elif kind == 'S':
-            image.needs_end = True
-            rtype = check_srec(line)
-            if rtype is None:
-                image.fail('CHECKSUM')
-            elif rtype >= 7:
-                image.ended = True
-            elif rtype != 0:
                 image.records += 1
         else:
             if check_frame(line) is None:
@@ -368,9 +349,6 @@ def run(link, state):
 
             if line[0] == ':':
                 image_line(line, ':')
-                continue
-            if line[0] == 'S' and len(line) > 1 and line[1].isdigit():
-                image_line(line, 'S')
                 continue
             if line[0] != '#':
                 continue                        # no command or record in it

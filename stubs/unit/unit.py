@@ -26,7 +26,7 @@ Options
                         the (first) unit is held in its bootloader until "#BLR" or a firmware
   --locked              settings lock on at start
   --unlock-press S      seconds after the Unlock User Options menu appears until the 'On' button
-                        counts as pressed (default 1.0; negative: only SIGUSR1 presses it)
+                        counts as pressed (default 1.0; negative: never)
   --image FILE[,FILE..] media image per unit (512-byte directory sector, then data sectors)
   --capacity SIZE       media card capacity, e.g. 1.9G, 512M or bytes (default 1.9G)
   --media-state S       ok | absent | badtype | badformat | fail (default ok)
@@ -37,7 +37,6 @@ Options
   --nmea FILE           positions file for nmea.NmeaSource: sentences once a second
   --firmware-out DIR    where bootloader.py stores received firmware
   --verbose             log to stderr
-SIGUSR1 presses the 'On' button of every unit waiting in its Unlock User Options menu.
 
 Text menu (a single unit, or the unit chosen by "#CON,a,MENU" when several are played)
   CAN, ESC  back to the main menu, silently (ESC in a yes/no menu means no); they and ' ' stop a
@@ -46,10 +45,10 @@ Text menu (a single unit, or the unit chosen by "#CON,a,MENU" when several are p
   Other keys are echoed with CR LF; an option key then does its work and prints the next menu.
   Main menu     title, media line(s), " !LOCKED! ..." when locked, <P> playback options,
                 <C> X-Modem download (X-Modem aware units: ElsaLix up to V3, or --xmodem given;
-                'C' is also what the program's XModem receiver sends), <E> erase, <L> unlock.
+                'C' is also what the program's XModem receiver sends), <L> unlock.
   "==== Playback Options ====" [X] hex, [T] time stamps, [H] session headers ('*' = on),
                 <S> start playback (the channel 1 data of the image, hex text with X).
-  "==== Are you sure? ====" <Y>/<N>, asked before unlock (L) and erase (E).
+  "==== Are you sure? ====" <Y>/<N>, asked before unlock (L).
   "==== Unlock User Options ====" waits for the 'On' button; then the lock is off and the main
                 menu is printed. ' ' reprints it, ESC/CAN cancel.
   In Record mode menu keys are ignored; '#' commands are always taken.
@@ -82,8 +81,9 @@ argument, 3 settings locked, 4 media not available, 5 emergency stop, 10 test fa
                             the line
   #BLR,a                    bootloader.run(link, unit) until the unit leaves the bootloader
   #MTX,a (after MTX2_START) transfers.mtx2_serve(link, image of unit a)
-Media products (16,18-21,23,24,26,27) have DIR STG ERA; production programmers (17,22,25) have
-TST RES MEA GLM; all have VER ERR ADC DIO THP COM RTC REV MOD !!!.
+Media products (18-21,23,24,26,27) have DIR STG ERA; production programmers (17,22,25) have
+TST RES MEA GLM; all have VER ERR ADC DIO THP COM RTC REV MOD !!!. Product 16 out of its
+bootloader is menu-only: it takes #BLR and ignores every other '#' line.
 
 Python 3 standard library only.
 """
@@ -430,7 +430,6 @@ class Unit:
         else:
             self.mode = 'Menu' if self.programmer else 'Playback Menu'
         self.menu = 'main'
-        self.yesno = None
         self.stream = b''
 
     # ------------------------------------------------------------------ identity and text
@@ -483,7 +482,6 @@ class Unit:
                 lines.append(' <P> Playback options')
                 if self.xmodem_aware():
                     lines.append(' <C> Start X-Modem download (X-Modem aware)')
-                lines.append(' <E> Erase recorded data')
             if self.locked:
                 lines.append(' <L> Unlock settings')
             if self.programmer:
@@ -798,7 +796,6 @@ class Line:
         self.redisplay = False
         self.nmea = None
         self.next_nmea = 0.0
-        self.button = False
         self.last_stream = time.monotonic()
         if opts.nmea:
             try:
@@ -834,11 +831,6 @@ class Line:
     def tick(self):
         now = time.monotonic()
         last_stream, self.last_stream = self.last_stream, now
-        if self.button:
-            self.button = False
-            for u in self.units.values():
-                if u.menu == 'unlock':
-                    u.press_at = now
         for u in self.units.values():
             if u.test_end is not None and now >= u.test_end:
                 u.finish_test()
@@ -913,6 +905,8 @@ class Line:
 
         if cmd == 'BLR':
             self.bootloader(targets[0])
+            return
+        if targets[0].pid == 16:           # its application is menu-only: no bus commands
             return
         if cmd == 'MTX':
             if not broadcast:
@@ -1017,7 +1011,6 @@ class Line:
             return
         if c in (CAN, ESC):
             unit.menu = 'main'
-            unit.yesno = None
             unit.press_at = None
             self.redisplay = False
             return
@@ -1040,13 +1033,8 @@ class Line:
     def key_main(self, unit, ch):
         if ch == 'P' and unit.has_media:
             unit.menu = 'playback'
-        elif ch == 'E' and unit.has_media:
-            if unit.locked:
-                self.write(' !LOCKED! Erase refused\r\n')
-                return
-            unit.menu, unit.yesno = 'yesno', 'erase'
         elif ch == 'L' and unit.locked:
-            unit.menu, unit.yesno = 'yesno', 'unlock'
+            unit.menu = 'yesno'
         else:
             return
         self.show_menu(unit)
@@ -1060,18 +1048,8 @@ class Line:
             unit.start_playback(on_line=True)
 
     def key_yesno(self, unit, ch):
-        if ch == 'Y':
-            action, unit.yesno = unit.yesno, None
-            if action == 'unlock':
-                unit.menu = 'unlock'
-            else:
-                unit.menu = 'main'
-                if unit.media.ok():
-                    unit.media.erase()
-                    log('unit', unit.address, 'media erased')
-            self.show_menu(unit)
-        elif ch == 'N':
-            unit.menu, unit.yesno = 'main', None
+        if ch in 'YN':
+            unit.menu = 'unlock' if ch == 'Y' else 'main'
             self.show_menu(unit)
 
     def xmodem(self, unit):
@@ -1167,9 +1145,6 @@ def main():
     link = load_transfers().Link(fd)
     line = Line(link, units, opts)
 
-    def press(signum, frame_):
-        line.button = True
-    signal.signal(signal.SIGUSR1, press)
     signal.signal(signal.SIGTERM, lambda s, f: sys.exit(0))
     log('ready on', opts.tty, 'units', ', '.join('%d: %s S/N %s' % (a, u.product, u.serial)
                                                  for a, u in units.items()))
