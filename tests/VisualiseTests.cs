@@ -239,7 +239,8 @@ sat GPS 29  5 340  - 0
         }
 
         // Sentence parsing: lines handed to the receiver as the terminal hands them on, each with its
-        // checksum (added unless the line starts with '$'), to a fresh parser. A record of one fix is made when the next fix's time arrives.
+        // checksum (added unless the line starts with '$'), to a fresh parser. A record of one fix
+        // is made when the next fix's time arrives.
 
         void Feed(NavSat.NavSatTypes rxType, params string[] bodies)
         {
