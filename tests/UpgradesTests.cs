@@ -110,6 +110,7 @@ namespace Tests
                 server.Add("PID_23_V3.02.txt", UpgradeServer.Firmware("ElsaLixPro", "v3.02", 4000, true));
                 Assert.True(OpenUpgrades(unit), "unit not shown on the Upgrades card");
                 app.ClickAndAnswer("button_Upgrades_Now", "Yes");
+                Assert.True(App.WaitFor(() => unit.Log.Contains("baud 921600")), "no bootloader: " + Status + "\n" + unit.Log);
                 unit.Signal("STOP");        // a unit that takes the text slowly: the send queue stays full
                 Assert.True(App.WaitFor(() => app.Ui(() => app.Form.Controls.Find("statusLine_button_Cancel", true).Length == 1)), "no progress on the status line");
                 app.Click("statusLine_button_Cancel");
