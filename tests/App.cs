@@ -27,8 +27,9 @@ namespace Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
             // Without a sound device Mono's player loops for ever, a core busy for each beep of the
             // program (on an error, an emergency stop): ALSA gets a device that plays nothing.
-            File.WriteAllText(Path.Combine(Home, "alsa.conf"), "pcm.!default { type null }\n");
-            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", Path.Combine(Home, "alsa.conf"));
+            string alsa = Path.Combine(Home, "alsa.conf");
+            File.WriteAllText(alsa, "pcm.!default { type null }\n");
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
             // The program opens its saved port at start (else the newest port listed, often
             // another run's unit): a port name of its own, linked to /dev/null, keeps it off them.
             foreach (var old in Directory.GetFiles("/dev", "ttyUSBpark*"))
