@@ -115,8 +115,7 @@ namespace Tests
                 Assert.True(App.WaitFor(() => app.Ui(() => app.Form.Controls.Find("statusLine_button_Cancel", true).Length == 1)), "no progress on the status line");
                 app.Click("statusLine_button_Cancel");
                 unit.Signal("CONT");
-                Assert.True(App.WaitFor(() => Status.Contains("cancelled by user"), 20000), Status + "\n" + unit.Log);
-                Assert.Contains("No valid code detected", Status);
+                Assert.True(App.WaitFor(() => Status.Contains("cancelled by user") && Status.Contains("No valid code detected"), 20000), Status + "\n" + unit.Log);
             }
         }
 
