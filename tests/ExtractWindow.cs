@@ -15,7 +15,13 @@ namespace Tests
     sealed class ExtractWindow : IDisposable
     {
         readonly Form form;
+        readonly System.Threading.ManualResetEventSlim closed = new System.Threading.ManualResetEventSlim();
 
+        /// <summary>
+        /// Clicks the button; the main window then waits until this window is closed. Mono's X11 driver
+        /// is not safe for two UI threads at once: one may take in the other's paint events while that
+        /// one paints, and its message loop ends ("Collection was modified" in Hwnd.AddInvalidArea).
+        /// </summary>
         public ExtractWindow(App app, string button = "sideMenuButton_Extract")
         {
             var list = (List<GarviTec.GarviTec>)typeof(GarviTecHandler)
@@ -23,15 +29,18 @@ namespace Tests
             GarviTec.GarviTec[] before;
             lock (list)
                 before = list.ToArray();
-            app.Click(button);
+            app.Form.BeginInvoke(new Action(() => { ((Button)app.Form.Controls.Find(button, true).Single()).PerformClick(); closed.Wait(); }));
             GarviTec.GarviTec found = null;
-            Assert.True(App.WaitFor(() =>
+            bool opened = App.WaitFor(() =>
             {
                 lock (list)
                     found = list.FirstOrDefault(f => !before.Contains(f));
                 // Until CreateHandle has recorded the window's thread, Invoke would run on this one.
                 return found != null && found.IsHandleCreated && found.InvokeRequired;
-            }), "extract window did not open");
+            });
+            if (!opened)
+                closed.Set();
+            Assert.True(opened, "extract window did not open");
             form = found;
         }
 
@@ -95,9 +104,16 @@ namespace Tests
         /// </summary>
         public void Dispose()
         {
-            var thread = Ui(() => System.Threading.Thread.CurrentThread);
-            Ui(() => form.Close());
-            Assert.True(thread.Join(10000), "extract window thread did not end");
+            try
+            {
+                var thread = Ui(() => System.Threading.Thread.CurrentThread);
+                Ui(() => form.Close());
+                Assert.True(thread.Join(10000), "extract window thread did not end");
+            }
+            finally
+            {
+                closed.Set();
+            }
         }
     }
 }

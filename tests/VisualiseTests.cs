@@ -213,7 +213,8 @@ sat GPS 29  5 340  - 0
             {
                 restart.Start();
                 Assert.True(restart.WaitForExit(30000), "restarted program did not end");
-                Assert.Equal("Galileo NMEA", restart.StandardOutput.ReadToEnd().Trim());
+                // The program's own diagnostics (a late tooltip after the close, say) may come on the same output.
+                Assert.Contains("Galileo NMEA", restart.StandardOutput.ReadToEnd().Split('\n').Select(l => l.Trim()));
             }
             finally
             {
