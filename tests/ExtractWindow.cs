@@ -29,7 +29,7 @@ namespace Tests
             GarviTec.GarviTec[] before;
             lock (list)
                 before = list.ToArray();
-            app.Form.BeginInvoke(new Action(() => { ((Button)app.Form.Controls.Find(button, true).Single()).PerformClick(); closed.Wait(); }));
+            app.Form.BeginInvoke(new Action(() => { app.Click(button); closed.Wait(); }));
             GarviTec.GarviTec found = null;
             bool opened = App.WaitFor(() =>
             {
