@@ -107,7 +107,7 @@ namespace Tests
             var server = UpgradeServer.Started();
             using (var unit = new Unit("--product 23 --serial 100 --version v3.01"))
             {
-                server.Add("PID_23_V3.02.txt", UpgradeServer.Firmware("ElsaLixPro", "v3.02", 4000, true));
+                server.Add("PID_23_V3.02.txt", UpgradeServer.Firmware("ElsaLixPro", "v3.02", 40000, true));
                 Assert.True(OpenUpgrades(unit), "unit not shown on the Upgrades card");
                 app.ClickAndAnswer("button_Upgrades_Now", "Yes");
                 Assert.True(App.WaitFor(() => unit.Log.Contains("baud 921600")), "no bootloader: " + Status + "\n" + unit.Log);
