@@ -260,7 +260,7 @@ namespace GarviTec
                     bos.Write((byte)val);
                     bos.Write((byte)(val >> 8));
                 }
-                return 0;
+                return msgSize * 2;
             }
             return byteCount;
         }
