@@ -166,6 +166,7 @@ namespace GarviTec
                     bos.Write((byte)x);
                     bos.Write((byte)(x >> 8));
                 }
+                return size * 2;
             }
             return 0;
         }
@@ -242,6 +243,7 @@ namespace GarviTec
             ms += (now.Minute * 60 * 1000);
             ms += now.Hour * 60 * 60 * 1000;
             ts.SetMilliseconds((uint)ms);
+            ts.ms_plus_flags &= ~(uint)UTCMap.MAP_F_TSINVALID;
 
             return ts;
         }
