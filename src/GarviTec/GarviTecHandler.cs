@@ -12,17 +12,15 @@ namespace GarviTec
     class GarviTecHandler
     {
         private static List<GarviTec> _list = new List<GarviTec>();
-        private static string mediaFname;
 
         public static void Open(string fname)
         {
-            mediaFname = fname;
             // Each window gets its own thread and message loop, so a blocking extraction in one
             // window does not freeze the others.
             Thread t = new Thread(new ParameterizedThreadStart(Show));
             // Windows Forms needs a single-threaded apartment, and it must be set before Start.
             t.SetApartmentState(ApartmentState.STA);
-            t.Start();
+            t.Start(fname);
         }
 
         public static void Close(GarviTec me)
@@ -78,8 +76,8 @@ namespace GarviTec
 
         private static void Show(object o)
         {
-            // Reads the shared mediaFname field set by Open on the calling thread.
-            GarviTec me = new GarviTec(mediaFname);
+            // Uses the file name passed by Open to this thread's Start.
+            GarviTec me = new GarviTec((string)o);
             lock(_list)
             {
                 _list.Add(me);
