@@ -145,8 +145,8 @@ namespace GarviTec
 
         private void run()
         {
-            // Worker loop: it waits for a pulse, runs one extraction if Start set a file and mode
-            // is IDLE, then resets to IDLE and refreshes the screen.
+            // Worker loop: it waits for a pulse unless a request is already pending, runs one
+            // extraction if Start set a file and mode is IDLE, then resets to IDLE and refreshes the screen.
             while (runMode != RunMode.QUIT)
             {
                 bool startExtract;
@@ -158,7 +158,10 @@ namespace GarviTec
                     {
                         // Any pulse wakes the worker, including one from Abort while idle. That
                         // case falls through to the reset below without extracting.
-                        Monitor.Wait(_object);
+                        if ((runMode == RunMode.IDLE) && (startFileName == null))
+                        {
+                            Monitor.Wait(_object);
+                        }
                     }
                     catch (Exception)        //ThreadInterruptedException
                     {
@@ -191,9 +194,12 @@ namespace GarviTec
                 {
                     // Clearing startFileName is what makes IsExtracting report false, and it
                     // happens only after the output files are closed.
-                    startFileName = null;
-                    mediaStreamCh1.ChannelOptions = null;
-                    mediaStreamCh2.ChannelOptions = null;
+                    if (runMode != RunMode.IDLE)
+                    {
+                        startFileName = null;
+                        mediaStreamCh1.ChannelOptions = null;
+                        mediaStreamCh2.ChannelOptions = null;
+                    }
                     // QUIT is never overwritten here, so a Quit that arrives during extraction
                     // still ends the loop.
                     if ((runMode == RunMode.DECODE) || (runMode == RunMode.ABORT))
