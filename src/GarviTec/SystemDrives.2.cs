@@ -41,6 +41,7 @@ namespace GarviTec
             allCount = allDrives.Length;
 
             removableDrives = null;
+            removableStrings = null;
             removableCount  = 0;
 
             // Refresh clears any selection, since indexes may point at other drives after a
