@@ -31,6 +31,7 @@ namespace GarviTec
       allDrives = DriveInfo.GetDrives();
       allCount = allDrives.Length;
       removableDrives = null;
+      removableStrings = null;
       removableCount = 0;
       // Selections are cleared because old indexes may point into a different list.
       selectedAllDrive = -1;
