@@ -161,7 +161,7 @@ namespace Main
         /// </summary>
         public void Clear()
         {
-            for (int i = 0; i < Size(); i++)
+            for (int i = 0; values != null && i < values.Length; i++)
                 values[i] = "";
         }
 
@@ -176,12 +176,12 @@ namespace Main
 
             if (Size() != 0)
             {
-                stringBuffer.Append(values[0]);
+                stringBuffer.Append(Get(0));
 
                 for (int si = 1; si < Size(); si++)
                 {
                     stringBuffer.Append(',');
-                    stringBuffer.Append(values[si]);
+                    stringBuffer.Append(Get(si));
                 }
             }
 
