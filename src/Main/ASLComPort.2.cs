@@ -807,7 +807,10 @@ namespace Main
                     {
                         lock (_lockObject)
                         {
-                            Monitor.Wait(_lockObject);
+                            if (comMode == COMMODE_IDLE)
+                            {
+                                Monitor.Wait(_lockObject);
+                            }
                         }
                     }
                     catch (Exception)
@@ -848,16 +851,20 @@ namespace Main
                 }
                 if (comMode == COMMODE_OPEN_XMODEM)
                 {
+                    BufferedOutputStream xmodemStream = bufferedOutputStream1;
                     commode_doXModem();
                     // Ending a transfer flushes and closes the stream handed to the Connect call.
                     // The mode set by the transfer then decides the next pass.
-                    closeOutputFiles();
+                    if (bufferedOutputStream1 == xmodemStream)
+                        closeOutputFiles();
                     continue;
                 }
                 if (comMode == COMMODE_OPEN_ASLMTX)
                 {
+                    BufferedOutputStream aslmtxStream = bufferedOutputStream1;
                     commode_doASLMTX();
-                    closeOutputFiles();
+                    if (bufferedOutputStream1 == aslmtxStream)
+                        closeOutputFiles();
                     continue;
                 }
             } //  while (comMode != COMMODE_QUIT)
@@ -999,7 +1006,6 @@ namespace Main
                         if (txASLCMDList.Count() != 0)
                         {
                             ASLCmdMsg msg = (ASLCmdMsg)txASLCMDList[0];
-                            txASLCMDList.RemoveAt(0);
                             if (true == msg.IsTransmitted())
                             {
                                 // remove the associated command and pulse interested threads
