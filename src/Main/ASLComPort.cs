@@ -722,7 +722,9 @@ internal class ASLComPort {
 				doNotifyComChange();
 				try {
 					lock (_lockObject) {
-						System.Threading.Monitor.Wait(_lockObject);
+						if (comMode == COMMODE_IDLE) {
+							System.Threading.Monitor.Wait(_lockObject);
+						}
 					}
 				} catch (System.Exception) {}
 			}
@@ -748,14 +750,20 @@ internal class ASLComPort {
 					commode_doASLCMD();
 					break;
 				case COMMODE_OPEN_XMODEM:
+					BufferedOutputStream xmodemStream = bufferedOutputStream1;
 					commode_doXModem();
 					// The worker flushes and closes the output stream once the transfer method
-					// returns, whatever its outcome.
-					closeOutputFiles();
+					// returns, whatever its outcome, unless a new Connect has replaced it meanwhile.
+					if (bufferedOutputStream1 == xmodemStream) {
+						closeOutputFiles();
+					}
 					break;
 				case COMMODE_OPEN_ASLMTX:
+					BufferedOutputStream aslmtxStream = bufferedOutputStream1;
 					commode_doASLMTX();
-					closeOutputFiles();
+					if (bufferedOutputStream1 == aslmtxStream) {
+						closeOutputFiles();
+					}
 					break;
 			}
 		}
@@ -840,7 +848,6 @@ internal class ASLComPort {
 
 					if (txASLCMDList.Count() != 0) {
 						ASLCmdMsg firstMsg = txASLCMDList[0];
-						txASLCMDList.RemoveAt(0);
 						if (firstMsg.IsTransmitted()) {
 							txASLCMDList.RemoveAt(0);
 							Monitor.Pulse(txASLCMDList);
