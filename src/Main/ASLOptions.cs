@@ -113,7 +113,7 @@ namespace Main
                     }
                     else if (ch == 'R' && !this.IsOEM())
                     {
-                        optionsString.Insert(0, "O");
+                        this.optionsBuffer.Insert(0, 'O');
                     }
                 }
                 this.AppendOption(ch);
