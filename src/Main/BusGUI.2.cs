@@ -304,7 +304,9 @@ namespace Main
         /// passes may find it empty.
         /// </summary>
         public void NewASLCmdHeadings(ASLCmdData aslCmdData) {
-            aslCmdData_headings.Add(aslCmdData);
+            lock (aslCmdData_headings) {
+                aslCmdData_headings.Add(aslCmdData);
+            }
             new InvokeLater(AntiTerm.MainForm, this);
         }
 
@@ -442,9 +444,15 @@ namespace Main
                 ui_ProductChange();
             }
 
-            while (aslCmdData_headings.Count != 0) {
-                ASLCmdData aslCmdData = aslCmdData_headings[0];
-                aslCmdData_headings.RemoveAt(0);
+            while (true) {
+                ASLCmdData aslCmdData;
+                lock (aslCmdData_headings) {
+                    if (aslCmdData_headings.Count == 0) {
+                        break;
+                    }
+                    aslCmdData = aslCmdData_headings[0];
+                    aslCmdData_headings.RemoveAt(0);
+                }
 
                 // A null entry clears the tabs. Headings queued after it build them again.
                 if (aslCmdData == null) {
