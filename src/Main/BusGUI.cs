@@ -290,7 +290,10 @@ namespace Main
 		/// </summary>
 		public void NewASLCmdHeadings(ASLCmdData aslCmdData)
 		{
-			aslCmdData_headings.Add(aslCmdData);
+			lock (aslCmdData_headings)
+			{
+				aslCmdData_headings.Add(aslCmdData);
+			}
 			new InvokeLater(AntiTerm.MainForm, this);
 		}
 
@@ -400,10 +403,18 @@ namespace Main
 
 			// The queue is handled in arrival order, so a clear followed by headings rebuilds tabs
 			// rather than wiping new ones.
-			while (aslCmdData_headings.Count > 0)
+			while (true)
 			{
-				ASLCmdData aslCmdData = aslCmdData_headings[0];
-				aslCmdData_headings.RemoveAt(0);
+				ASLCmdData aslCmdData;
+				lock (aslCmdData_headings)
+				{
+					if (aslCmdData_headings.Count == 0)
+					{
+						break;
+					}
+					aslCmdData = aslCmdData_headings[0];
+					aslCmdData_headings.RemoveAt(0);
+				}
 
 				if (aslCmdData == null)
 				{
