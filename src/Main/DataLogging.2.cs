@@ -128,13 +128,15 @@ namespace Main {
                     case LogThreadMode.WAIT:
                         // Block until PulseAll is received - in which case processed not logging
                         try {
-                            lock (logBufferList) { Monitor.Wait(logBufferList); }
+                            lock (logBufferList) { while (requestedMode == LogThreadMode.WAIT) { Monitor.Wait(logBufferList); } }
                         } catch (Exception eInterrupted) {
                         }
 
                         // Process specific instructions
-                        threadMode = requestedMode;
-                        requestedMode = LogThreadMode.WAIT;
+                        lock (logBufferList) {
+                            threadMode = requestedMode;
+                            requestedMode = LogThreadMode.WAIT;
+                        }
                         break;
 
                     default:
@@ -153,11 +155,13 @@ namespace Main {
                         // While run mode is LOG, write to the output stream
                         String outString;
                         while (threadMode == LogThreadMode.LOG) {
-                            if (requestedMode != LogThreadMode.WAIT) {
-                                // Stop the logging and process the specific instructions
-                                threadMode = requestedMode;
-                                requestedMode = LogThreadMode.WAIT;
-                                break;
+                            lock (logBufferList) {
+                                if (requestedMode != LogThreadMode.WAIT) {
+                                    // Stop the logging and process the specific instructions
+                                    threadMode = requestedMode;
+                                    requestedMode = LogThreadMode.WAIT;
+                                    break;
+                                }
                             }
 
                             // Extract from the buffer and block until not empty
@@ -168,7 +172,7 @@ namespace Main {
                                     // Lock not relinquished until processed
                                     outString = logBufferList[0];
                                     logBufferList.RemoveAt(0);
-                                } else {
+                                } else if (requestedMode == LogThreadMode.WAIT) {
                                     // Wait until PulseAll is received - presumably the buffer is getting a value
                                     // and we should restart the logging cycle
                                     Monitor.Wait(logBufferList);
