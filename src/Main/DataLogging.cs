@@ -153,13 +153,17 @@ namespace Main
                             // Any pulse wakes the task, including one from a filled block, in
                             // which case requestedMode is still WAIT and the task goes back to
                             // sleep.
-                            Monitor.Wait(logBufferList);
+                            if (requestedMode == LogThreadMode.WAIT)
+                                Monitor.Wait(logBufferList);
                         }
                     }
                     catch (Exception) { }
                     // The request is consumed so it is acted on once.
-                    threadMode = requestedMode;
-                    requestedMode = LogThreadMode.WAIT;
+                    lock (logBufferList)
+                    {
+                        threadMode = requestedMode;
+                        requestedMode = LogThreadMode.WAIT;
+                    }
                 } else if (threadMode == LogThreadMode.OPEN)
                 {
                     if (logOpen(loggingOptions))
@@ -172,11 +176,14 @@ namespace Main
                         // Requests are checked between blocks, so Stop or Quit takes effect before
                         // the next block is written. Blocks still queued are written by
                         // flushAndClose.
-                        if (requestedMode != LogThreadMode.WAIT)
+                        lock (logBufferList)
                         {
-                            threadMode = requestedMode;
-                            requestedMode = LogThreadMode.WAIT;
-                            break;
+                            if (requestedMode != LogThreadMode.WAIT)
+                            {
+                                threadMode = requestedMode;
+                                requestedMode = LogThreadMode.WAIT;
+                                break;
+                            }
                         }
                         string str = null;
                         lock (logBufferList)
@@ -186,7 +193,7 @@ namespace Main
                                 str = logBufferList[0];
                                 logBufferList.RemoveAt(0);
                             }
-                            else
+                            else if (requestedMode == LogThreadMode.WAIT)
                                 Monitor.Wait(logBufferList);
                         }
                         if (str != null)
