@@ -54,6 +54,7 @@ namespace Main
                 {
                     return null;
                 }
+                waitStartChar = false;
             }
 
             if (ch == '\r')
