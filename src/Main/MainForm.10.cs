@@ -13,7 +13,7 @@ namespace Main
     {
         TermPanel termPanel;
         /// <summary>
-        /// Holds the Control state from the most recent KeyDown. ProcessCmdKey reads it to decide
+        /// Holds the Control state, refreshed by ProcessCmdKey for Enter. ProcessCmdKey reads it to decide
         /// whether Enter ignores the preferred line ending.
         /// </summary>
         bool isControlKeyDown;
@@ -489,6 +489,7 @@ namespace Main
                 if (keyData == Keys.Return)
                 {
                     char enterText = '\r';
+                    this.isControlKeyDown = (ModifierKeys & Keys.Control) != 0;
 
                     // With the Control flag set, a bare CR is sent whatever the enter mode;
                     // otherwise the preference decides, and an unlisted mode keeps the CR default.
