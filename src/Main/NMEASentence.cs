@@ -36,7 +36,7 @@ class NMEASentence
     stringBuffer.Append(text);
     }
 
-  public String ToString()
+  public override String ToString()
     {
     return stringBuffer.ToString()+getCSUMString();
     }
