@@ -284,7 +284,7 @@ namespace Main
 
                 return (int.Parse(hoursStr) * 3600000) +
                        (int.Parse(minsStr) * 60000) +
-                       ((int)(double.Parse(secsStr) * 1000.0));
+                       ((int)(double.Parse(secsStr, System.Globalization.CultureInfo.InvariantCulture) * 1000.0));
             }
             catch (Exception e)
             {
@@ -327,7 +327,7 @@ namespace Main
             try
             {
                 double degs = double.Parse(llStr.Substring(0, degFieldWidth));
-                double mins = double.Parse(llStr.Substring(degFieldWidth));
+                double mins = double.Parse(llStr.Substring(degFieldWidth), System.Globalization.CultureInfo.InvariantCulture);
                 degs = degs + mins / 60.0;
                 if (dirStr.Equals("S") || dirStr.Equals("W"))
                     degs = -degs;
