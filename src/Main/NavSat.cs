@@ -256,6 +256,8 @@ namespace Main
             else
                 return null;
 
+            if (msgChecksum != checksum) return null;       // checksum mismatch
+
             // Everything from '*' onward is dropped, including trailing CR/LF. For example,
             // "$GPGGA,...*4F\r" gives "$GPGGA,...".
             return str.Substring(startNdx, checksumNdx - startNdx); // return the string with no checksum
@@ -273,7 +275,7 @@ namespace Main
                 string sHH = str.Substring(0, 2);
                 string sMM = str.Substring(2, 2);
                 string sSS = str.Substring(4);
-                return(int.Parse(sHH) * 3600000) + (int.Parse(sMM) * 60000) + (int)(double.Parse(sSS)*1000);
+                return(int.Parse(sHH) * 3600000) + (int.Parse(sMM) * 60000) + (int)(double.Parse(sSS, System.Globalization.CultureInfo.InvariantCulture)*1000);
             }
             catch(Exception)
             {
@@ -321,7 +323,7 @@ namespace Main
             try
             {
                 double deg = double.Parse(llStr.Substring(0, degFieldWidth));
-                double min = double.Parse(llStr.Substring(degFieldWidth));
+                double min = double.Parse(llStr.Substring(degFieldWidth), System.Globalization.CultureInfo.InvariantCulture);
 
                 deg = deg + (min / 60.0);
                 if (dirStr.Equals("S") || dirStr.Equals("W")) deg = 0.0 - deg;
