@@ -104,7 +104,7 @@ namespace Main
 		soln.NavValid.SetGGAQuality(gga_quality,gga_satType);
 
 		// Slots from nTracked upward are zeroed so stale satellites do not show.
-		for (int i = 0; i < nTracked; i++)
+		for (int i = 0; i < nTracked && i < NCHANNELS; i++)
 			{
 			soln.Flags[i] = status[i];
 			soln.CNo[i] = snr[i];
@@ -147,17 +147,17 @@ namespace Main
 			hdop = 0;
 			s = nextToken();
 			if (s.Length > 0)
-				hdop = double.Parse(s);
+				hdop = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			gga_mslHeightM = 0;
 			s = nextToken();
 			if (s.Length > 0)
-				gga_mslHeightM = double.Parse(s);
+				gga_mslHeightM = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			// Discards the altitude unit token before geoid separation.
 			s = nextToken();
 			gga_geoidSepM = 0;
 			s = nextToken();
 			if (s.Length > 0)
-				gga_geoidSepM = double.Parse(s);
+				gga_geoidSepM = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			}
 		catch (Exception)
 			{
@@ -198,15 +198,15 @@ namespace Main
 			pdop = 0;
 			s = nextToken();
 			if (s.Length > 0)
-				pdop = double.Parse(s);
+				pdop = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			hdop = 0;
 			s = nextToken();
 			if (s.Length > 0)
-				hdop = double.Parse(s);
+				hdop = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			vdop = 0;
 			s = nextToken();
 			if (s.Length > 0)
-				vdop = double.Parse(s);
+				vdop = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			}
 		catch (Exception)
 			{
@@ -259,13 +259,13 @@ namespace Main
 					}
 				s = nextToken();
 				if (s.Length > 0)
-					elev[j] = double.Parse(s);
+					elev[j] = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				else
 					elev[j] = -99;
 
 				s = nextToken();
 				if (s.Length > 0)
-					azim[j] = double.Parse(s);
+					azim[j] = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				// Normalises azimuth to 0..360. An empty field keeps the slot's previous value.
 				if (azim[j] < 0)
 					azim[j] += 360;
@@ -323,16 +323,16 @@ namespace Main
 			hdop = 0;
 			s = nextToken();
 			if (s.Length > 0)
-				hdop = double.Parse(s);
+				hdop = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			gga_mslHeightM = 0;
 			s = nextToken();
 			if (s.Length > 0)
-				gga_mslHeightM = double.Parse(s);
+				gga_mslHeightM = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			// GNS has no unit tokens, unlike GGA.
 			gga_geoidSepM = 0;
 			s = nextToken();
 			if (s.Length > 0)
-				gga_geoidSepM = double.Parse(s);
+				gga_geoidSepM = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			}
 		catch (Exception)
 			{
@@ -373,20 +373,20 @@ namespace Main
 			s = nextToken();
 			if (s.Length > 0)
 				{
-				sog = double.Parse(s);
+				sog = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				// Knots to m/s. 10 kn gives 5.144 m/s.
 				sog = sog*0.5144444;
 				}
 
 			s = nextToken();
 			if (s.Length > 0)
-				cog = double.Parse(s);
+				cog = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			s = nextToken();
 			dayNumber = NavSat.GetDayNumberFromString(s);
 			s = nextToken();
 			magVar = 0;
 			if (s.Length > 0)
-				magVar = double.Parse(s);
+				magVar = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			s = nextToken();
 			// West variation is stored negative.
 			if (s.Length > 0 && s[0] == 'W')
