@@ -63,7 +63,7 @@ namespace Main
 			// Finds the next tab stop strictly after curPos; with size 8, column 5 goes to 8 and
 			// column 8 goes to 16.
 			int nextTab = ((curPos + tabSize) / tabSize) * tabSize;
-			while (curPos < nextTab)
+			while (curPos < nextTab && curPos < LINEWIDTHMAX)
 			{
 				addByte((byte)(' '));
 			}
