@@ -537,7 +537,12 @@ namespace Main
 					if (lineList.Count != 0)
 					{
 						string str = termLine.getText();			// The null/length==0 cases are checked in callee
-						foreach(IF_ZENDADORTermLine handler in lineList)
+						IF_ZENDADORTermLine[] handlers;
+						lock (lineList)
+						{
+							handlers = lineList.ToArray();
+						}
+						foreach(IF_ZENDADORTermLine handler in handlers)
 						{
 							handler.NewLine(str);
 						}
@@ -548,7 +553,10 @@ namespace Main
 				{
 					lock (lineList)
 					{
-						Monitor.Wait(lineList);
+						if (!quitFlag && lineBufferIndex == bufferIndex)
+						{
+							Monitor.Wait(lineList);
+						}
 					}
 				}
 				catch (Exception)
