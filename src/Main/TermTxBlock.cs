@@ -133,7 +133,7 @@ namespace Main
 			{
 				case BLOCKTYPE.RAW:
 				{
-					int byteArrayLength = block.byteArray.Length;
+					int byteArrayLength = block.Length();
 					if(byteArrayLength != 0)
 					{
 						comPort.comport_WriteBytes(block.byteArray, byteArrayLength);
