@@ -108,9 +108,9 @@ namespace Main
 
 		public long getElapsedTime()
 		{
-			// Measured from startTime in the uploading and complete states; other states return
+			// Measured from startTime in the uploading state; other states return
 			// the value saved by setTransferState or setStartTime.
-			if (transferState == STATE_UPLOADING || transferState == STATE_COMPLETE)
+			if (transferState == STATE_UPLOADING)
 			{
 				elapsed = ZENDADORUtils.CurrentTimeMillis() - startTime;
 			}
