@@ -164,8 +164,7 @@ namespace Main
 		/// </summary>
 		public long getElapsedTime()
 		{
-			if (transferState == TransferInfo.STATE_DOWNLOADING ||
-					transferState == TransferInfo.STATE_COMPLETE)
+			if (transferState == TransferInfo.STATE_DOWNLOADING)
 			{
 				elapsed = ASLUtils.CurrentTimeMillis() - startTimemS;
 			}
