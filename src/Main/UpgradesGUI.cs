@@ -132,7 +132,7 @@ namespace Main
 
             downloadedStr = await httpClient.GetStringAsync(urlName);
          }
-         catch (HttpRequestException e)
+         catch (Exception e) when (e is HttpRequestException || e is OperationCanceledException)
          {
             reason = " Error: " + e.Message + "\n";
             if (e.InnerException != null)
@@ -227,7 +227,7 @@ namespace Main
 
             downloadedStr = await httpClient.GetStringAsync(urlName);
          }
-         catch (HttpRequestException e)
+         catch (Exception e) when (e is HttpRequestException || e is OperationCanceledException)
          {
             reason = "\n Error: " + e.Message + "\n";
             if (e.InnerException != null)
