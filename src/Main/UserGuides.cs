@@ -251,6 +251,11 @@ namespace Main
                     StatusMessage.Set(msg, StatusLine.StatusMsgType.ERROR);
                     return;
                 }
+                catch (OperationCanceledException excep)
+                {
+                    StatusMessage.Set("Check internet: " + excep.Message, StatusLine.StatusMsgType.ERROR);
+                    return;
+                }
 
                 string error = checkWebDataError(webData);
                 if (error != null)
