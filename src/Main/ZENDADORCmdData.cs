@@ -241,9 +241,8 @@ internal abstract class ZENDADORCmdData {
   //! 
   public void Clear()
   {
-    // Writes "" into columns 0 to Size()-1, so values must already hold at least that many
-    // entries.
-    for (int i = 0; i < Size(); i++)
+    // Writes "" into those columns 0 to Size()-1 that values already holds.
+    for (int i = 0; values != null && i < values.Length && i < Size(); i++)
     {
       values[i] = "";
     }
@@ -263,11 +262,11 @@ internal abstract class ZENDADORCmdData {
 
     if (Size() != 0)
     {
-      stringBuffer.Append(values[0]);
+      stringBuffer.Append(Get(0));
       for (int i = 1; i < Size(); i++)
       {
         stringBuffer.Append(',');
-        stringBuffer.Append(values[i]);
+        stringBuffer.Append(Get(i));
       }
     }
 
