@@ -175,9 +175,9 @@ namespace Main
             if (!zendadorSNString.StartsWith("ZENDADOR/"))
                 return;
 
-            int pos = 4;
+            int pos = 9;
             int len = zendadorSNString.Length;
-            if (len < 8)
+            if (len <= pos)
                 return;
             while (true)
             {
@@ -273,7 +273,7 @@ namespace Main
             return true;
         }
 
-        public String ToString()
+        public override String ToString()
         {
             return SerialNumberToString(productID, serialNumber);
         }
