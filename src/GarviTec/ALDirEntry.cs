@@ -818,7 +818,7 @@ namespace GarviTec
 
             Revision = 0;
             SequenceNumber = (uint)ALMedia.getInt16(b, offset);
-            mainDirEntryInfo.NSessions = (uint)ALMedia.getInt32(b, offset + 2);
+            mainDirEntryInfo.NSessions = (uint)ALMedia.getInt16(b, offset + 2);
             ringFlags = (ALExtRingDirEntry.RingFlags)b[offset + 4];
 
             OpenTimeStamp = new ALTimeStamp(b, offset + 5);
