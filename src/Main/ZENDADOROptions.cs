@@ -89,8 +89,8 @@ namespace Main
 
 
         /// <summary>
-        /// Example "AB[C]R" gives "ABcr". Bracketed letters are lowered, and a lone 'R' becomes
-        /// 'r'. An empty string throws at the first character read.
+        /// Example "AB[C]R" gives "OABcr". Bracketed letters are lowered, and a lone 'R' becomes
+        /// 'r' and puts 'O' first. An empty string throws at the first character read.
         /// </summary>
         public bool Set(String optionsString)
         {
@@ -123,9 +123,7 @@ namespace Main
                 {
                     if(!IsOEM())
                     {
-                        // The string returned by Insert is discarded, so optionsString is
-                        // unchanged.
-                        optionsString.Insert(0,"O");
+                        optionsBuffer.Insert(0,"O");
                     }
                     c0 = 'r';
                 }
