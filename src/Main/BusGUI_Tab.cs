@@ -107,7 +107,10 @@ namespace Main
 		/// </summary>
 		public void NewASLCmdData(ASLCmdData aslCmdData)
 		{
-			aslCmdData_list.Add(aslCmdData);
+			lock (aslCmdData_list)
+			{
+				aslCmdData_list.Add(aslCmdData);
+			}
 			new InvokeLater(AntiTerm.MainForm, this);
 		}
 
@@ -125,10 +128,18 @@ namespace Main
 			}
 
 			// Items are handled in arrival order.
-			while (aslCmdData_list.Count > 0)
+			while (true)
 			{
-				ASLCmdData item = aslCmdData_list[0];
-				aslCmdData_list.RemoveAt(0);
+				ASLCmdData item;
+				lock (aslCmdData_list)
+				{
+					if (aslCmdData_list.Count == 0)
+					{
+						break;
+					}
+					item = aslCmdData_list[0];
+					aslCmdData_list.RemoveAt(0);
+				}
 				if (item.NewHeadingsID() != newHeadingsID)
 				{
 					newHeadingsID = item.NewHeadingsID();
