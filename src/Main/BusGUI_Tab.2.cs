@@ -150,7 +150,9 @@ namespace Main {
 		public void NewASLCmdData(ASLCmdData aslCmdData) {
 			// Data is queued here and drawn later by ui_Update, scheduled through InvokeLater on
 			// the main form.
-			aslCmdData_list.Add(aslCmdData);
+			lock(aslCmdData_list) {
+				aslCmdData_list.Add(aslCmdData);
+			}
 			new InvokeLater(AntiTerm.MainForm, this);
 		}
 
@@ -256,9 +258,15 @@ namespace Main {
 			}
 
 			// Drains the queue oldest first so headings changes and data apply in arrival order.
-			while(aslCmdData_list.Count > 0) {
-				ASLCmdData aslCmdData = aslCmdData_list[0];
-				aslCmdData_list.RemoveAt(0);
+			while(true) {
+				ASLCmdData aslCmdData;
+				lock(aslCmdData_list) {
+					if(aslCmdData_list.Count == 0) {
+						break;
+					}
+					aslCmdData = aslCmdData_list[0];
+					aslCmdData_list.RemoveAt(0);
+				}
 				// An item carrying a new headings ID rebuilds the columns; its values are not
 				// written to the table.
 				if(aslCmdData.NewHeadingsID() != this.newHeadingsID) {
