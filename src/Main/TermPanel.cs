@@ -715,7 +715,10 @@ namespace Main
 				{
 					lock(lineList)
 					{
-						Monitor.Wait(lineList);  // wait till woken up
+						if(!quitFlag && lineBufferIndex == bufferIndex)
+						{
+							Monitor.Wait(lineList);  // wait till woken up
+						}
 					}
 				}
 				catch(Exception) //(InterruptedException e)
