@@ -14,7 +14,7 @@ namespace Main
 
         private TermPanel termPanel;
         /// <summary>
-        /// Set by MainForm_KeyDown and read only when Return is pressed on the terminal card.
+        /// Set by MainForm_KeyDown, refreshed and read only when Return is pressed on the terminal card.
         /// </summary>
         private bool isControlKeyDown = false;
 
@@ -454,8 +454,8 @@ namespace Main
         #region Keyboard 
        
         private void MainForm_KeyDown(object sender, KeyEventArgs e) {
-            // Records only whether Ctrl was part of the most recent KeyDown. The value stays until
-            // the next KeyDown, because nothing clears it on key release.
+            // Records only whether Ctrl was part of the most recent KeyDown. Return refreshes it
+            // from the keyboard, since ProcessCmdKey takes Return before any KeyDown of its own.
             isControlKeyDown = e.Control;
         } // MainForm_KeyDown
 
@@ -511,6 +511,7 @@ namespace Main
                     // CR is the fallback. It is sent unchanged when isControlKeyDown is set, or
                     // when the enter mode matches none of the cases below.
                     char ch = '\r';
+                    isControlKeyDown = (ModifierKeys & Keys.Control) != 0;
                     if (!isControlKeyDown) {
                         switch (Preferences.GetTermEnterMode()) {
                             case TermSettings.TermEnter.LF:
