@@ -175,20 +175,20 @@ namespace Main
 				hdop = 0;
 				s = nextToken();
 				if (s.Length > 0) {
-					hdop = double.Parse(s);
+					hdop = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 				gga_mslHeightM = 0;
 				s = nextToken();
 				if (s.Length > 0) {
-					gga_mslHeightM = double.Parse(s);
+					gga_mslHeightM = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 				s = nextToken();	// units
 
 				gga_geoidSepM  = 0;
 				s = nextToken();
 				if (s.Length > 0) {
-					gga_geoidSepM = double.Parse(s);
+					gga_geoidSepM = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 			} catch (Exception) {
 			}
@@ -224,19 +224,19 @@ namespace Main
 				pdop = 0.0;
 				s = nextToken(); //pdop
 				if (s.Length > 0) {
-					pdop = double.Parse(s);
+					pdop = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 				hdop = 0.0;
 				s = nextToken();
 				if (s.Length > 0) {
-					hdop = double.Parse(s);
+					hdop = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 				vdop = 0.0;
 				s = nextToken();
 				if (s.Length > 0) {
-					vdop = double.Parse(s);
+					vdop = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 			} catch (Exception) {
@@ -297,7 +297,7 @@ namespace Main
 
 					s = nextToken();
 					if (s.Length > 0) {
-						elev[ch] = double.Parse(s);
+						elev[ch] = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 					} else {
 						// -99 marks an unknown elevation, the same value ClearVisData uses.
 						elev[ch] = -99.0;
@@ -305,7 +305,7 @@ namespace Main
 
 					s = nextToken();
 					if (s.Length > 0) {
-						azim[ch] = double.Parse(s);
+						azim[ch] = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 					}
 					// Negative azimuths are wrapped into 0..360, so -10 becomes 350.
 					if (azim[ch] < 0) {
@@ -368,19 +368,19 @@ namespace Main
 				hdop = 0;
 				s = nextToken();
 				if (s.Length > 0) {
-					hdop = double.Parse(s);
+					hdop = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 				gga_mslHeightM = 0;
 				s = nextToken();
 				if (s.Length > 0) {
-					gga_mslHeightM = double.Parse(s);
+					gga_mslHeightM = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 				gga_geoidSepM  = 0;
 				s = nextToken();
 				if (s.Length > 0) {
-					gga_geoidSepM = double.Parse(s);
+					gga_geoidSepM = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 			} catch (Exception) {
 			}
@@ -429,7 +429,7 @@ namespace Main
 
 				s = nextToken();	// Speed over ground (kt)
 				if (s.Length > 0) {
-					sog = double.Parse(s);
+					sog = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 					// Knots to metres per second (1 kt = 0.5144444 m/s), so 10 kt gives about 5.14
 					// m/s.
 					sog *= 0.5144444;
@@ -437,7 +437,7 @@ namespace Main
 
 				s = nextToken();	// Course Over Ground (Degs)
 				if (s.Length > 0) {
-					cog = double.Parse(s);
+					cog = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 				s = nextToken(); // Date DDMMYY
@@ -446,7 +446,7 @@ namespace Main
 				s = nextToken();	// Magnetic variation (degs East)
 				magVar = 0.0;
 				if (s.Length != 0) {
-					magVar = double.Parse(s);
+					magVar = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 				s = nextToken();	// Sense of variation
