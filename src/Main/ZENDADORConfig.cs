@@ -376,7 +376,7 @@ namespace Main {
       //---------------------------------------------------------------------------
       // ToString - returns the SN ZENDADOR standard SN string of the stored information
       //
-      public string ToString() {
+      public override string ToString() {
          return SerialNumberToString(productID, serialNumber);
       }
 
