@@ -73,6 +73,14 @@ namespace Tests
             Assert.Equal(boot, info.IsRunningBootloader());
         }
 
+        [Fact]
+        public void RFlagOfTheVerReplyMarksAnOemUnit()
+        {
+            var info = new UnitInfo();
+            Assert.True(info.SetFromASLCMD(new ASLCmdMsg("#VER,1,ElsaLixPro,V3.01,2024/01/01,88,R,9", false, 0, 0)));
+            Assert.True(info.GetASLOptions().IsOEM());
+        }
+
         [Theory]
         [InlineData("#DIR,1,2G,R,3,1000,2000,45,Y", 2L << 30, true, 3, 1000, 2000, 45, true)]
         public void DirReplyGivesTheMedia(string reply, long capacity, bool ring, int sessions, long ch1, long ch2, int used, bool overrun)

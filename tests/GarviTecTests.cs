@@ -284,6 +284,20 @@ namespace Tests
         }
 
         [Fact]
+        public void V3DirectoryEntryKeepsItsSessionCountApartFromItsFlags()
+        {
+            byte[] d = new byte[512];
+            d[0] = 1; d[2] = 5; d[4] = 1;                   // sequence 1, 5 sessions, flags: open
+            BitConverter.GetBytes(ALMedia.DIRENTRY_SYNC3).CopyTo(d, 11);
+            BitConverter.GetBytes(1000).CopyTo(d, 15);      // channel 1 bytes
+            d[29] = ALMedia.CalcChecksum(d, 30);
+            var entry = new ALDirEntry(d);
+            var info = new ALDirEntryInfo(0, 0, 0);
+            entry.GetDirInfo(info);
+            Assert.Equal((ALMediaFormat.V3_0, 5u, 1000L), (entry.GetMediaFormat(), info.NSessions, info.UsedCh1));
+        }
+
+        [Fact]
         public void SessionHeaderWithBadChecksumIsRefused()
         {
             byte[] sector = new byte[512];

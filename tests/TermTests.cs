@@ -165,6 +165,11 @@ namespace Tests
                 Type("xy");
                 Key(Keys.Return);
                 far.Expect("xy\r\n");
+
+                // a Ctrl key pressed and let go before leaves Enter as the Enter mode says
+                app.Ui(() => Raise(app.Form, "OnKeyDown", new KeyEventArgs(Keys.ControlKey | Keys.Control)));
+                Key(Keys.Return);
+                far.Expect("\r\n");
             }
         }
 

@@ -317,5 +317,21 @@ sat GPS 29  5 340  - 0
             var table = Enumerable.Range(1, 12).Select(prn => prn + " UEV- " + (prn * 20) + " 30");
             WaitShown(shown => shown[2] == "12" && shown.Skip(10).SequenceEqual(table));
         }
+
+        [Fact]
+        public void TimeAndPositionAreReadAlikeInEveryLocale()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");   // decimal comma
+            try
+            {
+                Assert.Equal(45296780, NavSat.GetTimeFromString("123456.78"));
+                Assert.Equal(48.1173, NavSat.GetLatLongFromST("4807.0380", "N", 2), 4);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
