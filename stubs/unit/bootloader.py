@@ -39,8 +39,9 @@ THE PROGRAM'S SIDE (what this answers to):
     blocks, so only there does "#BLI,0,S" reach the unit (and, if it lands before the baud
     change, the rest of the text is still sent after it).
   * Downloads card, bootloader tab, "Start existing software up in Playback Menu mode"
-    (MainForm.3.cs, enabled only while the code is valid) sends "#BLR,0": here it restarts the
-    unit through the bootloader, which starts the existing code when no firmware follows.
+    (MainForm.BusAndDownloadButtons.cs, enabled only while the code is valid) sends "#BLR,0":
+    here it restarts the unit through the bootloader, which starts the existing code when no
+    firmware follows.
 
 DIALOGUE (unit side; <a> = the unit's address, 1 unless state.address says otherwise):
   on (re)start      prints the bootloader's VER line, for the products that have one:
