@@ -741,7 +741,7 @@ namespace Main
 				searchSleepCounter = 0;
 
 				// New RX message
-				if (zendadorCmdMsg.GetASLCommandID() == 1) // VER
+				if (zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_VER)
 				{
 					if (!msgWait)
 					{
@@ -761,7 +761,7 @@ namespace Main
 					continue;
 				}
 
-				if (zendadorCmdMsg.GetASLCommandID() == 4) // DIR
+				if (zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_DIR)
 				{
 					do_aslcmd_msg_DIR(zendadorCmdMsg, buildUnitInfo);
 					int buildProductID = buildUnitInfo.GetASLConfig().GetProductID();
@@ -779,7 +779,7 @@ namespace Main
 					msgWait = false;
 				}
 
-				if (zendadorCmdMsg.GetASLCommandID() == 9) // MOD?
+				if (zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_MOD)
 				{
 					do_aslcmd_msg_MOD(zendadorCmdMsg, buildUnitInfo);
 					ElsaLixRunMode.RunModes runMode = buildUnitInfo.GetElsaLixRunMode().Get();
@@ -796,7 +796,7 @@ namespace Main
 					msgWait = false;
 				}
 
-				if (zendadorCmdMsg.GetASLCommandID() == 7) // STG?
+				if (zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_STG)
 				{
 					do_aslcmd_msg_STG(zendadorCmdMsg, buildUnitInfo);
 					if (buildUnitInfo.IsValid())
@@ -807,7 +807,7 @@ namespace Main
 					msgWait = false;
 				}
 
-				if (zendadorCmdMsg.GetASLCommandID() == 12) // BLI
+				if (zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_BLI)
 				{
 					do_aslcmd_msg_BLI(zendadorCmdMsg, buildUnitInfo);
 					if (buildUnitInfo.IsValid())
@@ -818,7 +818,7 @@ namespace Main
 					msgWait = false;
 				}
 
-				if (zendadorCmdMsg.GetASLCommandID() == 0) // Error Message
+				if (zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_ERR)
 				{
 					if (zendadorCmdMsg.GetArg(3).Equals("STG"))
 					{
@@ -932,7 +932,7 @@ namespace Main
 					searchSleepCounter = 0;
 
 					// New RX message
-					if (zendadorCmdMsg.GetASLCommandID() == 1) // VER
+					if (zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_VER)
 					{
 						if (multiUnitScanAddress == 1)
 						{
@@ -973,7 +973,7 @@ namespace Main
 							sendInterDelay_ms = 0;
 						}
 					}
-					else if (zendadorCmdMsg.GetASLCommandID() == 12)
+					else if (zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_BLI)
 					{
 						if (multiUnitScanAddress == 1)
 						{
@@ -1074,8 +1074,8 @@ namespace Main
 					searchSleepCounter = 0;
 
 					// New RX message
-					if (zendadorCmdMsg.GetASLCommandID() == 1 ||
-						zendadorCmdMsg.GetASLCommandID() == 12) // VER or BLI
+					if (zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_VER ||
+						zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_BLI)
 					{
 						buildUnitInfo.Clear();
 						buildUnitInfo.SetFromASLCMD(zendadorCmdMsg);
@@ -1205,12 +1205,12 @@ namespace Main
 				AntiTerm.TermTx.WriteString("#BLI,0,M*54\r\n");
 
 				ASLCmdMsg blf_msg = AntiTerm.ComPort.GetASLCMD(DownloadControl.AUTODELAY_MS);
-				if (blf_msg != null && blf_msg.GetASLCommandID() == 1) // VER
+				if (blf_msg != null && blf_msg.GetASLCommandID() == ASLCommand.CMD_VER)
 				{
 					// Skip it
 					blf_msg = AntiTerm.ComPort.GetASLCMD(100);
 				}
-				if (blf_msg != null && blf_msg.GetASLCommandID() == 12)  // BLI
+				if (blf_msg != null && blf_msg.GetASLCommandID() == ASLCommand.CMD_BLI)
 				{
 					string baudRateText = blf_msg.GetArg(2);
 					if (baudRateText != null)
@@ -1280,7 +1280,7 @@ namespace Main
 				
 				// New RX message
 				noResponseCount = 0;
-				if (zendadorCmdMsg.GetASLCommandID() == 1) // VER
+				if (zendadorCmdMsg.GetASLCommandID() == ASLCommand.CMD_VER)
 				{
 					if (zendadorCmdMsg.IsHDGS())
 					{
@@ -1432,7 +1432,7 @@ namespace Main
 								if (AntiTerm.ComPort.GetComMode() != 6)
 									AntiTerm.ComPort.ConnectASLCMD(TermSettings.GetActiveInstance(), 50);
 								SetEnable(true, false);
-								RunBusUpgradeSingle(msg.GetASLCommandID() == 12);
+								RunBusUpgradeSingle(msg.GetASLCommandID() == ASLCommand.CMD_BLI);
 							}
 							else
 							{

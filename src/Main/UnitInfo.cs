@@ -368,7 +368,7 @@ namespace Main
       /// </returns>
       public new bool SetFromASLCMD(ASLCmdMsg aslCmdMsg)
       {
-         if (aslCmdMsg.GetASLCommandID() == 4) // DIR
+         if (aslCmdMsg.GetASLCommandID() == ASLCommand.CMD_DIR)
          {
             return (SetFromASLCMD_DIR(aslCmdMsg));
          }
