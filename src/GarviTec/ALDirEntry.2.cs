@@ -583,7 +583,7 @@ namespace GarviTec
 
             Revision = 0;
             SequenceNumber = (uint)ALMedia.getInt16(b, offset); offset += 2;
-            mainDirEntryInfo.NSessions = (uint)(ALMedia.getInt16(b, offset) & 0xFFFF); offset += 2;
+            mainDirEntryInfo.NSessions = (uint)ALMedia.getInt16(b, offset); offset += 2;
             Flags = b[offset++];
             OpenTimeStamp = new ALTimeStamp(b, offset); offset += 6;
             Sync = (uint)ALMedia.getInt32(b, offset); offset += 4;
