@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -47,7 +48,7 @@ namespace Main
 
 		private GUITitleBanner ui_guiTitleBanner;
 
-		List<ASLCmdData> aslCmdData_headings = new List<ASLCmdData>();
+		ConcurrentQueue<ASLCmdData> aslCmdData_headings = new ConcurrentQueue<ASLCmdData>();
 		bool isCleared = true;
 		bool isEmergencyStopButton = true;
 
@@ -290,10 +291,7 @@ namespace Main
 		/// </summary>
 		public void NewASLCmdHeadings(ASLCmdData aslCmdData)
 		{
-			lock (aslCmdData_headings)
-			{
-				aslCmdData_headings.Add(aslCmdData);
-			}
+			aslCmdData_headings.Enqueue(aslCmdData);
 			new InvokeLater(AntiTerm.MainForm, this);
 		}
 
@@ -403,19 +401,8 @@ namespace Main
 
 			// The queue is handled in arrival order, so a clear followed by headings rebuilds tabs
 			// rather than wiping new ones.
-			while (true)
+			while (aslCmdData_headings.TryDequeue(out ASLCmdData aslCmdData))
 			{
-				ASLCmdData aslCmdData;
-				lock (aslCmdData_headings)
-				{
-					if (aslCmdData_headings.Count == 0)
-					{
-						break;
-					}
-					aslCmdData = aslCmdData_headings[0];
-					aslCmdData_headings.RemoveAt(0);
-				}
-
 				if (aslCmdData == null)
 				{
 					ui_clear();

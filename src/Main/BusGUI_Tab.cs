@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -100,17 +100,14 @@ namespace Main
         private BusGUI_ControlButton[] buttonLabels = new BusGUI_ControlButton[10];
 
 		private bool[] busActive = new bool[10];
-		private List<ASLCmdData> aslCmdData_list = new List<ASLCmdData>();
+		private ConcurrentQueue<ASLCmdData> aslCmdData_list = new ConcurrentQueue<ASLCmdData>();
 
 		/// <summary>
 		/// Items are only queued here; ui_Update drains the list.
 		/// </summary>
 		public void NewASLCmdData(ASLCmdData aslCmdData)
 		{
-			lock (aslCmdData_list)
-			{
-				aslCmdData_list.Add(aslCmdData);
-			}
+			aslCmdData_list.Enqueue(aslCmdData);
 			new InvokeLater(AntiTerm.MainForm, this);
 		}
 
@@ -128,18 +125,8 @@ namespace Main
 			}
 
 			// Items are handled in arrival order.
-			while (true)
+			while (aslCmdData_list.TryDequeue(out ASLCmdData item))
 			{
-				ASLCmdData item;
-				lock (aslCmdData_list)
-				{
-					if (aslCmdData_list.Count == 0)
-					{
-						break;
-					}
-					item = aslCmdData_list[0];
-					aslCmdData_list.RemoveAt(0);
-				}
 				if (item.NewHeadingsID() != newHeadingsID)
 				{
 					newHeadingsID = item.NewHeadingsID();
