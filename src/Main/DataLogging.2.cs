@@ -128,14 +128,14 @@ namespace Main {
                     case LogThreadMode.WAIT:
                         // Block until PulseAll is received - in which case processed not logging
                         try {
-                            lock (logBufferList) { while (requestedMode == LogThreadMode.WAIT) { Monitor.Wait(logBufferList); } }
-                        } catch (Exception eInterrupted) {
-                        }
+                            lock (logBufferList) {
+                                while (requestedMode == LogThreadMode.WAIT) { Monitor.Wait(logBufferList); }
 
-                        // Process specific instructions
-                        lock (logBufferList) {
-                            threadMode = requestedMode;
-                            requestedMode = LogThreadMode.WAIT;
+                                // Process specific instructions
+                                threadMode = requestedMode;
+                                requestedMode = LogThreadMode.WAIT;
+                            }
+                        } catch (Exception eInterrupted) {
                         }
                         break;
 
@@ -155,24 +155,21 @@ namespace Main {
                         // While run mode is LOG, write to the output stream
                         String outString;
                         while (threadMode == LogThreadMode.LOG) {
+                            // Extract from the buffer and block until not empty
+                            outString = null;
                             lock (logBufferList) {
+                                // Once here we own the lock
                                 if (requestedMode != LogThreadMode.WAIT) {
                                     // Stop the logging and process the specific instructions
                                     threadMode = requestedMode;
                                     requestedMode = LogThreadMode.WAIT;
                                     break;
                                 }
-                            }
-
-                            // Extract from the buffer and block until not empty
-                            outString = null;
-                            lock (logBufferList) {
-                                // Once here we own the lock
                                 if (logBufferList.Count > 0) {
                                     // Lock not relinquished until processed
                                     outString = logBufferList[0];
                                     logBufferList.RemoveAt(0);
-                                } else if (requestedMode == LogThreadMode.WAIT) {
+                                } else {
                                     // Wait until PulseAll is received - presumably the buffer is getting a value
                                     // and we should restart the logging cycle
                                     Monitor.Wait(logBufferList);

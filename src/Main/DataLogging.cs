@@ -155,15 +155,12 @@ namespace Main
                             // sleep.
                             if (requestedMode == LogThreadMode.WAIT)
                                 Monitor.Wait(logBufferList);
+                            // The request is consumed so it is acted on once.
+                            threadMode = requestedMode;
+                            requestedMode = LogThreadMode.WAIT;
                         }
                     }
                     catch (Exception) { }
-                    // The request is consumed so it is acted on once.
-                    lock (logBufferList)
-                    {
-                        threadMode = requestedMode;
-                        requestedMode = LogThreadMode.WAIT;
-                    }
                 } else if (threadMode == LogThreadMode.OPEN)
                 {
                     if (logOpen(loggingOptions))
@@ -176,6 +173,7 @@ namespace Main
                         // Requests are checked between blocks, so Stop or Quit takes effect before
                         // the next block is written. Blocks still queued are written by
                         // flushAndClose.
+                        string str = null;
                         lock (logBufferList)
                         {
                             if (requestedMode != LogThreadMode.WAIT)
@@ -184,16 +182,12 @@ namespace Main
                                 requestedMode = LogThreadMode.WAIT;
                                 break;
                             }
-                        }
-                        string str = null;
-                        lock (logBufferList)
-                        {
                             if (logBufferList.Count > 0)
                             {
                                 str = logBufferList[0];
                                 logBufferList.RemoveAt(0);
                             }
-                            else if (requestedMode == LogThreadMode.WAIT)
+                            else
                                 Monitor.Wait(logBufferList);
                         }
                         if (str != null)
