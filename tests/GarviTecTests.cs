@@ -68,6 +68,17 @@ namespace Tests
         }
 
         [Fact]
+        public void EraseRefusesAnImageFile()
+        {
+            var img = new MediaImage();
+            img.Sessions.Add(new MediaImage.Session { Ch1 = Text("a", 600) });
+            string path = img.Write(F("erase.img"));
+            byte[] before = File.ReadAllBytes(path);
+            Assert.Equal(ASLErr.Err.MEDIA_NOT_DRIVE, new ALDirEntry().EraseDir(path));
+            Assert.Equal(before, File.ReadAllBytes(path));
+        }
+
+        [Fact]
         public void SingleChannelIsExtractedRaw()
         {
             var img = new MediaImage();

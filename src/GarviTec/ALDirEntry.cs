@@ -362,15 +362,16 @@ namespace GarviTec
 
         /// <summary>
         /// Erases by overwriting the directory record with a blank one through a raw drive handle
-        /// opened from the first letter of the name. A status set while erasing is kept; otherwise
-        /// the error code picks the message, with a generic one for codes that have none.
+        /// opened from the first letter of the name; a file name is no drive and is refused. A
+        /// status set while erasing is kept; otherwise the error code picks the message, with a
+        /// generic one for codes that have none.
         /// </summary>
         public ASLErr.Err EraseDir(String fname)
         {
             StatusString = "";
             ASLErr.Err err = ASLErr.Err.OK;
             fileNameType = CheckName(fname);
-            if (fileNameType == FileNameType.Invalid)
+            if (fileNameType == FileNameType.Invalid || fileNameType == FileNameType.File)
                 return ASLErr.Err.MEDIA_NOT_DRIVE;
             if (fileNameType == FileNameType.Drive_C)
             {
