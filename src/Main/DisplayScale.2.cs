@@ -85,9 +85,7 @@ namespace Main
                 case FONT_HELV14:
                     if (font_helv14 == null)
                     {
-                        // Built at 12 points times the scale, the same size as FONT_HELVB but
-                        // regular.
-                        font_helv14 = new Font("Helvetica", (float)(12 * screenScale), FontStyle.Regular);
+                        font_helv14 = new Font("Helvetica", (float)(14 * screenScale), FontStyle.Regular);
                     }
                     return font_helv14;
 

@@ -77,11 +77,9 @@ namespace Main
                         font_helvB = new Font("Helvetica", (float)(12.0 * screenScale), FontStyle.Bold);
                     return font_helvB;
 
-                // Despite the name, this is 12 points regular, the same size as FONT_HELVB but not
-                // bold.
                 case FONT_HELV14:
                     if (font_helv14 == null)
-                        font_helv14 = new Font("Helvetica", (float)(12.0 * screenScale), FontStyle.Regular);
+                        font_helv14 = new Font("Helvetica", (float)(14.0 * screenScale), FontStyle.Regular);
                     return font_helv14;
 
                 case FONT_COURIER:
