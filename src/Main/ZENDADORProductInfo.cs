@@ -330,8 +330,8 @@ namespace Main
                     {
                         if ( string.Equals(ip, "MULTIBUS", StringComparison.OrdinalIgnoreCase))
                         {
-                            AddMultiUnitSN(zendadorConfig.GetSerialNumber());
                             multiBus = true;
+                            AddMultiUnitSN(zendadorConfig.GetSerialNumber());
                             return;
                         }
                     }
@@ -339,8 +339,8 @@ namespace Main
                 else
                 if (string.Equals(param, "MULTIBUS", StringComparison.OrdinalIgnoreCase))
                 {
-                    AddMultiUnitSN(zendadorConfig.GetSerialNumber());
                     multiBus = true;
+                    AddMultiUnitSN(zendadorConfig.GetSerialNumber());
                     return;
                 }
             }
