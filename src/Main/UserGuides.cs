@@ -239,7 +239,7 @@ namespace Main
                 {
                     webData = await httpClient.GetStringAsync(url);
                 }
-                catch (HttpRequestException excep)
+                catch (Exception excep) when (excep is HttpRequestException || excep is OperationCanceledException)
                 {
                     string msg = "Check internet: " + excep.Message;
                     // The inner exception usually names the actual network failure, so its message
@@ -249,11 +249,6 @@ namespace Main
                         msg = "Check internet: " + excep.InnerException.Message;
                     }
                     StatusMessage.Set(msg, StatusLine.StatusMsgType.ERROR);
-                    return;
-                }
-                catch (OperationCanceledException excep)
-                {
-                    StatusMessage.Set("Check internet: " + excep.Message, StatusLine.StatusMsgType.ERROR);
                     return;
                 }
 
